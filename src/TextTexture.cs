@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TextTexture : Text
+{
+    public override Texture mainTexture =>
+        materialForRendering
+            .mainTexture;
+}

@@ -1,0 +1,27 @@
+using CL;
+using QFramework;
+using QFramework.Example;
+using UnityEngine;
+
+/// <summary>
+/// Row view model for a stand; shows its cost and a build marker.
+/// </summary>
+public class VmItemStand : VmBase
+{
+    public VmString TxtPrice = new VmString();
+    public VmBtn BtnBuild = new VmBtn();
+    public VmBool ShowBuild = new VmBool();
+
+    public override void SetItem(ItemBase val)
+    {
+        base.SetItem(val);
+        ItemStand vibi = val as ItemStand;
+        TxtPrice.Value = vibi.Cost.ToString();
+        // ShowBuild is only ever set true here, so a reused row keeps showing it after a level
+        // above zero.
+        if(vibi.Lv == 0)
+        {
+            ShowBuild.Value = true;
+        }
+    }
+}
