@@ -869,6 +869,10 @@ public class InfoShopStapleList : InfoBase //卡牌商店列表
 public class DataShopStaple
 {
     public List<ItemShopStaple> list;
+    /// <summary>
+    /// 批量购买可选数量
+    /// </summary>
+    public int[] batch_arr;
 }
 
 [System.Serializable]

@@ -936,6 +936,7 @@ public class DataFriIndex
     public ItemAdsPlay ads_play;
     public string give_desc;
     public string friend_desc;
+    public List<ItemUserBeer> user_beer_data;
     /// <summary>
     /// -1 means no master. Any other value is an index into friend_list.
     /// </summary>

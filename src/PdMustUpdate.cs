@@ -43,8 +43,8 @@ public class PdMustUpdate : MyProcedure
             Debug.Log("Force Version:" + DataMng.mGlobalParams.data.version);
             var compire = CLMath.CompareVersion(MonoSingleton<DataMng>.Instance.mNowVersion,
                 DataMng.mGlobalParams.data.version);
-            // Equal or older than the forced version goes on to login; newer shows the update
-            // panel.
+            // CompareVersion is positive when the server's version is newer than the app's: then
+            // the update panel shows; an app at least as new goes on to login.
             if (0 >= compire)
             {
                 ChangeState(mProcedureOwner, typeof(PdLogin));

@@ -92,7 +92,7 @@ public class ToolsHttp
 
             if (!unityWebRequest.isHttpError && !unityWebRequest.isNetworkError)
             {
-                var result = IOHelper.RijndaelDecrypt(unityWebRequest.downloadHandler.text, AesKey);
+                var result = RijndaelDecrypt(unityWebRequest.downloadHandler.text, AesKey);
                 Debug.Log(kind + "==>" + result);
                 return result;
                 

@@ -7,6 +7,7 @@ using QFramework.Example;
 using UnityEngine;
 using UnityEngine.UI;
 
+namespace QFramework {
 /// <summary>
 /// Single entry point that opens panels, requests server data and pushes it into the matching view
 /// models. A response counts as good only when code is 1 or success is true. On any other result
@@ -16,6 +17,11 @@ public class UiCenter : Singleton<UiCenter>
 {
     private IDisposable mDpDelay;
     private ResLoader mResLoader = ResLoader.Allocate();
+
+    public static UiCenter Ins
+    {
+        get { return Instance; }
+    }
     
     #region system fun
 
@@ -137,6 +143,8 @@ public class UiCenter : Singleton<UiCenter>
         if (info.code==1)
         {
             DataMng.Instance.MyLuckWheelData = info.data;
+            DataMng.DataLuckWheel = info;
+            VmCenter.GetVm<VmLuckyWheelView>().UpdateVm(info.data);
         }
     }
 
@@ -1410,7 +1418,7 @@ public class UiCenter : Singleton<UiCenter>
     
     public async void GetMyInviteCodeData()
     {
-        MyInviteCode info = await WebUtil.Instance.RequestPost<MyInviteCode>("tribute/invite", "");
+        InfoInviteCode info = await WebUtil.Instance.RequestPost<InfoInviteCode>("tribute/invite", "");
         if (info.code == 1)
         {
             DataMng.mMyInviteCode = info;
@@ -1429,7 +1437,7 @@ public class UiCenter : Singleton<UiCenter>
 
     public async void ReqBindUser(string invite_code,IBtn btn = null)
     {
-        string jsonArgs = $"{{\"invite_code\":{invite_code}}}";
+        string jsonArgs = $"{{\"invite_code\":\"{invite_code}\"}}";
         InfoBindUser info = await WebUtil.Instance.RequestPost<InfoBindUser>("user/user_bind_list", jsonArgs);
         if (info.success)
         {
@@ -1439,7 +1447,7 @@ public class UiCenter : Singleton<UiCenter>
             {
                 DataMng.mInfoUser.data.invite_info = info.data.invite_info;
                 VmCenter.GetVm<VmMyView>().IsShowBtnBind.Value = false;
-                LayoutRebuilder.ForceRebuildLayoutImmediate(UIKit.GetPanel<UiMyView>().ScrollRect.GetComponent<RectTransform>());
+                LayoutRebuilder.ForceRebuildLayoutImmediate(UIKit.GetPanel<UiMyView>()?.ScrollRect.GetComponent<RectTransform>());
                 DataMng.mInfoUser.data.is_bind_lastid = false;
             }
             if (DataMng.mFriendShip.data != null)
@@ -1499,6 +1507,7 @@ public class UiCenter : Singleton<UiCenter>
         VmDetails vm = VmCenter.GetVm<VmDetails>();
         vm.TxtTitle.Value = "";
         vm.type = type;
+        vm.page = 1;
         UIKit.OpenPanel<UiBalanceDetail>(UILevel.PopUI);
         // The diamond view shows only for type 4 and when not logged in with apple.
         VmCenter.GetVm<VmDetails>().IsDiamond.Value = type == 4 && !DataMng.mGlobalParams.data.is_apple_login;
@@ -1898,4 +1907,5 @@ public class UiCenter : Singleton<UiCenter>
         }
     }
     #endregion
+}
 }

@@ -22,7 +22,7 @@ using DG.Tweening;
 			{
 				MonoSingleton<CtrlCamera>.Instance.PosOld = Vector3.zero;
 				IsClick = true;
-				BlackBg.Push<UiExlporeView>();
+				Singleton<UiCenter>.Instance.ShowExlporeView();
 			});
 		}
 

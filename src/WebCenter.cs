@@ -323,6 +323,27 @@ public class WebCenter : Singleton<WebCenter>
         UiCenter.Instance.ShowToast(result.msg);
     }
 
+    /// <summary>
+    /// 批量购买今日特价食材
+    /// </summary>
+    async public static void ReqShopBatchBuyStaple(IBtn btn, ItemShopStaple item, int count)
+    {
+        string paramJson = "order_sn=" + item.order_sn + "&num=" + count;
+        var result = await WebUtil.Instance.RequestPost<ShopBuy>("staple/staple_buy", ExternMethod.GetJsonArgs(paramJson));
+        btn.SetEnable(true);
+        if (result.code == 1)
+        {
+            BlackBg.Pop();
+            DataMng.Instance.FJewel = result.data.current_diamond;
+            DataMng.Instance.AddCoin(result.data.add_coin);
+            CL.MonoSingleton<CL.AudioManager>.Instance.PlaySound(CL.AudioManager.AudioType.EffectShopBuy);
+            // Several orders may have been bought, so the cached list is dropped and fetched again.
+            DataMng.DicInfoShopStapleList.Remove(DataMng.CurStapleKey);
+            UiCenter.Instance.GetStapleData(item.staple_type, item.staple_level);
+            UiCenter.Instance.ShowToast(result.msg);
+        }
+    }
+
     #region 收购含基零食
     async public static void ReqSellOK(IBtn btn,int oderId, string real_name)
     {
@@ -821,6 +842,7 @@ public class WebCenter : Singleton<WebCenter>
         if (info.success)
         {
             DataMng.Instance.FJewel = info.data.diamond;
+            levelItem.status = 2;
             UiCenter.Instance.ShowToast("领取成功");
             if (btn != null)
                 btn.interactable = false;
@@ -1172,6 +1194,22 @@ public class WebCenter : Singleton<WebCenter>
             DataMng.mFriIndex.data.is_visit_spite = msg.data.is_visit_spite;
             DataMng.mFriIndex.data.ads_play = msg.data.ads_play;
             DataMng.Instance.check_device_alia = msg.data.check_device_alia;
+        }
+    }
+
+    /// <summary>
+    /// 领取好友送的啤酒 (user_beer_data[VmDlgTipGetFriCoin.curBeerIndex])
+    /// </summary>
+    async public static void ReqFriBeerRec(VmBtn btn)
+    {
+        ItemUserBeer beer = DataMng.mFriIndex.data.user_beer_data[VmDlgTipGetFriCoin.curBeerIndex];
+        InfoTiny msg = await WebUtil.Instance.RequestPost<InfoTiny>("friend/beer_receive", ExternMethod.GetJsonArgs("log_id=" + beer.log_id));
+        btn.SetEnable(true);
+        if (msg.success)
+        {
+            beer.is_used = true;
+            BlackBg.Pop();
+            UiCenter.Instance.ShowToast(msg.msg);
         }
     }
     #endregion

@@ -32,9 +32,8 @@ namespace SuperScrollView
             ui.ContentBg.SetActive(false);
 
             var vm = QFramework.Example.VmCenter.GetVm<QFramework.Example.VmFriendSearch>();
-            // The search text is put into the JSON unquoted, so the body is only valid JSON when
-            // the text is itself a JSON value.
-            string param = "{\"like_name\":" + vm.TxtSearch.Value + ",\"page\":" + vm.page1 + ",\"pagesize\":" + vm.size + "}";
+            // The search text goes into the JSON as a string.
+            string param = "{\"like_name\":" + JsonConvert.ToString(vm.TxtSearch.Value) + ",\"page\":" + vm.page1 + ",\"pagesize\":" + vm.size + "}";
             UnityEngine.Debug.Log(param);
 
             string url = "tribute/search_firend";
@@ -50,7 +49,7 @@ namespace SuperScrollView
                     // is only a notice.
                     if (invite.data.list.Count == 0)
                     {
-                        global::QFramework.Singleton<global::QFramework.UiCenter>.Instance.ShowToast("抱歉！暂无数据。");
+                        global::QFramework.Singleton<UiCenter>.Instance.ShowToast("抱歉！暂无数据。");
                     }
                     DataMng.mFriendSearch = invite;
                     vm.MaxPage1 = invite.data.allpage;
@@ -65,8 +64,8 @@ namespace SuperScrollView
                 }
                 else
                 {
-                    ui.ContentBg.SetActive(false);
-                    global::QFramework.Singleton<global::QFramework.UiCenter>.Instance.ShowToast("暂无数据，请稍后再试。");
+                    ui.ContentBg.SetActive(true);
+                    global::QFramework.Singleton<UiCenter>.Instance.ShowToast("暂无数据，请稍后再试。");
                 }
             }
             else
@@ -112,7 +111,7 @@ namespace SuperScrollView
             }
             // The page advances before the request, even if the request then fails.
             vm.page1++;
-            string param = "{\"like_name\":" + vm.TxtSearch.Value + ",\"page\":" + vm.page1 + ",\"pagesize\":" + vm.size + "}";
+            string param = "{\"like_name\":" + JsonConvert.ToString(vm.TxtSearch.Value) + ",\"page\":" + vm.page1 + ",\"pagesize\":" + vm.size + "}";
             string url = "tribute/search_firend";
             var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<FriendMyInvite>(url, param);
             if (invite.success)

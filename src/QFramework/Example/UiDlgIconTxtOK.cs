@@ -118,6 +118,10 @@ namespace QFramework.Example
         /// amount.
         /// </summary>
         public static int type = 1;
+        /// <summary>
+        /// The entry of DataFriIndex.user_beer_data that the beer dialog (VmFriBeerRec) shows.
+        /// </summary>
+        public static int curBeerIndex = 0;
         public void ShowUi()
         {
             BlackBg.Push<UiDlgTipGetFriCoin>();

@@ -41,6 +41,7 @@ namespace QFramework.Example
 			};
 			BtnMinus.DelOnBtn = () =>
 			{
+				BtnMinus.SetEnable(true);
 				// The index is decremented first and only clamped afterwards, so at 0 it briefly
 				// becomes -1 before being reset with a toast.
 				if (CurIndex.Value >= 0)
@@ -56,6 +57,7 @@ namespace QFramework.Example
 			};
 			BtnAdd.DelOnBtn = () =>
 			{
+				BtnAdd.SetEnable(true);
 				// Mirrors the minus handler: at the last level the index briefly exceeds Count-1
 				// before being clamped back.
 				if (CurIndex.Value <= mItem.price_select.Count-1)
@@ -92,7 +94,7 @@ namespace QFramework.Example
 					TxtDiaNum.Value = string.Format("{0}钻石", item.seller_min_price);
 				}
 			}
-			TxtTradeTip.Value = "售卖成功降扣除5%钻石作为手续费。";
+			TxtTradeTip.Value = "售卖成功将扣除5%钻石作为手续费。";
 		}
 		public void BtnReactive()
 		{

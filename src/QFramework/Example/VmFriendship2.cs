@@ -143,7 +143,7 @@ namespace QFramework.Example
 			MyFriend.DelOnBtn = () =>
 			{
 				Debug.Log("我的好友");
-				QFramework.UiCenter.Instance.ShowFriendMyInvite(1,1);
+				UiCenter.Instance.ShowFriendMyInvite(1,1);
 				// The panel only exists after ShowFriendMyInvite opens it, so this line must come
 				// after that call.
 				UIKit.GetPanel<UiFriendMyInvite>().TogOne.isOn = true;
@@ -153,7 +153,7 @@ namespace QFramework.Example
 			FriendShipLog.DelOnBtn = () =>
 			{
 				Debug.Log("好友进贡日志");
-				QFramework.UiCenter.Instance.ShowFriTributeLog(1);
+				UiCenter.Instance.ShowFriTributeLog(1);
 				UIKit.GetPanel<UiFriendShipLog>().TogData.isOn = true;
 				FriendShipLog.SetEnable();
 			};
@@ -187,22 +187,26 @@ namespace QFramework.Example
 			{
 				Debug.Log("渠道说明");
 				UiCenter.ShowChannelTip();
+				BtnChannelTip.SetEnable();
 			};
 			BtnChannelDetail.DelOnBtn = () =>
 			{
 				Debug.Log("查看详情");
 				UiCenter.ShowChannelDetail();
+				BtnChannelDetail.SetEnable();
 			};
 			BtnVisitRecord.DelOnBtn = () =>
 			{
 				Debug.Log("拜访记录");
 				UiCenter.Instance.ShowFriVisitLog(1);
 				UIKit.GetPanel<UiFriVisitLog>().TogFri.isOn = true;
+				BtnVisitRecord.SetEnable();
 			};
 			BtnAddFri.DelOnBtn = () =>
 			{
 				Debug.Log("添加好友");
 				UiCenter.Instance.ShowFriAdd();
+				BtnAddFri.SetEnable();
 			};
 			BtnVisitHelp.DelOnBtn = () =>
 			{
@@ -211,20 +215,19 @@ namespace QFramework.Example
 				{
 					BlackBg.Pop();
 				}, false, "确认");
-
+				BtnVisitHelp.SetEnable();
 			};
 			BtnInviteVisit.DelOnBtn = () =>
 			{
 				Debug.Log("邀请好友");
-				// This reuses BtnInvite instead of BtnInviteVisit, so it is BtnInvite that gets
-				// handed on.
-				QFramework.UiCenter.Instance.ShowInviteFriend(BtnInvite);
+				UiCenter.Instance.ShowInviteFriend(BtnInviteVisit);
 			};
 			
 			BtnPointRank.DelOnBtn = () =>
 			{
 				Debug.Log("排行榜");
 				VmCenter.GetVm<VmFriendShipRank>().ShowRankFriCoin();
+				BtnPointRank.SetEnable();
 			};
 			BtnCoinDetail.DelOnBtn = () =>
 			{
@@ -234,16 +237,19 @@ namespace QFramework.Example
 				// tab selected.
 				UIKit.GetPanel<UiFriCoinLog>(). TogData.isOn = true;
 				UIKit.GetPanel<UiFriCoinLog>(). TogIncome.isOn = true;
+				BtnCoinDetail.SetEnable();
 			};
 			BtnGive.DelOnBtn = () =>
 			{
 				Debug.Log("赠予积分");
 				UiCenter.Instance.ShowFriCoinGive();
+				BtnGive.SetEnable();
 			};
 			BtnExchange.DelOnBtn = () =>
 			{
 				Debug.Log("兑换积分");
 				UiCenter.Instance.ShowFriCoinShop();
+				BtnExchange.SetEnable();
 			};
 		}
 

@@ -238,10 +238,8 @@ namespace QFramework.Example
                 BtnWithdraw.Interactable.Value = true;
                 return;
             }
-            // Compares a float with a double literal; the float 0.3 widens to a value that does
-            // not equal the double 0.3, so this branch may never match. When it does match, the
-            // request skips the confirmation dialog and sends an empty id card number.
-            if (CurItem.Money.Value == 0.3)
+            // The 0.3 option skips the confirmation dialog and sends an empty id card number.
+            if (CurItem.Money.Value == 0.3f)
             {
                 Singleton<WebCenter>.Instance.AsyncWithdraw(BtnWithdraw, CurItem.MoneyId.Value, MonoSingleton<ModelUser>.Instance.UserRealname, "");
             }

@@ -424,6 +424,18 @@ private bool HasTipsOnAddSpeed = false; //在倍速状态下说一次倍速过�
 				                     Debug.Log("签到");
 				                     UiCenter.Ins.ShowSingin();
 			                     };
+
+			BtnSell.DelOnBtn = () =>
+			                   {
+				                   BtnSell.SetEnable(true);
+				                   UiCenter.Ins.ShowSellView();
+			                   };
+
+			BtnWerehouse.DelOnBtn = () =>
+			                        {
+				                        BtnWerehouse.SetEnable(true);
+				                        UiCenter.Ins.ShowWarehouse(true);
+			                        };
         }
         
 

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+
+namespace CL
+{
+	/// <summary>
+	/// Sound effects. Nothing sounds here: it keeps whether sound is on and records, in order, each
+	/// sound that is asked to play or to stop.
+	/// </summary>
+	public class AudioManager : MonoSingleton<AudioManager>
+	{
+		public enum AudioType
+		{
+			BooothStartUp,
+			BoothLevelUp,
+			BtnClick,
+			EffectShopBuy,
+			GetDiamond,
+			GetReward,
+			SpeedUpEnd,
+			SpeedUpStart
+		}
+
+		public static AudioManager Ins
+		{
+			get { return Instance; }
+		}
+
+		public static bool IsOn = true;
+
+		public bool IsActive;
+		public readonly List<AudioType> Played = new List<AudioType>();
+		public readonly List<AudioType> Stopped = new List<AudioType>();
+
+		public static void SetActive(bool on)
+		{
+			IsOn = on;
+		}
+
+		public void ActiveAudioManager()
+		{
+			IsActive = true;
+		}
+
+		public void PlaySound(AudioType type, float volume = 1, bool loop = false)
+		{
+			Played.Add(type);
+		}
+
+		public void StopSound(AudioType type)
+		{
+			Stopped.Add(type);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Imported by DataMng.cs with using static; none of its members is used.
+/// </summary>
+public static class CLTools
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The explorer on the street; UiItemGameTanXian is his marker.
+/// </summary>
+public class ManTanXian : MoveBase
+{
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The takeout customer: each tap adds one food to the order; with the order done he walks to the
+/// end of the street.
+/// </summary>
+public class ManWaiMai : MoveBase
+{
+	public int NumFoodCur;
+	public int NumFoodMax;
+
+	/// <summary>
+	/// A tap on his order: he stands while it is filled.
+	/// </summary>
+	public void PlayClick()
+	{
+		PlayIdle();
+	}
+
+	public void SetToEnd()
+	{
+		List<Transform> list = ChooseMng.Ins.mLisSelPosNPC;
+		IndexWalkPos = list.Count - 2;
+		SetNextPos(list[list.Count - 1]);
+		PlayWalk();
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The scholar on the street; UiItemGameXueZhe is his marker.
+/// </summary>
+public class ManXueZhe : MoveBase
+{
+}

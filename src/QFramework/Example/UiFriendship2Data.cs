@@ -1,0 +1,6 @@
+namespace QFramework.Example
+{
+	public class UiFriendship2Data : UIPanelData
+	{
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for the plug-in libraries that the game names only in `using` directives: each needs its namespace, made visible by one internal placeholder class.
+namespace UniRx { internal static class NamespaceStandIn { } }
+namespace Spine.Unity { internal static class NamespaceStandIn { } }
+namespace Candlelight { internal static class NamespaceStandIn { } }
+namespace Doozy.Engine.UI { internal static class NamespaceStandIn { } }
+namespace UnityRoundRectImageCard { internal static class NamespaceStandIn { } }
+namespace Cysharp.Threading.Tasks { internal static class NamespaceStandIn { } }
+namespace Proyecto26 { internal static class NamespaceStandIn { } }
+namespace StarkSDKSpace { internal static class NamespaceStandIn { } }
+namespace TDHttp.Core { internal static class NamespaceStandIn { } }
+namespace TD.UI { internal static class NamespaceStandIn { } }
+namespace DataV3 { internal static class NamespaceStandIn { } }
+namespace DataV4 { internal static class NamespaceStandIn { } }
+namespace View { internal static class NamespaceStandIn { } }
+namespace BaseData { internal static class NamespaceStandIn { } }
+namespace Framework { internal static class NamespaceStandIn { } }
+namespace QF { internal static class NamespaceStandIn { } }
+namespace CL.Common { internal static class NamespaceStandIn { } }
+namespace UnityEngine.UI.Extensions { internal static class NamespaceStandIn { } }
+namespace UnityEngine.Rendering { internal static class NamespaceStandIn { } }
+namespace UnityEngine.Rendering.PostProcessing { internal static class NamespaceStandIn { } }
+namespace UnityEngine.U2D { internal static class NamespaceStandIn { } }
+namespace UnityEngine.SceneManagement { internal static class NamespaceStandIn { } }
