@@ -125,8 +125,32 @@ public class DataMng : MonoSingleton<DataMng>
 	#endregion
 
 	#region 货币
-	public double FriCoin;
-	public double TodayCoin;
+	private double mFriCoin;
+	private double mTodayCoin;
+
+	/// <summary>
+	/// Friendship coins held, and those gained today: each change shows on the visit page.
+	/// </summary>
+	public double FriCoin
+	{
+		get { return mFriCoin; }
+		set
+		{
+			mFriCoin = value;
+			VmCenter.GetVm<VmFriendship2>().TxtAllPointAdd.Value = value.ToString("f3");
+		}
+	}
+
+	public double TodayCoin
+	{
+		get { return mTodayCoin; }
+		set
+		{
+			mTodayCoin = value;
+			VmCenter.GetVm<VmFriendship2>().TxtTodayPointAdd.Value = value.ToString("f3");
+		}
+	}
+
 	public int TooCoin;
 	/// <summary>
 	/// Unix time at which the double income ends.

@@ -6,8 +6,9 @@ using UnityEngine;
 
 /// <summary>
 /// The main screen's clock. Once a second (real time) it drains power while the street is sped
-/// up and reports what was spent, refreshes the main screen's values, and lets a booth or a
-/// customer say something at the intervals the init params give.
+/// up and reports what was spent, refreshes the main screen's values, brings the street roles
+/// out (SpawnTourist.UpdateNpc), and lets a booth or a customer say something at the intervals
+/// the init params give.
 /// </summary>
 public class MyTimer : MonoSingleton<MyTimer>
 {
@@ -80,6 +81,8 @@ public class MyTimer : MonoSingleton<MyTimer>
 			SetTalkOnBooth();
 			TalkOnBooth();
 		}
+
+		SpawnTourist.Ins.UpdateNpc();
 
 		mTimeAiTalk -= 1;
 		if (mTimeAiTalk <= 0)

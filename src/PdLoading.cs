@@ -16,8 +16,8 @@ public class PdLoading : MyProcedure
     }
 
     /// <summary>
-    /// Reads index/index into DataMng.HomeIndex, fills the user progress and the six booths from
-    /// it, hands each shop its booth, then goes on to PdPreload.
+    /// Reads index/index into DataMng.HomeIndex, fills the user progress, the double-income end and the six
+    /// booths from it, hands each shop its booth, then goes on to PdPreload.
     /// </summary>
     private async void LoadHome()
     {
@@ -29,6 +29,7 @@ public class PdLoading : MyProcedure
 
         DataMng mng = MonoSingleton<DataMng>.Instance;
         mng.HomeIndex = info;
+        mng.TimeDouble = info.data.street.double_end_time;
         DataMng.mUserData.NumGetCoin = info.data.coin_data.coin_task_num;
         // The booths and the coins kept on this device win over the server's; a device with no
         // saved booths starts from the server's state.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CL;
 using QFramework;
 using QFramework.Example;
 using UnityEngine;
@@ -25,6 +26,65 @@ public class SpawnTourist : MonoSingleton<SpawnTourist>
 		MyPool.Add(man);
 		man.PlayWalk();
 		VmCenter.GetVm<VmNewGuide>().ShowStep02();
+	}
+
+	private MoveBase mNpc;
+	private float mNpcCool = -1;
+
+	/// <summary>
+	/// Once a second (MyTimer): when the cooling time of npc_npc has passed, the street role that
+	/// DataMng.SetNPC picked (0 courier, 1 takeout, 2 tycoon, 3 scholar, 4 explorer) stops at the
+	/// first point of ChooseMng with his marker on the street layer (UiGameEffect). Once his marker
+	/// has sent him to the street's end he goes, and the next role is picked.
+	/// </summary>
+	public void UpdateNpc()
+	{
+		ItemNPC npc = DataMng.Instance.HomeIndex.data.npc_npc; Debug.Log("JDBG npc " + mNpcCool + " role " + DataMng.NPC.role + " " + (mNpc != null));
+		if (null != mNpc)
+		{
+			if (mNpc.IndexWalkPos < ChooseMng.Ins.mLisSelPosNPC.Count - 1) return;
+			Destroy(mNpc.gameObject);
+			mNpc = null;
+			DataMng.Instance.SetNPC(npc);
+		}
+
+		if (mNpcCool < 0) mNpcCool = Random.Range(npc.cooling_sec_min, npc.cooling_sec_max + 1);
+		mNpcCool -= 1;
+		if (mNpcCool > 0) return;
+		mNpcCool = -1;
+
+		Transform layer = UIKit.GetPanel<UiGameEffect>().transform;
+		switch (DataMng.NPC.role)
+		{
+			case 0:
+				PoolObj.Spawn<UiItemGameKuaiDi>(layer).SetMan(NewNpc<ManKuaiDi>());
+				break;
+			case 1:
+				UiItemWaiMai waiMai = PoolObj.Spawn<UiItemWaiMai>(layer);
+				waiMai.SetMan(NewNpc<ManWaiMai>());
+				waiMai.SetUi();
+				waiMai.StartLeaveAfterLeave();
+				break;
+			case 2:
+				PoolObj.Spawn<UiItemGameTuHao>(layer).SetMan(NewNpc<ManTuHao>());
+				break;
+			case 3:
+				PoolObj.Spawn<UiItemGameXueZhe>(layer).SetMan(NewNpc<ManXueZhe>());
+				break;
+			case 4:
+				PoolObj.Spawn<UiItemGameTanXian>(layer).SetMan(NewNpc<ManTanXian>());
+				break;
+		}
+	}
+
+	private T NewNpc<T>() where T : MoveBase
+	{
+		T man = new GameObject(typeof(T).Name).AddComponent<T>();
+		man.transform.SetParent(transform);
+		man.transform.position = ChooseMng.Ins.mLisSelPosNPC[0].position;
+		man.TimeWait = DataMng.NPC.waiting_sec;
+		mNpc = man;
+		return man;
 	}
 }
 

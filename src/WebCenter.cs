@@ -39,7 +39,7 @@ public class WebCenter : Singleton<WebCenter>
         {
             msg = msg.Replace("\"", "");
         }    
-        string paramJson = string.Format("type ={0}&ads_id={1}&code={2}&msg={3}",
+        string paramJson = string.Format("type={0}&ads_id={1}&code={2}&msg={3}",
             type, ads, code, msg);
         InfoTiny info = await WebUtil.PostSlience<InfoTiny>("ads/push", ExternMethod.GetJsonArgs(paramJson));
         if (info.success)

@@ -4,7 +4,7 @@ namespace CL
 {
 	/// <summary>
 	/// Sound effects. Nothing sounds here: it keeps whether sound is on and records, in order, each
-	/// sound that is asked to play or to stop.
+	/// sound that plays (none while sound is off) or is asked to stop.
 	/// </summary>
 	public class AudioManager : MonoSingleton<AudioManager>
 	{
@@ -43,6 +43,7 @@ namespace CL
 
 		public void PlaySound(AudioType type, float volume = 1, bool loop = false)
 		{
+			if (!IsOn) return;
 			Played.Add(type);
 		}
 

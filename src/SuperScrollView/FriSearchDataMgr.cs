@@ -49,7 +49,7 @@ namespace SuperScrollView
                     // is only a notice.
                     if (invite.data.list.Count == 0)
                     {
-                        global::QFramework.Singleton<UiCenter>.Instance.ShowToast("抱歉！暂无数据。");
+                        global::QFramework.Singleton<global::QFramework.UiCenter>.Instance.ShowToast("抱歉！暂无数据。");
                     }
                     DataMng.mFriendSearch = invite;
                     vm.MaxPage1 = invite.data.allpage;
@@ -65,7 +65,7 @@ namespace SuperScrollView
                 else
                 {
                     ui.ContentBg.SetActive(true);
-                    global::QFramework.Singleton<UiCenter>.Instance.ShowToast("暂无数据，请稍后再试。");
+                    global::QFramework.Singleton<global::QFramework.UiCenter>.Instance.ShowToast("暂无数据，请稍后再试。");
                 }
             }
             else

@@ -27,6 +27,8 @@ namespace GameServerStandIn
         public string ToolsHost => BaseUrl + "enc/api/";
         /// <summary>Every request seen, as (route, body), for tests.</summary>
         public ConcurrentQueue<(string Route, string Body)> Requests { get; } = new ConcurrentQueue<(string, string)>();
+        /// <summary>Replies that a test puts in place of a route's file, e.g. a failing code.</summary>
+        public ConcurrentDictionary<string, string> Overrides { get; } = new ConcurrentDictionary<string, string>();
 
         GameServer(int port, string replies)
         {
@@ -93,6 +95,7 @@ namespace GameServerStandIn
         /// <summary>The reply text for a route and request body.</summary>
         public string Reply(string route, string body)
         {
+            if (Overrides.TryGetValue(route, out string given)) return given;
             string file = Path.Combine(repliesDir, route.Replace('/', Path.DirectorySeparatorChar) + ".json");
             if (route.Contains("..") || !File.Exists(file))
                 return new JObject { ["code"] = 0, ["msg"] = "unknown route " + route, ["success"] = false }.ToString();

@@ -38,13 +38,13 @@ namespace PlayerStandIn
             return player;
         }
 
-        /// <summary>Runs frames until no request is in flight (at least three seconds of game time, at most a minute).</summary>
+        /// <summary>Runs frames until no request is in flight (at least 90 frames of 1/60 s, at most 30 s).</summary>
         public void RunUntilIdle()
         {
             int idleFrames = 0;
             for (int frame = 0; frame < 1800 && idleFrames < 90; frame++)
             {
-                EngineLoop.Frame();
+                EngineLoop.Frame(1f / 60f);
                 idleFrames = UnityWebRequest.InFlight == 0 ? idleFrames + 1 : 0;
                 if (UnityWebRequest.InFlight > 0) System.Threading.Thread.Sleep(2);
             }
@@ -112,6 +112,7 @@ namespace PlayerStandIn
         {
             var toggle = target.GetComponent<Toggle>();
             if (toggle == null) return "not a toggle: " + target.name;
+            if (!toggle.interactable || !target.activeInHierarchy) return "not clickable: " + target.name;
             toggle.isOn = !toggle.isOn;
             return null;
         }
@@ -141,7 +142,7 @@ namespace PlayerStandIn
                 var toggle = child.GetComponent<Toggle>();
                 var input = child.GetComponent<InputField>();
                 if (button != null) sb.AppendLine("  [" + p + "]" + (button.interactable ? "" : " (disabled)"));
-                else if (toggle != null) sb.AppendLine("  <" + p + "> " + (toggle.isOn ? "on" : "off"));
+                else if (toggle != null) sb.AppendLine("  <" + p + "> " + (toggle.isOn ? "on" : "off") + (toggle.interactable ? "" : " (disabled)"));
                 else if (input != null) sb.AppendLine("  " + p + " = \"" + input.text + "\"");
                 else if (text != null && !string.IsNullOrEmpty(text.text)) sb.AppendLine("  " + p + ": " + text.text);
                 else if (tmp != null && !string.IsNullOrEmpty(tmp.text)) sb.AppendLine("  " + p + ": " + tmp.text);

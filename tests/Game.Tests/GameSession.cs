@@ -80,6 +80,22 @@ namespace Game.Tests
             return value;
         }
 
+        /// <summary>Calls a static method of the game, e.g. Call("CLMath", "CompareVersion", "1.0.0", "1.0.1").</summary>
+        public object Call(string typeName, string method, params object[] args) =>
+            GameType(typeName).GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+
+        /// <summary>Agrees to the user agreement and logs in as a guest: the main screen is open afterwards.</summary>
+        public string LoginAsGuest()
+        {
+            Do("click UiLogin/BtnTourist");
+            Do("click UiUserAgree/BtnAgree");
+            return Do("click UiLogin/BtnTourist");
+        }
+
+        /// <summary>Makes the server answer a route with a failing code and message.</summary>
+        public void Fail(string route, int code = 0, string msg = "failed") =>
+            Server.Overrides[route] = "{\"code\":" + code + ",\"msg\":\"" + msg + "\"}";
+
         public void Dispose()
         {
             try { player.GetType().GetMethod("Dispose").Invoke(player, null); }

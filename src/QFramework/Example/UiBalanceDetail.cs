@@ -12,8 +12,8 @@ namespace QFramework.Example
 	}
 
 	/// <summary>
-	/// Balance or diamond history, bound to the shared VmDetails. LogList loads its rows on Start
-	/// for VmDetails.type.
+	/// Balance or diamond history, bound to the shared VmDetails. LogList, the scroll object, loads
+	/// its rows on Start for VmDetails.type.
 	/// </summary>
 	public class UiBalanceDetail : UIPanel
 	{
@@ -25,8 +25,7 @@ namespace QFramework.Example
 		public Text TxtTitle;
 		[SerializeField]
 		public Button BtnGive;
-		[SerializeField]
-		public LogDataMgr LogList;
+		public GameObject LogList;
 
 		private UiBalanceDetailData mPrivateData = null;
 		private BindingSet<UiBalanceDetail, VmDetails> bindingSet;
@@ -38,8 +37,9 @@ namespace QFramework.Example
 		protected override void OnInit(IUIData uiData = null)
 		{
 			mData = uiData as UiBalanceDetailData ?? new UiBalanceDetailData();
-			// The list's prefab carried the pull-to-load-more view of UiItemMoneyDetails rows.
-			LogList.gameObject.AddComponent<PullToLoadMoreScript>().ItemType = typeof(UiItemMoneyDetails);
+			// The prefab held the scroll object with its loader and rows.
+			LogList = PullToLoadMoreScript.CreateScrollPrefab(typeof(LogDataMgr), typeof(UiItemMoneyDetails), transform);
+			LogList.SetActive(true);
 			bindingSet = this.CreateBindingSet<UiBalanceDetail, VmDetails>(VmCenter.GetVm<VmDetails>());
 			bindingSet.Bind(TxtTitle).For(v => v.text).To(vm => vm.TxtTitle.Value);
 			bindingSet.Bind(BtnBack).For(v => v.interactable).To(vm => vm.BtnBack.Interactable.Value);

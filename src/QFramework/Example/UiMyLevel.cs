@@ -12,8 +12,8 @@ namespace QFramework.Example
 	}
 
 	/// <summary>
-	/// Level rewards pop-up, bound to the shared VmMyLevel. LvList loads the UiItemLevel rows on
-	/// Start.
+	/// Level rewards pop-up, bound to the shared VmMyLevel. LvList, the scroll object, loads the
+	/// UiItemLevel rows on Start.
 	/// </summary>
 	public class UiMyLevel : UIPanel
 	{
@@ -23,8 +23,7 @@ namespace QFramework.Example
 		public Button BtnClose;
 		[SerializeField]
 		public Text TxtMyLevel;
-		[SerializeField]
-		public LvDataMgr LvList;
+		public GameObject LvList;
 
 		private UiMyLevelData mPrivateData = null;
 		private BindingSet<UiMyLevel, VmMyLevel> bindingSet;
@@ -36,8 +35,9 @@ namespace QFramework.Example
 		protected override void OnInit(IUIData uiData = null)
 		{
 			mData = uiData as UiMyLevelData ?? new UiMyLevelData();
-			// The list's prefab carried the pull-to-load-more view of UiItemLevel rows.
-			LvList.gameObject.AddComponent<PullToLoadMoreScript>().ItemType = typeof(UiItemLevel);
+			// The prefab held the scroll object with its loader and rows.
+			LvList = PullToLoadMoreScript.CreateScrollPrefab(typeof(LvDataMgr), typeof(UiItemLevel), transform);
+			LvList.SetActive(true);
 			bindingSet = this.CreateBindingSet<UiMyLevel, VmMyLevel>(VmCenter.GetVm<VmMyLevel>());
 			bindingSet.Bind(TxtMyLevel).For(v => v.text).To(vm => vm.TxtMyLevel.Value);
 			bindingSet.Bind(BtnClose).For(v => v.interactable).To(vm => vm.BtnClose.Interactable.Value);

@@ -143,7 +143,7 @@ namespace QFramework.Example
 			MyFriend.DelOnBtn = () =>
 			{
 				Debug.Log("我的好友");
-				UiCenter.Instance.ShowFriendMyInvite(1,1);
+				QFramework.UiCenter.Instance.ShowFriendMyInvite(1,1);
 				// The panel only exists after ShowFriendMyInvite opens it, so this line must come
 				// after that call.
 				UIKit.GetPanel<UiFriendMyInvite>().TogOne.isOn = true;
@@ -153,7 +153,7 @@ namespace QFramework.Example
 			FriendShipLog.DelOnBtn = () =>
 			{
 				Debug.Log("好友进贡日志");
-				UiCenter.Instance.ShowFriTributeLog(1);
+				QFramework.UiCenter.Instance.ShowFriTributeLog(1);
 				UIKit.GetPanel<UiFriendShipLog>().TogData.isOn = true;
 				FriendShipLog.SetEnable();
 			};
@@ -220,7 +220,7 @@ namespace QFramework.Example
 			BtnInviteVisit.DelOnBtn = () =>
 			{
 				Debug.Log("邀请好友");
-				UiCenter.Instance.ShowInviteFriend(BtnInviteVisit);
+				QFramework.UiCenter.Instance.ShowInviteFriend(BtnInviteVisit);
 			};
 			
 			BtnPointRank.DelOnBtn = () =>

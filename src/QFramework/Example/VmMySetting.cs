@@ -71,7 +71,7 @@ namespace QFramework.Example
 			}
 			HeadIcon.Value = data.head_img;
 			TxtName.Value = data.user_nickname;
-			TxtId.Value = $"ID:{data.user_id}";
+			TxtId.Value = $"ID:{data.invite_code}";
 			TxtMobile.Value = data.is_bind_mobile ? data.mobile : "未绑定";
 		}
 	}

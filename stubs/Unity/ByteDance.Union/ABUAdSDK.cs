@@ -16,6 +16,9 @@ namespace ByteDance.Union
 		/// <summary>When set (by a test), every load reports OnError instead of an ad.</summary>
 		public static bool FailLoads;
 
+		/// <summary>When set (by a test), the viewer clicks the bar of each rewarded video that many times.</summary>
+		public static int BarClicks;
+
 		public const int LoadErrorCode = 20001;
 
 		public const string LoadErrorMessage = "no ad to fill";
@@ -304,13 +307,14 @@ namespace ByteDance.Union
 			});
 		}
 
-		/// <summary>The video "plays" at once: shown, reward verified, completed, closed.</summary>
+		/// <summary>The video "plays" at once: shown, bar clicks (BarClicks), reward verified, completed, closed.</summary>
 		public static void ShowRewardVideoAd(ABURewardAdInteractionCallback callback)
 		{
 			mInfo.ritId = mLoaded;
 			ABUAdSDK.NextFrame(() =>
 			{
 				callback.OnAdShow();
+				for (int i = 0; i < ABUAdSDK.BarClicks; i++) callback.OnAdVideoBarClick();
 				callback.OnRewardVerify(true);
 				callback.OnVideoComplete();
 				callback.OnAdClose();

@@ -1,6 +1,5 @@
 // Stand-in for Loxodon Framework's binding engine: source paths observed through INotifyPropertyChanged, targets set by reflection, UnityEvents wired to view-model methods.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
