@@ -8,7 +8,10 @@ using UnityEngine;
 public class ManWaiMai : MoveBase
 {
 	public int NumFoodCur;
-	public int NumFoodMax;
+	/// <summary>
+	/// Foods an order holds (a value of the prefab).
+	/// </summary>
+	public int NumFoodMax = 3;
 
 	/// <summary>
 	/// A tap on his order: he stands while it is filled.

@@ -39,7 +39,7 @@ public class SpawnTourist : MonoSingleton<SpawnTourist>
 	/// </summary>
 	public void UpdateNpc()
 	{
-		ItemNPC npc = DataMng.Instance.HomeIndex.data.npc_npc; Debug.Log("JDBG npc " + mNpcCool + " role " + DataMng.NPC.role + " " + (mNpc != null));
+		ItemNPC npc = DataMng.Instance.HomeIndex.data.npc_npc;
 		if (null != mNpc)
 		{
 			if (mNpc.IndexWalkPos < ChooseMng.Ins.mLisSelPosNPC.Count - 1) return;

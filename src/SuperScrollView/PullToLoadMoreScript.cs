@@ -40,6 +40,10 @@ namespace SuperScrollView
         public void InitPullLoadMoreScripts()
         {
             mDataMgr = GetComponent<ScrollDataMgr>();
+            // A loader that starts over (a new tab of the list) inits again: the old rows go.
+            foreach (var old in mRows) Destroy(old.gameObject);
+            mRows.Clear();
+            if (BtnLoadMore != null) Destroy(BtnLoadMore.gameObject);
             GameObject btn = new GameObject("BtnLoadMore");
             btn.transform.SetParent(transform, false);
             BtnLoadMore = btn.AddComponent<Button>();

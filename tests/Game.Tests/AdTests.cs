@@ -1,36 +1,242 @@
 using System;
 using System.IO;
 using System.Linq;
+using GameServerStandIn;
 using Newtonsoft.Json.Linq;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
     public class AdTests
     {
-        readonly ITestOutputHelper log;
-        public AdTests(ITestOutputHelper log) { this.log = log; }
-
         /// <summary>Changes the server's reply of a route before the game asks for it.</summary>
-        static void Answer(GameSession game, string route, Action<JObject> change)
+        static void Answer(GameSession game, string route, Action<JObject> change) => Answer(game.Server, route, change);
+
+        static void Answer(GameServer server, string route, Action<JObject> change)
         {
-            var reply = JObject.Parse(game.Server.Reply(route, ""));
+            var reply = JObject.Parse(server.Reply(route, ""));
             change(reply);
-            game.Server.Overrides[route] = reply.ToString();
+            server.Overrides[route] = reply.ToString();
+        }
+
+        /// <summary>The body of the last request of a route.</summary>
+        static JObject Body(GameSession game, string route) =>
+            JObject.Parse(game.Server.Requests.Last(r => r.Route == route).Body);
+
+        /// <summary>Sets a test switch of the session's ad SDK stand-in (FailLoads, BarClicks).</summary>
+        static void AdSdk(GameSession game, string field, object value) =>
+            game.Type("UnityStandIn", "ByteDance.Union.ABUAdSDK").GetField(field).SetValue(null, value);
+
+        /// <summary>What the game logs (Debug.Log) while the action runs.</summary>
+        static string Logged(Action action)
+        {
+            var before = Console.Error;
+            var log = new StringWriter();
+            Console.SetError(log);
+            try { action(); }
+            finally { Console.SetError(before); }
+            return log.ToString();
+        }
+
+        /// <summary>A player with prosperity 100 or more sees the get-coin button on the main screen.</summary>
+        static GameSession Prosperous()
+        {
+            var game = new GameSession();
+            Answer(game, "index/index", r => r["data"]["street"]["prosperity"] = 150);
+            game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGet");
+            return game;
         }
 
         [Fact]
-        public void Scratch()
+        public void GetCoinShowsARewardedAdThenReportsItToAdsUp()
+        {
+            using var game = Prosperous();
+            game.Do("click UiNewGameMain/BtnGetCoin");
+            var body = Body(game, "report/adsup_v2");
+            Assert.Equal("rv_0001", (string)body["ads_id"]);
+            Assert.Equal("add_coin", (string)body["ads_type"]);
+            Assert.Contains("== UiGetCoinTip", game.Screen);
+            Assert.Contains("[BtnGetCoinTime]", game.Screen);
+        }
+
+        [Fact]
+        public void DiamondTaskAdReportsTheTasksOwnAdId()
+        {
+            using var game = new GameSession();
+            game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGet");
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("toggle UiBottomToggles/TogDiamond");
+            game.Do("click UiDiamondsGet/mList/0/BtnWatch");
+            var body = Body(game, "task/watch_ads");
+            Assert.Equal("ad_task_1", (string)body["ads_id"]);
+            Assert.Contains("mList/0/TxtProgress: 3/5", game.Screen);
+            Assert.DoesNotContain("BtnWatch] (disabled)", game.Screen);
+        }
+
+        [Fact]
+        public void FriendVisitWithoutFreeVisitsIsPaidByAnAd()
+        {
+            using var game = new GameSession();
+            Answer(game, "friend/index", r => r["data"]["free_watch_num"] = 0);
+            game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGet");
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("toggle UiBottomToggles/TogFriend");
+            game.Do("toggle UiFriendship2/TogPage");
+            game.Do("click UiFriendship2/mFriList/0/BtnVisit");
+            game.Do("click UiFriVisitInfo/BtnVisit");
+            Assert.Equal("rv_0001", (string)Body(game, "friend/watch_ads")["ads_id"]);
+            Assert.DoesNotContain(game.Server.Requests, r => r.Route == "friend/visit_friend");
+            // rv_0001 is a bottom (lower) ad unit: the lower-ads friend coins.
+            Assert.Contains("TxtTips: 获得2友谊金币", game.Screen);
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)]
+        public void ClicksOnTheAdAreReportedWhenItCloses(int clicks)
+        {
+            using var game = new GameSession();
+            game.LoginAsGuest();
+            AdSdk(game, "BarClicks", clicks);
+            game.Do("click UiOnLineBack/BtnGetDouble");
+            Assert.Contains(game.Server.Requests, r => r.Route == "index/watch_ads");
+            if (clicks == 0)
+            {
+                Assert.DoesNotContain(game.Server.Requests, r => r.Route == "ads/click");
+                return;
+            }
+            var body = Body(game, "ads/click");
+            Assert.Equal("0", (string)body["type"]);
+            Assert.Equal("rv_0001", (string)body["ads_id"]);
+            Assert.Equal("2", (string)body["click_num"]);
+        }
+
+        [Fact]
+        public void AnAdThatFailsToLoadIsReportedAndGivesNoReward()
+        {
+            using var game = new GameSession();
+            game.LoginAsGuest();
+            AdSdk(game, "FailLoads", true);
+            game.Do("click UiOnLineBack/BtnGetDouble");
+            var body = Body(game, "ads/push");
+            Assert.Equal("0", (string)body["type"]);
+            Assert.Equal("rv_0001", (string)body["ads_id"]);
+            Assert.Equal("20001", (string)body["code"]);
+            Assert.DoesNotContain(game.Server.Requests, r => r.Route == "index/watch_ads");
+            Assert.Contains("TxtCoin: 1000", game.Screen);
+            Assert.Contains("== UiOnLineBack", game.Screen);
+            Assert.DoesNotContain("BtnGetDouble] (disabled)", game.Screen);
+        }
+
+        [Fact]
+        public void MustCloseVideoFollowsTheFriendCoinsOfAVisit()
+        {
+            using var game = new GameSession();
+            game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGet");
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("toggle UiBottomToggles/TogFriend");
+            game.Do("toggle UiFriendship2/TogPage");
+            game.Do("click UiFriendship2/mFriList/0/BtnVisit");
+            game.Do("click UiFriVisitInfo/BtnVisit");
+            Assert.Contains("TxtTips: 获得1友谊金币", game.Screen);
+            string log = Logged(() => game.Do("click UiDlgTipGetFriCoin/BtnGet"));
+            Assert.Contains("FullScreenVideoAd show", log);
+        }
+
+        [Theory]
+        [InlineData(100, true)]
+        [InlineData(0, false)]
+        public void AProsperityTaskShowsAMustCloseVideoByTheBoxWeight(int weight, bool shown)
+        {
+            using var server = GameServer.Start();
+            Answer(server, "index/initParams", r => r["data"]["WeightShowMustClose"] = new JArray(weight));
+            using var game = new GameSession(null, server);
+            game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGet");
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("click UiNewGameMain/BtnAddProsperous");
+            string log = Logged(() =>
+            {
+                game.Do("click UiProsperousAdd/mList/0/BtnCD");
+                game.Do("wait 2");
+            });
+            Assert.Equal(shown, log.Contains("FullScreenVideoAd show"));
+        }
+
+        [Fact]
+        public void FriendScreensShowTheBanner()
+        {
+            using var game = new GameSession();
+            game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGet");
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("toggle UiBottomToggles/TogFriend");
+            string log = Logged(() => game.Do("click UiFriendship2/BtnFriListAdd"));
+            Assert.Contains("== UiFriAdd", game.Screen);
+            Assert.Contains("BannerAd OnAdShow", log);
+        }
+
+        [Fact]
+        public void SplashAdShowsAfterAnAutomaticLoginOnly()
+        {
+            string data = GameSession.NewDataDir();
+            try
+            {
+                string first = Logged(() =>
+                {
+                    using var game = new GameSession(data);
+                    game.LoginAsGuest();
+                    Assert.Contains("== UiNewGameMain", game.Screen);
+                });
+                Assert.DoesNotContain("FullScreenVideoAd show", first);
+                string second = Logged(() =>
+                {
+                    using var game = new GameSession(data);
+                    Assert.Contains("== UiNewGameMain", game.Screen);
+                });
+                Assert.Contains("FullScreenVideoAd show", second);
+            }
+            finally { Directory.Delete(data, true); }
+        }
+
+        [Theory]
+        [InlineData("is_spite", 1)]
+        [InlineData("is_device_spite", true)]
+        public void AFlaggedRewardReplyStopsTheNextAd(string flag, object value)
+        {
+            using var game = new GameSession();
+            Answer(game, "index/index", r => r["data"]["user_data"]["device_spite_msg"] = "设备异常");
+            Answer(game, "index/watch_ads", r => r["data"][flag] = JToken.FromObject(value));
+            game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGetDouble");
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("toggle UiBottomToggles/TogDiamond");
+            string log = Logged(() => game.Do("click UiDiamondsGet/mList/0/BtnWatch"));
+            Assert.DoesNotContain("expressRewardAd show", log);
+            Assert.DoesNotContain(game.Server.Requests, r => r.Route == "task/watch_ads");
+            Assert.Contains("TxtTips: 设备异常", game.Screen);
+            Assert.DoesNotContain("BtnWatch] (disabled)", game.Screen);
+        }
+
+        [Fact]
+        public void AdControlOfARewardReplyPicksTheNextAdsNetwork()
         {
             using var game = new GameSession();
             Answer(game, "index/index", r => r["data"]["street"]["prosperity"] = 150);
-            game.LoginAsGuest();
-            foreach (var line in File.ReadAllLines("/tmp/jads/script.txt"))
+            Answer(game, "index/watch_ads", r =>
             {
-                log.WriteLine("> " + line);
-                log.WriteLine(game.Do(line));
-            }
+                r["data"]["ads_play"]["ads_is_enable_control"] = true;
+                r["data"]["ads_play"]["rotation"] = new JArray(1);
+            });
+            game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGetDouble");
+            Assert.Equal("rv_0001", (string)Body(game, "index/watch_ads")["ads_id"]);
+            game.Do("click UiNewGameMain/BtnGetCoin");
+            Assert.Equal("rv_0002", (string)Body(game, "report/adsup_v2")["ads_id"]);
         }
     }
 }

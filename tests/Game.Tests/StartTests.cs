@@ -22,6 +22,15 @@ namespace Game.Tests
             server.Overrides[route] = reply.ToString();
         }
 
+        /// <summary>The value of the preload bar (UiLoadingRes, hidden once the main screen is open).</summary>
+        static float PreloadBar(GameSession game)
+        {
+            var panels = (System.Collections.IEnumerable)game.Type("UnityStandIn", "QFramework.UIKit").GetProperty("OpenPanels").GetValue(null);
+            object panel = panels.Cast<object>().First(p => p.GetType().Name == "UiLoadingRes");
+            object slider = panel.GetType().GetField("BarPrecent").GetValue(panel);
+            return (float)slider.GetType().GetProperty("value").GetValue(slider);
+        }
+
         static int Count(GameSession game, string route) => game.Server.Requests.Count(r => r.Route == route);
 
         static string Body(GameSession game, string route) => game.Server.Requests.Last(r => r.Route == route).Body;
@@ -242,6 +251,7 @@ namespace Game.Tests
             Assert.Contains("2/6", game.Screen);
             Assert.Contains("== UiBottomToggles", game.Screen);
             Assert.DoesNotContain("== UiLoading", game.Screen);
+            Assert.True(PreloadBar(game) >= 0.7f);
         }
 
         [Fact]

@@ -39,6 +39,8 @@ namespace QFramework.Example
 			bindingSet = this.CreateBindingSet<UiSellSuccedTip, VmSellSuccedTip>(VmCenter.GetVm<VmSellSuccedTip>());
 			bindingSet.Bind(GoWait).For(v => v.activeSelf).To(vm => vm.IsWait.Value);
 			bindingSet.Bind(GoDone).For(v => v.activeSelf).To(vm => vm.IsDone.Value);
+			bindingSet.Bind(TxtWait.gameObject).For(v => v.activeSelf).To(vm => vm.IsWait.Value);
+			bindingSet.Bind(TxtDone.gameObject).For(v => v.activeSelf).To(vm => vm.IsDone.Value);
 			bindingSet.Bind(BtnOK.gameObject).For(v => v.activeSelf).To(vm => vm.IsDone.Value);
 			bindingSet.Bind(BtnOK).For(v => v.interactable).To(vm => vm.BtnOK.Interactable.Value);
 			bindingSet.Bind(BtnOK).For(v => v.onClick).To(vm => vm.BtnOK.OnBtn);

@@ -45,7 +45,10 @@ namespace QFramework.Example
 			type.Value = (int)rankType;
 			UiRankView panel = UIKit.GetPanel<UiRankView>();
 			if (panel != null)
+			{
+				panel.RankList.isInit = true;
 				panel.RankList.DoRefreshDataSource();
+			}
 		}
 
 		/// <summary>

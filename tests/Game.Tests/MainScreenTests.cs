@@ -1,0 +1,321 @@
+using System;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class MainScreenTests
+    {
+        /// <summary>Logs in as a guest after changing the server's index/index data; prosperity above 100 ends the tutorial.</summary>
+        static GameSession Login(Action<JObject> home = null, string dataDir = null)
+        {
+            var game = new GameSession(dataDir);
+            if (home != null)
+            {
+                var reply = JObject.Parse(game.Server.Reply("index/index", ""));
+                home((JObject)reply["data"]);
+                game.Server.Overrides["index/index"] = reply.ToString();
+            }
+            game.LoginAsGuest();
+            return game;
+        }
+
+        static void Prosperity(JObject data, long value) => data["street"]["prosperity"] = value;
+
+        static string Body(GameSession game, string route) => game.Server.Requests.Last(r => r.Route == route).Body;
+
+        static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+        [Fact]
+        public void MainScreenShowsTheHomeValuesAndTheDoubleTime()
+        {
+            using var game = Login(d => d["street"]["double_end_time"] = Now + 3590);
+            Assert.Contains("TxtCoin: 1000", game.Screen);
+            Assert.Contains("TxtJewel: 20", game.Screen);
+            Assert.Contains("TxtProsperity: 0", game.Screen);
+            Assert.Contains("TxtUpProsperity: 10", game.Screen);
+            Assert.Contains("TxtDoubleTime: 00:59:", game.Screen);
+        }
+
+        [Fact]
+        public void ProsperityPlusOnePaysItsCoins()
+        {
+            using var game = Login();
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("click UiNewGameMain/BtnConsume");
+            Assert.Contains("TxtProsperity: 1", game.Screen);
+            Assert.Contains("TxtCoin: 990", game.Screen);
+        }
+
+        [Theory]
+        [InlineData(199, "UiSnackDraw")]
+        [InlineData(104, "UiDlgWatchAdsForUnlockSale")]
+        [InlineData(170, "UiDlgTipsOnProspectAdd")]
+        public void ProsperityThresholdsOpenTheirDialogs(long start, string panel)
+        {
+            using var game = Login(d => Prosperity(d, start));
+            game.Do("click UiNewGameMain/BtnConsume");
+            Assert.Contains("== " + panel, game.Screen);
+        }
+
+        [Fact]
+        public void ProsperityWithTooFewCoinsShowsAToastAndPaysNothing()
+        {
+            using var game = Login(d => d["possession"]["coin"] = 5);
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("click UiNewGameMain/BtnConsume");
+            Assert.Contains("TxtTips: 金币不足！", game.Screen);
+            Assert.Contains("TxtProsperity: 0", game.Screen);
+            Assert.Contains("TxtCoin: 5", game.Screen);
+        }
+
+        [Fact]
+        public void GetCoinsByAdAddsTheCoinsAndStartsTheCooldown()
+        {
+            using var game = Login(d => Prosperity(d, 150));
+            game.Do("click UiNewGameMain/BtnGetCoin");
+            Assert.Contains("\"ads_type\":\"add_coin\"", Body(game, "report/adsup_v2"));
+            Assert.Contains("TxtCoin: 金币+120", game.Screen);
+            Assert.Contains("TxtCoin: 1120", game.Screen);
+            Assert.Contains("[BtnGetCoinTime]", game.Screen);
+            Assert.DoesNotContain("[BtnGetCoin]", game.Screen);
+        }
+
+        [Fact]
+        public void GetCoinsWithNoAdsLeftShowsTheComeTomorrowButton()
+        {
+            using var game = Login(d => { Prosperity(d, 150); d["coin_data"]["coin_task_num"] = 0; });
+            Assert.Contains("[BtnGetCoinNo]", game.Screen);
+            Assert.DoesNotContain("[BtnGetCoin]", game.Screen);
+        }
+
+        [Fact]
+        public void SpeedUpSpendsPowerAndReportsIt()
+        {
+            using var game = Login(d => Prosperity(d, 150));
+            game.Do("click UiNewGameMain/BtnAddSpeedOn");
+            Assert.Equal(3f, TimeScale(game));
+            Assert.InRange((float)game.Get("DataMng", "Instance", "HomeIndex", "data", "userpower", "power"), 98f, 99f);
+            game.Do("wait 8");
+            Assert.Contains("consume", Body(game, "index/update_power"));
+            game.Do("click UiNewGameMain/BtnAddSpeedCancel");
+            Assert.Equal(1f, TimeScale(game));
+        }
+
+        [Fact]
+        public void SpeedUpWithNoPowerOffersPowerByAd()
+        {
+            using var game = Login(d => { Prosperity(d, 150); d["userpower"]["power"] = 0; });
+            game.Do("click UiNewGameMain/BtnAddSpeedOn");
+            Assert.Contains("== UiDlgWatchAdsForAddSpeed", game.Screen);
+            Assert.Equal(1f, TimeScale(game));
+            game.Do("click UiDlgWatchAdsForAddSpeed/BtnWatch");
+            Assert.Contains(game.Server.Requests, r => r.Route == "index/add_power");
+            Assert.Equal(100f, (float)game.Get("DataMng", "Instance", "HomeIndex", "data", "userpower", "power"));
+        }
+
+        static float TimeScale(GameSession game) =>
+            (float)game.Type("UnityStandIn", "UnityEngine.Time").GetProperty("timeScale").GetValue(null);
+
+        [Fact]
+        public void TheTutorialRentHiresTheFirstBoothAndMovesOn()
+        {
+            using var game = Login();
+            game.Do("click UiNewGuide/BtnRent");
+            Assert.Contains("摊位等级 Lv.1", game.Screen);
+            Assert.Contains("TxtCoin: 900", game.Screen);
+            Assert.Contains("开启所有摊位<color=#FF0000FF>1/6</color>", game.Screen);
+            Assert.Equal(2, (int)game.Get("DataMng", "mUserData", "StepCurNovice"));
+        }
+
+        [Fact]
+        public void TheTutorialRentWithTooFewCoinsShowsAToast()
+        {
+            using var game = Login(d => d["possession"]["coin"] = 50);
+            game.Do("click UiNewGuide/BtnRent");
+            Assert.Contains("TxtTips: 金币不足", game.Screen);
+            Assert.DoesNotContain("== UiBoothGet", game.Screen);
+            Assert.Contains("TxtCoin: 50", game.Screen);
+        }
+
+        [Fact]
+        public void ABoothTalksAtTheInitParamsInterval()
+        {
+            using var game = Login();
+            game.Do("click UiNewGuide/BtnRent");
+            game.Do("wait 16");
+            Assert.Contains((string)Booth0(game, "TanFan", "TxtTanFan", "text"), new[] { "包子热乎乎，快来尝一尝！", "皮薄馅大，十八个褶！" });
+        }
+
+        static object Booth0(GameSession game, params string[] members)
+        {
+            var shops = (System.Collections.IList)game.Get("ShopMng", "Instance", "mShops");
+            object value = shops[0];
+            foreach (var name in members)
+            {
+                var t = value.GetType();
+                var f = t.GetField(name);
+                value = f != null ? f.GetValue(value) : t.GetProperty(name).GetValue(value);
+            }
+            return value;
+        }
+
+        static void Npc(JObject data, int role, int cooling = 2)
+        {
+            var npc = data["npc_npc"];
+            var first = (JObject)npc["role_list"].First(r => (int)r["role"] == role);
+            first["waiting_sec"] = 5;
+            npc["role_list"] = new JArray(first);
+            npc["cooling_sec_min"] = cooling;
+            npc["cooling_sec_max"] = cooling;
+            Prosperity(data, 150);
+        }
+
+        [Theory]
+        [InlineData(2, "UiItemGameTuHao", "UiMillionaire")]
+        [InlineData(3, "UiItemGameXueZhe", "UiQuestionView")]
+        [InlineData(4, "UiItemGameTanXian", "UiExlporeView")]
+        public void AStreetRoleComesAndATapOpensItsScreen(int role, string marker, string panel)
+        {
+            using var game = Login(d => Npc(d, role));
+            game.Do("wait 3");
+            Assert.Contains("[" + marker + "/BtnClick]", game.Screen);
+            game.Do("click UiGameEffect/" + marker + "/BtnClick");
+            Assert.Contains("== " + panel, game.Screen);
+        }
+
+        [Fact]
+        public void AnUntappedStreetRoleLeavesAfterItsWait()
+        {
+            using var game = Login(d => Npc(d, 2, 6));
+            game.Do("wait 5");
+            Assert.Contains("UiItemGameTuHao/BtnClick", game.Screen);
+            game.Do("wait 6");
+            Assert.DoesNotContain("UiItemGameTuHao/BtnClick", game.Screen);
+        }
+
+        [Fact]
+        public void TheTutorialMasksTheBottomBarAndTheSkipIsSaved()
+        {
+            string dir = GameSession.NewDataDir();
+            using (var game = Login(dataDir: dir))
+            {
+                Assert.Contains("<TogMy> off (disabled)", game.Screen);
+                game.Do("click UiNewGuide/BtnJump");
+                Assert.DoesNotContain("== UiNewGuide", game.Screen);
+                Assert.Contains("<TogMy> off\n", game.Screen.Replace("\r", ""));
+            }
+            using (var again = new GameSession(dir))
+            {
+                Assert.DoesNotContain("== UiNewGuide", again.Screen);
+                Assert.Contains("== UiNewGameMain", again.Screen);
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void ARestartResumesTheSavedTutorialStep()
+        {
+            string dir = GameSession.NewDataDir();
+            using (var game = Login(dataDir: dir))
+                game.Do("click UiNewGuide/BtnRent");
+            using (var again = new GameSession(dir))
+            {
+                again.Do("wait 2");
+                Assert.Contains("TxtTips: 点击顾客快速获得金币。", again.Screen);
+                Assert.DoesNotContain("[BtnRent]", again.Screen);
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void TutorialStepFiveEndsWithAProsperityPress()
+        {
+            using var game = Login(d => d["possession"]["rand_num"] = 0);
+            Assert.Contains("TxtTips: 用金币提升繁荣度，每提升100就能获得一种小吃！", game.Screen);
+            game.Do("click UiNewGameMain/BtnConsume");
+            Assert.DoesNotContain("== UiNewGuide", game.Screen);
+            Assert.Equal(6, (int)game.Get("DataMng", "mUserData", "StepCurNovice"));
+        }
+
+        [Fact]
+        public void OfflineIncomeCollectedByAdIsDoubledAndReported()
+        {
+            using var game = Login();
+            Assert.Contains("TxtCoin: 3600", game.Screen);
+            game.Do("click UiOnLineBack/BtnGetDouble");
+            Assert.Contains("ads_id", Body(game, "index/watch_ads"));
+            Assert.DoesNotContain("== UiOnLineBack", game.Screen);
+            Assert.Contains("TxtCoin: 8200", game.Screen);
+        }
+
+        [Fact]
+        public void AnUnreadNoticeOpensOnTheNextStartAndIsMarkedRead()
+        {
+            string dir = GameSession.NewDataDir();
+            using (var game = Login(dataDir: dir))
+            {
+                game.Do("click UiNewGuide/BtnJump");
+                Assert.DoesNotContain(game.Server.Requests, r => r.Route == "systems/notice");
+            }
+            using (var again = new GameSession(dir))
+            {
+                Assert.Contains("TxtTitle: 端午活动开启", again.Screen);
+                again.Do("click UiAnnounce/BtnClose");
+                Assert.Equal("{\"notice_id\":\"12\"}", Body(again, "systems/read_notice"));
+                Assert.DoesNotContain("== UiAnnounce", again.Screen);
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void AFailingNoticeReplyShowsItsToastAndNoAnnouncement()
+        {
+            string dir = GameSession.NewDataDir();
+            using (var game = Login(dataDir: dir))
+                game.Do("click UiNewGuide/BtnJump");
+            var server = GameServerStandIn.GameServer.Start();
+            server.Overrides["systems/notice"] = "{\"code\":0,\"msg\":\"notice failed\"}";
+            using (var again = new GameSession(dir, server))
+            {
+                Assert.Contains("TxtTips: notice failed", again.Screen);
+                Assert.DoesNotContain("== UiAnnounce", again.Screen);
+                Assert.Contains("== UiNewGameMain", again.Screen);
+            }
+            server.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void TheBottomBarOpensItsPages()
+        {
+            using var game = Login();
+            game.Do("click UiNewGuide/BtnJump");
+            game.Do("toggle UiBottomToggles/TogMy");
+            Assert.Contains("== UiMyView", game.Screen);
+            game.Do("toggle UiBottomToggles/TogHome");
+            Assert.DoesNotContain("== UiMyView", game.Screen);
+        }
+
+        [Theory]
+        [InlineData(0, false)]
+        [InlineData(1, true)]
+        public void SoundFollowsTheSavedMusicConfig(int bgm, bool on)
+        {
+            string dir = GameSession.NewDataDir();
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "MusicConfig.json"), "{\"bgm\":" + bgm + ",\"effect\":0}");
+            using (var game = Login(dataDir: dir))
+            {
+                var played = (System.Collections.IList)game.Get("CL.AudioManager", "Instance", "Played");
+                int before = played.Count;
+                game.Do("click UiNewGuide/BtnRent");
+                Assert.Equal(on, (bool)game.Get("CL.AudioManager", "IsOn"));
+                Assert.Equal(on, played.Count > before);
+            }
+            Directory.Delete(dir, true);
+        }
+    }
+}
