@@ -1447,7 +1447,7 @@ public class UiCenter : Singleton<UiCenter>
             {
                 DataMng.mInfoUser.data.invite_info = info.data.invite_info;
                 VmCenter.GetVm<VmMyView>().IsShowBtnBind.Value = false;
-                LayoutRebuilder.ForceRebuildLayoutImmediate(UIKit.GetPanel<UiMyView>()?.ScrollRect.GetComponent<RectTransform>());
+                LayoutRebuilder.ForceRebuildLayoutImmediate(UIKit.GetPanel<UiMyView>().ScrollRect.GetComponent<RectTransform>());
                 DataMng.mInfoUser.data.is_bind_lastid = false;
             }
             if (DataMng.mFriendShip.data != null)
