@@ -30,6 +30,7 @@ public class PdMain : MyProcedure
         }
         UIKit.HidePanel<UiLoading>();
         UIKit.OpenPanel<UiGameEffect>(UILevel.Bg);
+        MonoSingleton<ShopMng>.Instance.UpdateLvUp();
         VmCenter.GetVm<VmBottomToggles>().ShowUiBottom();
         VmCenter.GetVm<VmNewGameMain>().ShowGameMain();
         VmCenter.GetVm<VmNewGameMain>().ShowProsperity();

@@ -19,4 +19,15 @@ public class ShopMng : MonoSingleton<ShopMng>
 			mShops.Add(shop);
 		}
 	}
+
+	/// <summary>
+	/// Shows each booth's level badge as its data now stands.
+	/// </summary>
+	public void UpdateLvUp()
+	{
+		foreach (ShopBooth shop in mShops)
+		{
+			shop.UpdateLvUp();
+		}
+	}
 }

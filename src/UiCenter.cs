@@ -1835,6 +1835,7 @@ public class UiCenter : Singleton<UiCenter>
             // The local level rises only after the server accepts the upgrade. A failed request
             // leaves the booth unchanged.
             data.level++;
+            CL.DataBase.Save(DataMng.Instance.mUserInfo);
             CL.MonoSingleton<CL.AudioManager>.Instance.PlaySound(CL.AudioManager.AudioType.BooothStartUp, 1f, false);
             VmCenter.GetVm<VmBoothUpStar>().ShowBoothUpStar(data);
         }

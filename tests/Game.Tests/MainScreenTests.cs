@@ -141,6 +141,43 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ARentedBoothsBadgeUpgradesItsLevel()
+        {
+            string dir = GameSession.NewDataDir();
+            using (var game = Login(dataDir: dir))
+            {
+                game.Do("click UiNewGuide/BtnRent");
+                game.Do("click UiBoothGet/BtnOk");
+                Assert.Contains("Shop0/Txt: Lv.1", game.Screen);
+                Assert.DoesNotContain("Shop1/", game.Screen);
+                game.Do("click UiGameEffect/Shop0/Btn");
+                Assert.Contains("TxtLevel: Lv.1 → Lv.2", game.Screen);
+                game.Do("click UiBoothUpLevel/BtnUp");
+                Assert.Contains("\"level\":2", Body(game, "booth/upgrade_booth"));
+                Assert.Contains("摊位等级 Lv.2", game.Screen);
+                Assert.Contains("Shop0/Txt: Lv.2", game.Screen);
+                Assert.Contains("TxtCoin: 400", game.Screen);
+            }
+            using (var again = new GameSession(dir))
+                Assert.Contains("Shop0/Txt: Lv.2", again.Screen);
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void ABoothUpgradeWithTooFewCoinsShowsAToast()
+        {
+            using var game = Login(d => d["possession"]["coin"] = 500);
+            game.Do("click UiNewGuide/BtnRent");
+            game.Do("click UiBoothGet/BtnOk");
+            game.Do("click UiGameEffect/Shop0/Btn");
+            game.Do("click UiBoothUpLevel/BtnUp");
+            Assert.Contains("TxtTips: 金币不足！", game.Screen);
+            Assert.DoesNotContain(game.Server.Requests, r => r.Route == "booth/upgrade_booth");
+            Assert.Contains("Shop0/Txt: Lv.1", game.Screen);
+            Assert.Contains("TxtCoin: 400", game.Screen);
+        }
+
+        [Fact]
         public void ABoothTalksAtTheInitParamsInterval()
         {
             using var game = Login();

@@ -22,6 +22,7 @@ namespace QFramework.Example
 			BlackBg.Push<UiBoothGet>(UILevel.PopUI, null, UILevel.PopUI);
 			TxtTips.Value = string.Format("恭喜开启新摊位！\n摊位等级 Lv.{0}", data.level);
 			VmCenter.GetVm<VmNewGameMain>().ShowProsperity();
+			MonoSingleton<ShopMng>.Instance.UpdateLvUp();
 			CL.AudioManager.Ins.PlaySound(CL.AudioManager.AudioType.BooothStartUp);
 		}
 	}

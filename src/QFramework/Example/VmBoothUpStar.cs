@@ -24,6 +24,7 @@ namespace QFramework.Example
 			BlackBg.Pop();
 			BlackBg.Push<UiBoothUpStar>(UILevel.PopUI, null, UILevel.PopUI);
 			TxtTips.Value = string.Format("升级成功！\n摊位等级 Lv.{0}", data.level);
+			MonoSingleton<ShopMng>.Instance.UpdateLvUp();
 		}
 	}
 }
