@@ -403,19 +403,6 @@ namespace Game.Tests
 			Assert.Equal(2, Routes(game).Count(r => r == "money/get_money_detail"));
 		}
 
-		[Fact]
-		public void TheDiamondDetailOfTheMainScreenReadsTheDiamondLog()
-		{
-			using var game = Main();
-			game.Do("click UiNewGameMain/BtnDiamondDetail");
-			string page = Panel(game, "UiBalanceDetail");
-			Assert.Contains("TxtTitle: 钻石明细", page);
-			Assert.Contains("[BtnGive]", page);
-			Assert.Contains("shop/diamond_log", Routes(game));
-			game.Do("click UiBalanceDetail/BtnBack");
-			Assert.False(Open(game, "UiBalanceDetail"));
-		}
-
 		// ---- level
 
 		[Fact]
@@ -543,19 +530,6 @@ namespace Game.Tests
 		}
 
 		// ---- notices, web pages, game try
-
-		[Fact]
-		public void AnUnreadNoticeShowsOnTheNextStartAndClosingMarksItRead()
-		{
-			using var game = Main();
-			Assert.False(Open(game, "UiAnnounce"));
-			using var again = new GameSession(game.DataDir, game.Server);
-			string notice = Panel(again, "UiAnnounce");
-			Assert.Contains("TxtTitle: 端午活动开启", notice);
-			again.Do("click UiAnnounce/BtnClose");
-			Assert.False(Open(again, "UiAnnounce"));
-			Assert.Equal("12", (string)Body(again, "systems/read_notice")["notice_id"]);
-		}
 
 		[Fact]
 		public void ANoticeAlreadyReadIsNotShown()

@@ -38,61 +38,6 @@ namespace Game.Tests
             return log.ToString();
         }
 
-        /// <summary>A player with prosperity 100 or more sees the get-coin button on the main screen.</summary>
-        static GameSession Prosperous()
-        {
-            var game = new GameSession();
-            Answer(game, "index/index", r => r["data"]["street"]["prosperity"] = 150);
-            game.LoginAsGuest();
-            game.Do("click UiOnLineBack/BtnGet");
-            return game;
-        }
-
-        [Fact]
-        public void GetCoinShowsARewardedAdThenReportsItToAdsUp()
-        {
-            using var game = Prosperous();
-            game.Do("click UiNewGameMain/BtnGetCoin");
-            var body = Body(game, "report/adsup_v2");
-            Assert.Equal("rv_0001", (string)body["ads_id"]);
-            Assert.Equal("add_coin", (string)body["ads_type"]);
-            Assert.Contains("== UiGetCoinTip", game.Screen);
-            Assert.Contains("[BtnGetCoinTime]", game.Screen);
-        }
-
-        [Fact]
-        public void DiamondTaskAdReportsTheTasksOwnAdId()
-        {
-            using var game = new GameSession();
-            game.LoginAsGuest();
-            game.Do("click UiOnLineBack/BtnGet");
-            game.Do("click UiNewGuide/BtnJump");
-            game.Do("toggle UiBottomToggles/TogDiamond");
-            game.Do("click UiDiamondsGet/mList/0/BtnWatch");
-            var body = Body(game, "task/watch_ads");
-            Assert.Equal("ad_task_1", (string)body["ads_id"]);
-            Assert.Contains("mList/0/TxtProgress: 3/5", game.Screen);
-            Assert.DoesNotContain("BtnWatch] (disabled)", game.Screen);
-        }
-
-        [Fact]
-        public void FriendVisitWithoutFreeVisitsIsPaidByAnAd()
-        {
-            using var game = new GameSession();
-            Answer(game, "friend/index", r => r["data"]["free_watch_num"] = 0);
-            game.LoginAsGuest();
-            game.Do("click UiOnLineBack/BtnGet");
-            game.Do("click UiNewGuide/BtnJump");
-            game.Do("toggle UiBottomToggles/TogFriend");
-            game.Do("toggle UiFriendship2/TogPage");
-            game.Do("click UiFriendship2/mFriList/0/BtnVisit");
-            game.Do("click UiFriVisitInfo/BtnVisit");
-            Assert.Equal("rv_0001", (string)Body(game, "friend/watch_ads")["ads_id"]);
-            Assert.DoesNotContain(game.Server.Requests, r => r.Route == "friend/visit_friend");
-            // rv_0001 is a bottom (lower) ad unit: the lower-ads friend coins.
-            Assert.Contains("TxtTips: 获得2友谊金币", game.Screen);
-        }
-
         [Theory]
         [InlineData(0)]
         [InlineData(2)]

@@ -427,7 +427,9 @@ namespace Game.Tests
 			game.Do("toggle UiBottomToggles/TogDiamond");
 			game.Do("click UiDiamondsGet/mList/0/BtnWatch");
 			Assert.Equal("1", (string)Body(game, "task/watch_ads")["task_id"]);
+			Assert.Equal("ad_task_1", (string)Body(game, "task/watch_ads")["ads_id"]);
 			Assert.Contains("mList/0/TxtProgress: 3/5", Panel(game, "UiDiamondsGet"));
+			Assert.DoesNotContain("BtnWatch] (disabled)", Panel(game, "UiDiamondsGet"));
 
 			game.Do("click UiDiamondsGet/mList/1/BtnGet");
 			Assert.Equal("2", (string)Body(game, "task/receive")["task_id"]);
@@ -455,6 +457,8 @@ namespace Game.Tests
 			Assert.Contains("LogDataMgr/0/TxtRemark: 等级奖励", log);
 			Assert.Contains("[BtnGive]", log);
 			Assert.Contains("shop/diamond_log", Routes(game));
+			game.Do("click UiBalanceDetail/BtnBack");
+			Assert.DoesNotContain("== UiBalanceDetail", game.Screen);
 		}
 
 		[Fact]

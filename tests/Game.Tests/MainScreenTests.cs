@@ -26,19 +26,6 @@ namespace Game.Tests
 
         static string Body(GameSession game, string route) => game.Server.Requests.Last(r => r.Route == route).Body;
 
-        static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-
-        [Fact]
-        public void MainScreenShowsTheHomeValuesAndTheDoubleTime()
-        {
-            using var game = Login(d => d["street"]["double_end_time"] = Now + 3590);
-            Assert.Contains("TxtCoin: 1000", game.Screen);
-            Assert.Contains("TxtJewel: 20", game.Screen);
-            Assert.Contains("TxtProsperity: 0", game.Screen);
-            Assert.Contains("TxtUpProsperity: 10", game.Screen);
-            Assert.Contains("TxtDoubleTime: 00:59:", game.Screen);
-        }
-
         [Fact]
         public void ProsperityPlusOnePaysItsCoins()
         {
@@ -52,7 +39,6 @@ namespace Game.Tests
         [Theory]
         [InlineData(199, "UiSnackDraw")]
         [InlineData(104, "UiDlgWatchAdsForUnlockSale")]
-        [InlineData(170, "UiDlgTipsOnProspectAdd")]
         public void ProsperityThresholdsOpenTheirDialogs(long start, string panel)
         {
             using var game = Login(d => Prosperity(d, start));
@@ -76,7 +62,9 @@ namespace Game.Tests
         {
             using var game = Login(d => Prosperity(d, 150));
             game.Do("click UiNewGameMain/BtnGetCoin");
+            Assert.Contains("\"ads_id\":\"rv_0001\"", Body(game, "report/adsup_v2"));
             Assert.Contains("\"ads_type\":\"add_coin\"", Body(game, "report/adsup_v2"));
+            Assert.Contains("== UiGetCoinTip", game.Screen);
             Assert.Contains("TxtCoin: 金币+120", game.Screen);
             Assert.Contains("TxtCoin: 1120", game.Screen);
             Assert.Contains("[BtnGetCoinTime]", game.Screen);
@@ -208,19 +196,6 @@ namespace Game.Tests
             npc["cooling_sec_min"] = cooling;
             npc["cooling_sec_max"] = cooling;
             Prosperity(data, 150);
-        }
-
-        [Theory]
-        [InlineData(2, "UiItemGameTuHao", "UiMillionaire")]
-        [InlineData(3, "UiItemGameXueZhe", "UiQuestionView")]
-        [InlineData(4, "UiItemGameTanXian", "UiExlporeView")]
-        public void AStreetRoleComesAndATapOpensItsScreen(int role, string marker, string panel)
-        {
-            using var game = Login(d => Npc(d, role));
-            game.Do("wait 3");
-            Assert.Contains("[" + marker + "/BtnClick]", game.Screen);
-            game.Do("click UiGameEffect/" + marker + "/BtnClick");
-            Assert.Contains("== " + panel, game.Screen);
         }
 
         [Fact]

@@ -247,15 +247,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void InviteShowsTheBackgroundsFetchedOnce()
+        public void InviteOpensTheInvitePageWithItsBackgrounds()
         {
+            // The same page as the personal centre's invite, whose test checks that the backgrounds are fetched once.
             using var game = OpenFriends();
             game.Do("click UiFriendship2/BtnInvite");
             Assert.Contains("[mList/1/BtnSel]", Panel(game.Screen, "UiMyInviteFriend"));
-            game.Do("click UiMyInviteFriend/BtnClose");
-            game.Do("click UiFriendship2/BtnInvite");
-            Assert.Contains("== UiMyInviteFriend", game.Screen);
-            Assert.Single(Asked(game, "useraddons/background"));
         }
 
         [Fact]
@@ -363,7 +360,7 @@ namespace Game.Tests
             Assert.Contains("TxtBtn: <sprite=0>拜访", Panel(game.Screen, "UiFriVisitInfo"));
             game.Do("click UiFriVisitInfo/BtnVisit");
             Assert.Contains("TxtTips: 获得2友谊金币", Panel(game.Screen, "UiDlgTipGetFriCoin"));
-            Assert.Contains("\"ads_id\":\"rv_", Asked(game, "friend/watch_ads").Single());
+            Assert.Contains("\"ads_id\":\"rv_0001\"", Asked(game, "friend/watch_ads").Single());
             Assert.Empty(Asked(game, "friend/visit_friend"));
         }
 

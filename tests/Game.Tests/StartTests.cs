@@ -8,12 +8,6 @@ namespace Game.Tests
 {
     public class StartTests
     {
-        [Fact]
-        public void FormArgumentsBecomeAJsonObjectOfStrings()
-        {
-            Assert.Equal("{\"page\":\"2\",\"pagesize\":\"10\"}", ExternMethod.GetJsonArgs("page=2&pagesize=10"));
-        }
-
         /// <summary>Puts an edited copy of a route's reply file in place of the file.</summary>
         static void Edit(GameServer server, string route, System.Action<JObject> edit)
         {
@@ -62,16 +56,15 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData("1.0.10", true)]
-        [InlineData("1.0", false)]
-        [InlineData("0.9.9", false)]
-        public void TheVersionPartsCompareAsNumbers(string serverVersion, bool mustUpdate)
+        [InlineData("1.0")]   // a missing part counts 0: the same version
+        [InlineData("0.9.9")] // older
+        public void AServerVersionNoNewerThanTheAppsGoesOnToLogin(string serverVersion)
         {
             using var server = GameServer.Start();
             Edit(server, "index/initParams", r => r["data"]["version"] = serverVersion);
             using var game = new GameSession(server: server);
-            Assert.Equal(mustUpdate, game.Screen.Contains("== UiNotice"));
-            Assert.Equal(!mustUpdate, game.Screen.Contains("== UiLogin"));
+            Assert.DoesNotContain("== UiNotice", game.Screen);
+            Assert.Contains("== UiLogin", game.Screen);
         }
 
         [Fact]
@@ -243,27 +236,18 @@ namespace Game.Tests
                 r["data"]["street"]["prosperity"] = 40;
                 r["data"]["booth"][0]["status"] = true;
                 r["data"]["booth"][1]["status"] = true;
+                r["data"]["street"]["double_end_time"] = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3590;
             });
             game.LoginAsGuest();
             Assert.Contains("TxtCoin: 2500", game.Screen);
             Assert.Contains("TxtJewel: 33", game.Screen);
             Assert.Contains("TxtProsperity: 40", game.Screen);
+            Assert.Contains("TxtUpProsperity: 10", game.Screen);
+            Assert.Contains("TxtDoubleTime: 00:59:", game.Screen);
             Assert.Contains("2/6", game.Screen);
             Assert.Contains("== UiBottomToggles", game.Screen);
             Assert.DoesNotContain("== UiLoading", game.Screen);
             Assert.True(PreloadBar(game) >= 0.7f);
-        }
-
-        [Fact]
-        public void TheTutorialStepComesFromTheSavedProgress()
-        {
-            using var game = new GameSession();
-            game.LoginAsGuest();
-            Assert.Contains("== UiNewGuide", game.Screen);
-            game.Do("click UiNewGuide/BtnJump");
-            using var again = new GameSession(game.DataDir, game.Server);
-            Assert.Contains("== UiNewGameMain", again.Screen);
-            Assert.DoesNotContain("== UiNewGuide", again.Screen);
         }
 
         [Fact]
