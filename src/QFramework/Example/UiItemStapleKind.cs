@@ -47,7 +47,7 @@ namespace QFramework.Example
             this.bindingSet.Bind(Tog).For(v => v.onValueChanged).To(vm => vm.TogKind.OnTog);
             // The two-way binding writes the toggle state back through onValueChanged, so it fires
             // together with the OnTog binding above.
-            this.bindingSet.Bind(Tog).For(v => v.isOn, v => v.onValueChanged).To(vm => vm.TogKind.IsOn.Value).TwoWay();
+            this.bindingSet.Bind(Tog).For(v => v.isOn, v => v.onValueChanged).To(vm => vm.TogKind.Interactable.Value).TwoWay();
 
 
             this.bindingSet.Build();

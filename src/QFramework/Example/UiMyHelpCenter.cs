@@ -58,30 +58,10 @@ namespace QFramework.Example
 			{
 				togs.Add(PrefabStandIn.Create<Toggle>("Tog" + n, transform));
 			}
-			// The four toggles are one toggle group: turning one on turns the others off.
-			foreach (Toggle tog in togs)
-			{
-				Toggle self = tog;
-				self.onValueChanged.AddListener(isOn =>
-				{
-					if (!isOn)
-					{
-						return;
-					}
-					foreach (Toggle other in togs)
-					{
-						if (other != self)
-						{
-							other.isOn = false;
-						}
-					}
-				});
-			}
 			// Each toggle is bound to the view model toggle with the same index, so togs and
 			// VmTogs must line up in order and count.
-			for (int index = 0; index < 4; index++)
+			for (int i = 0; i < 4; i++)
 			{
-				int i = index;
 				bsMyHelpCenter.Bind(togs[i]).For(v => v.onValueChanged).To(vm => vm.VmTogs[i].OnTog);
 				// Two-way binding keeps the toggle's isOn and the view model value the same in
 				// both directions.

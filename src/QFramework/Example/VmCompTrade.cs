@@ -94,7 +94,7 @@ namespace QFramework.Example
 					TxtDiaNum.Value = string.Format("{0}钻石", item.seller_min_price);
 				}
 			}
-			TxtTradeTip.Value = "售卖成功将扣除5%钻石作为手续费。";
+			TxtTradeTip.Value = "售卖成功降扣除5%钻石作为手续费。";
 		}
 		public void BtnReactive()
 		{

@@ -83,7 +83,7 @@ namespace QFramework.Example
 
             for (int i = mList.Value.Count - 1; i >= 0; i--)
             {
-                (mList.Value[i] as VmItemStapleNeed).SetGrey(!item.staple_array[i].is_exist);
+                (mList.Value[i] as VmItemStapleNeed).SetGrey(true);
             }
             GetIndex();
         }
