@@ -20,10 +20,6 @@ namespace QFramework.Example
 	public class UiLuckyWheelJewel : UIPanel
 	{
 		public const string Name = "UiLuckyWheelJewel";
-		/// <summary>
-		/// Seconds the wheel turns before it stops on the prize.
-		/// </summary>
-		public const float SpinTime = 2f;
 
 		[SerializeField] public TextMeshProUGUI TxtTitle;
 		[SerializeField] public Button BtnClose;
@@ -67,14 +63,7 @@ namespace QFramework.Example
 
 		IEnumerator SpinTo(int index, int count, Action done)
 		{
-			float end = 360f * 3 + (count > 0 && index >= 0 ? 360f / count * index : 0f);
-			float time = 0f;
-			while (time < SpinTime)
-			{
-				time += Time.deltaTime;
-				Wheel.localEulerAngles = new Vector3(0, 0, Mathf.Lerp(0f, end, time / SpinTime));
-				yield return null;
-			}
+			yield return WheelTurn.To(Wheel, count > 0 && index >= 0 ? 360f / count * index : 0f);
 			done();
 		}
 

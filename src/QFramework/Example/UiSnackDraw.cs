@@ -20,10 +20,6 @@ namespace QFramework.Example
 	public class UiSnackDraw : UIPanel
 	{
 		public const string Name = "UiSnackDraw";
-		/// <summary>
-		/// Seconds the wheel turns before it stops on the prize.
-		/// </summary>
-		public const float SpinTime = 2f;
 
 		[SerializeField] public TextMeshProUGUI TxtTitle;
 		[SerializeField] public Text TxtTips;
@@ -99,15 +95,7 @@ namespace QFramework.Example
 				}
 			}
 
-			// Three whole turns, then on to the prize's place on the circle.
-			float end = 360f * 3 + (prize != null ? prize.Degree.Value : 0f);
-			float time = 0f;
-			while (time < SpinTime)
-			{
-				time += Time.deltaTime;
-				Wheel.localEulerAngles = new Vector3(0, 0, Mathf.Lerp(0f, end, time / SpinTime));
-				yield return null;
-			}
+			yield return WheelTurn.To(Wheel, prize != null ? prize.Degree.Value : 0f);
 
 			if (prize != null)
 				prize.IsShow.Value = true;
