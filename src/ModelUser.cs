@@ -146,6 +146,8 @@ public class ModelUser : MonoSingleton<ModelUser>
         {
             // The share link is kept only on success; a failed call leaves the old one.
             MonoSingleton<ModelUser>.Instance.MyShareLink = info.data.share_path;
+            UniClipboard.SetText(MonoSingleton<ModelUser>.Instance.MyShareLink);
+            Singleton<UiCenter>.Instance.ShowToast("复制成功");
         }
     }
 

@@ -290,15 +290,20 @@ namespace Game.Tests
 		[Fact]
 		public void WithoutRealNameTheWithdrawAsksForItAndThenWithdraws()
 		{
-			using var game = Wallet(m => m["data"]["authentication"] = 0);
+			using var game = Wallet(m => { m["data"]["authentication"] = 0; m["data"]["user_money"] = 100; });
+			game.Do("click UiMyWallet/mList/2/BtnSel");
 			game.Do("click UiMyWallet/BtnWithdraw");
 			Assert.Contains("请填写真实姓名", Panel(game, "UiMyAuthen"));
 			Assert.DoesNotContain(Routes(game), r => r.StartsWith("pay/"));
 			game.Do("type UiMyAuthen/InputNameField 张三");
+			game.Do("type UiMyAuthen/InputIDNumField 110101199001011234");
 			game.Do("click UiMyAuthen/BtnApply");
-			Assert.Equal("张三", game.Get("ModelUser", "Instance", "UserRealname"));
-			Assert.Equal(1, (int)Body(game, "pay/pay_user_wx_account_v2")["id"]);
+			var body = Body(game, "pay/pay_user_aduit_v2");
+			Assert.Equal(3, (int)body["id"]);
+			Assert.Equal("张三", (string)body["real_name"]);
+			Assert.Equal("110101199001011234", (string)body["idcard_no"]);
 			Assert.False(Open(game, "UiMyAuthen"));
+			Assert.False(Open(game, "UiMyWXMes"));
 			Assert.True(Open(game, "UiMyWathdraw"));
 		}
 
@@ -343,6 +348,21 @@ namespace Game.Tests
 			Assert.Equal("zs@example.com", (string)body["alipay_account"]);
 			Assert.Equal("张三", (string)body["alipay_realname"]);
 			Assert.True(Open(game, "UiMyWathdraw"));
+		}
+
+		[Fact]
+		public void ThePayeeButtonsOpenTheirFormsEachTime()
+		{
+			using var game = Wallet();
+			foreach (var (button, panel) in new[] { ("BtnWXSet", "UiMyWXMes"), ("BtnAliSet", "UiMyAliMes") })
+			{
+				game.Do("click UiMyWallet/" + button);
+				game.Do("click UiNavigation/BtnBack");
+				Assert.False(Open(game, panel));
+				game.Do("click UiMyWallet/" + button);
+				Assert.True(Open(game, panel));
+				game.Do("click UiNavigation/BtnBack");
+			}
 		}
 
 		[Theory]
@@ -496,6 +516,8 @@ namespace Game.Tests
 			game.Do("click UiMyInviteFriend/mList/1/BtnSel");
 			game.Do("click UiMyInviteFriend/BtnShare");
 			Assert.Equal("bg_id=2", game.Server.Requests.Last(r => r.Route == "useraddons/my_share_link").Body);
+			Assert.StartsWith("https://game-api.example/static/share/10086_", (string)game.Type("UnityStandIn", "UniClipboard").GetMethod("GetText").Invoke(null, null));
+			Assert.Contains("TxtTips: 复制成功", Toast(game));
 			game.Do("click UiMyInviteFriend/BtnClose");
 			game.Do("click UiMyView/BtnInviteFriend");
 			Assert.True(Open(game, "UiMyInviteFriend"));

@@ -19,9 +19,11 @@ namespace QFramework.Example
 			BtnApply.DelOnBtn = () =>
 			{
 				Debug.Log("提交实名认证");
-				// The name is stored before the withdrawal call, and the panel is popped right
-				// after that call returns.
+				// The name and ID number are stored where the withdrawal reads them before the call,
+				// and the panel is popped right after that call returns.
 				MonoSingleton<ModelUser>.Instance.UserRealname = TxtName.Value;
+				DataMng.mInfoGetMoney.data.user_weixin_account.name = TxtName.Value;
+				DataMng.mInfoGetMoney.data.user_weixin_account.idcard_no = TxtIDNum.Value;
 				
 				VmCenter.GetVm<VmMyWallet>().Widthdraw(BtnApply);
 				

@@ -135,12 +135,14 @@ namespace QFramework.Example
                 Debug.Log("设置支付宝");
                 Navigation.Push<UiMyAliMes>();
                 VmCenter.GetVm<VmMyAliMes>().InitVm();
+                BtnAliSet.SetEnable(true);
             };
             BtnWXSet.DelOnBtn = () =>
             {
                 Debug.Log("设置微信");
                 Navigation.Push<UiMyWXMes>();
                 VmCenter.GetVm<VmMyWXMes>().InitVm();
+                BtnWXSet.SetEnable(true);
             };
         }
         // 请求钻石
