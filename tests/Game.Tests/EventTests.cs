@@ -74,6 +74,21 @@ namespace Game.Tests
             Assert.Contains("TxtJewel: 25", game.Screen);
             Assert.DoesNotContain("UiExlporeDrawView", game.Screen);
             Assert.DoesNotContain("UiItemGameTanXian", game.Screen);
+
+            game.Fail("explore/index");
+            game.Do("wait 3");
+            game.Do("click UiGameEffect/UiItemGameTanXian/BtnClick");
+            Assert.Contains("[BtnStart] (disabled)", Panel(game, "UiExlporeView"));
+        }
+
+        [Fact]
+        public void ARefusedCountLeavesStartOff()
+        {
+            using var game = Street(Explorer);
+            game.Fail("explore/index", 0, "今日探险次数已用完");
+            game.Do("click UiGameEffect/UiItemGameTanXian/BtnClick");
+            Assert.Contains("TxtTips: 今日探险次数已用完", game.Screen);
+            Assert.Contains("[BtnStart] (disabled)", Panel(game, "UiExlporeView"));
         }
 
         [Fact]

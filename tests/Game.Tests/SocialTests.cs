@@ -95,6 +95,7 @@ namespace Game.Tests
             Assert.Contains("\"id\":101", Asked(game, "tribute/receive").Single());
             string page = Panel(game.Screen, Page);
             Assert.Contains("已获得<color=#FF8364>1.37元</color>", page);
+            Assert.Contains("TxtTodayEarning: 0.48元", page);
             Assert.Contains("TxtAllEarning: 12.92元", page);
             Assert.Contains("mList/0/TxtGetNum: 0.08元", page);
             Assert.DoesNotContain("mList/3/", page);

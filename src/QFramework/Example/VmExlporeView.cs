@@ -13,17 +13,19 @@ namespace QFramework.Example
 
 		public VmExlporeView()
 		{
+			// Start stays off until a count reply allows it (UpdateVm).
+			BtnStart.SetEnable(false);
 			BtnStart.DelOnBtn = () =>
 			{
 				BlackBg.Pop();
 				UiCenter.Instance.ShowExlporeDrawView();
-				BtnStart.SetEnable();
 			};
 			// Leaving without exploring sends the explorer on.
 			BtnClose.DelOnBtn = () =>
 			{
 				BlackBg.Pop();
 				TypeEventSystem.Send<EventEndTanXian>();
+				BtnStart.SetEnable(false);
 				BtnClose.SetEnable();
 			};
 			BtnHelp.DelOnBtn = () =>

@@ -358,8 +358,8 @@ namespace QFramework.Example
 			// a value without that unit makes this fail.
 			ShowEarningCell.Value = float.Parse(TxtTodayEarning.Value.Remove(TxtTodayEarning.Value.Length-1)) + tributeReceive.data.add_tribute > 0;
 			//人工维护每日数值
-			TxtTodayEarning.Value = string.Format("{0}元", float.Parse(TxtTodayEarning.Value.Remove(TxtTodayEarning.Value.Length-1)) + tributeReceive.data.add_tribute);
-			TxtAllEarning.Value = string.Format("{0}元", float.Parse(TxtAllEarning.Value.Remove(TxtAllEarning.Value.Length-1)) + tributeReceive.data.add_tribute);
+			TxtTodayEarning.Value = string.Format("{0:G7}元", float.Parse(TxtTodayEarning.Value.Remove(TxtTodayEarning.Value.Length-1)) + tributeReceive.data.add_tribute);
+			TxtAllEarning.Value = string.Format("{0:G7}元", float.Parse(TxtAllEarning.Value.Remove(TxtAllEarning.Value.Length-1)) + tributeReceive.data.add_tribute);
 			#endregion
 
 			if (tributeReceive.data.all_money > 0)
