@@ -42,9 +42,4 @@ public class GameLauncher : MonoBehaviour
     {
         GameFrameworkEntry.Update(Time.deltaTime, Time.unscaledDeltaTime);
     }
-
-    private void OnApplicationQuit()
-    {
-        GameFrameworkEntry.Shutdown();
-    }
 }

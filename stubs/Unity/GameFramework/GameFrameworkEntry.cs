@@ -1,5 +1,4 @@
-// Stand-in for GameFramework's entry: creates the modules a caller asks for, ticks them and shuts them down.
-using System;
+// Stand-in for GameFramework's entry: creates the modules a caller asks for and ticks them.
 using System.Collections.Generic;
 
 namespace GameFramework
@@ -7,31 +6,23 @@ namespace GameFramework
 	internal abstract class GameFrameworkModule
 	{
 		internal abstract void Update(float elapseSeconds, float realElapseSeconds);
-
-		internal abstract void Shutdown();
 	}
 
 	public static class GameFrameworkEntry
 	{
 		private static readonly List<GameFrameworkModule> mModules = new List<GameFrameworkModule>();
 
-		/// <summary>Gets the module for an interface such as IFsmManager, creating it (FsmManager) on first use.</summary>
+		/// <summary>Gets the FSM manager or the procedure manager, made on first use.</summary>
 		public static T GetModule<T>() where T : class
 		{
-			Type interfaceType = typeof(T);
-			Type moduleType = interfaceType.Assembly.GetType(interfaceType.Namespace + "." + interfaceType.Name.Substring(1));
 			foreach (GameFrameworkModule module in mModules)
 			{
-				if (module.GetType() == moduleType)
+				if (module is T found)
 				{
-					return module as T;
+					return found;
 				}
 			}
-			if (!interfaceType.IsInterface || moduleType == null)
-			{
-				throw new InvalidOperationException("Can not find Game Framework module type " + interfaceType.FullName);
-			}
-			GameFrameworkModule created = (GameFrameworkModule)Activator.CreateInstance(moduleType, true);
+			GameFrameworkModule created = typeof(T) == typeof(Fsm.IFsmManager) ? new Fsm.FsmManager() : new Procedure.ProcedureManager();
 			mModules.Add(created);
 			return created as T;
 		}
@@ -42,15 +33,6 @@ namespace GameFramework
 			{
 				module.Update(elapseSeconds, realElapseSeconds);
 			}
-		}
-
-		public static void Shutdown()
-		{
-			for (int i = mModules.Count - 1; i >= 0; i--)
-			{
-				mModules[i].Shutdown();
-			}
-			mModules.Clear();
 		}
 	}
 }

@@ -6,39 +6,39 @@ namespace QFramework
 {
 	public static class ObjectExtension
 	{
-		public static bool IsNull<T>(this T selfObj) where T : class
+		public static bool IsNull<T>(this T value) where T : class
 		{
-			return null == selfObj;
+			return null == value;
 		}
 
-		public static bool IsNotNull<T>(this T selfObj) where T : class
+		public static bool IsNotNull<T>(this T value) where T : class
 		{
-			return null != selfObj;
+			return null != value;
 		}
 	}
 
 	public static class StringExtention
 	{
-		public static bool IsNullOrEmpty(this string selfStr)
+		public static bool IsNullOrEmpty(this string text)
 		{
-			return string.IsNullOrEmpty(selfStr);
+			return string.IsNullOrEmpty(text);
 		}
 
-		public static bool IsNotNullAndEmpty(this string selfStr)
+		public static bool IsNotNullAndEmpty(this string text)
 		{
-			return !string.IsNullOrEmpty(selfStr);
+			return !string.IsNullOrEmpty(text);
 		}
 	}
 
 	public static class DictionaryExtension
 	{
-		public static void AddRange<K, V>(this Dictionary<K, V> dict, Dictionary<K, V> addInDict, bool replaceExisted = false)
+		public static void AddRange<K, V>(this Dictionary<K, V> target, Dictionary<K, V> source, bool overwrite = false)
 		{
-			foreach (KeyValuePair<K, V> pair in addInDict)
+			foreach (KeyValuePair<K, V> pair in source)
 			{
-				if (replaceExisted || !dict.ContainsKey(pair.Key))
+				if (overwrite || !target.ContainsKey(pair.Key))
 				{
-					dict[pair.Key] = pair.Value;
+					target[pair.Key] = pair.Value;
 				}
 			}
 		}
@@ -58,52 +58,52 @@ namespace UnityEngine
 {
 	public static class TransformExtension
 	{
-		public static T SetLocalScaleX<T>(this T selfComponent, float x) where T : Component
+		public static T SetLocalScaleX<T>(this T component, float x) where T : Component
 		{
-			Vector3 scale = selfComponent.transform.localScale;
+			Vector3 scale = component.transform.localScale;
 			scale.x = x;
-			selfComponent.transform.localScale = scale;
-			return selfComponent;
+			component.transform.localScale = scale;
+			return component;
 		}
 
-		public static T SetLocalScaleY<T>(this T selfComponent, float y) where T : Component
+		public static T SetLocalScaleY<T>(this T component, float y) where T : Component
 		{
-			Vector3 scale = selfComponent.transform.localScale;
+			Vector3 scale = component.transform.localScale;
 			scale.y = y;
-			selfComponent.transform.localScale = scale;
-			return selfComponent;
+			component.transform.localScale = scale;
+			return component;
 		}
 
-		public static T SetLocalScaleZ<T>(this T selfComponent, float z) where T : Component
+		public static T SetLocalScaleZ<T>(this T component, float z) where T : Component
 		{
-			Vector3 scale = selfComponent.transform.localScale;
+			Vector3 scale = component.transform.localScale;
 			scale.z = z;
-			selfComponent.transform.localScale = scale;
-			return selfComponent;
+			component.transform.localScale = scale;
+			return component;
 		}
 
-		public static T LocalPositionX<T>(this T selfComponent, float x) where T : Component
+		public static T LocalPositionX<T>(this T component, float x) where T : Component
 		{
-			Vector3 position = selfComponent.transform.localPosition;
+			Vector3 position = component.transform.localPosition;
 			position.x = x;
-			selfComponent.transform.localPosition = position;
-			return selfComponent;
+			component.transform.localPosition = position;
+			return component;
 		}
 
-		public static Vector3 GetPosition<T>(this T selfComponent) where T : Component
+		public static Vector3 GetPosition<T>(this T component) where T : Component
 		{
-			return selfComponent.transform.position;
+			return component.transform.position;
 		}
 	}
 
 	public static class RectTransformExtension
 	{
-		public static RectTransform SetSizeHeight(this RectTransform selfRectTrans, float height)
+		public static RectTransform SetSizeHeight(this RectTransform rectTransform, float height)
 		{
-			Vector2 size = selfRectTrans.sizeDelta;
+			Vector2 size = rectTransform.sizeDelta;
 			size.y = height;
-			selfRectTrans.sizeDelta = size;
-			return selfRectTrans;
+			rectTransform.sizeDelta = size;
+			return rectTransform;
 		}
 	}
 }

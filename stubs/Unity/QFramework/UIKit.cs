@@ -26,11 +26,7 @@ namespace QFramework
 		AnimationOnPage,
 		PopUI,
 		Blur,
-		Pop,
-		Const,
-		Toast,
-		Forward,
-		CanvasPanel
+		Pop
 	}
 
 	public abstract class UIPanel : MonoBehaviour
@@ -98,11 +94,6 @@ namespace QFramework
 			OnClose();
 			ClearUIComponents();
 			Destroy(gameObject);
-		}
-
-		public void CloseSelf()
-		{
-			UIKit.ClosePanel(this);
 		}
 	}
 

@@ -20,7 +20,7 @@ namespace UnityEngine.UI
 		public static Material defaultGraphicMaterial => s_DefaultGraphicMaterial ?? (s_DefaultGraphicMaterial = new Material { name = "Default UI Material" });
 		public virtual Material material { get => m_Material ?? defaultGraphicMaterial; set => m_Material = value; }
 		public virtual Material materialForRendering => material;
-		public virtual Texture mainTexture => Texture2D.whiteTexture;
+		public virtual Texture mainTexture => Texture2D.Blank;
 	}
 
 	public abstract class MaskableGraphic : Graphic { }

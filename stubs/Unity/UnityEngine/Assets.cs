@@ -11,15 +11,14 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		static Texture2D s_White;
-
 		public Texture2D(int width, int height)
 		{
 			this.width = width;
 			this.height = height;
 		}
 
-		public static Texture2D whiteTexture => s_White ?? (s_White = new Texture2D(4, 4) { name = "UnityWhite" });
+		// The blank art a graphic shows when it is given none.
+		internal static readonly Texture2D Blank = new Texture2D(1, 1);
 	}
 
 	public sealed class Sprite : Object

@@ -11,18 +11,14 @@ namespace UnityEngine
 
 		public GameObject gameObject => m_GameObject;
 		public Transform transform => m_GameObject?.transform;
-		public string tag { get => m_GameObject.tag; set => m_GameObject.tag = value; }
-		public bool CompareTag(string tag) => m_GameObject.tag == tag;
 
 		internal override string GetName() => m_GameObject?.name;
 		internal override void SetName(string value) { m_GameObject.name = value; }
 
 		public T GetComponent<T>() => m_GameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
-		public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
 		public T GetComponentInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
 	}
 
 	public class Behaviour : Component
@@ -112,7 +108,6 @@ namespace UnityEngine
 		}
 
 		public Transform parent { get => m_Parent; set => SetParent(value, true); }
-		public Transform root => m_Parent == null ? this : m_Parent.root;
 		public int childCount => m_Children.Count;
 		public Transform GetChild(int index) => m_Children[index];
 
@@ -158,25 +153,12 @@ namespace UnityEngine
 			return t;
 		}
 
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent)
-				if (t == parent) return true;
-			return false;
-		}
-
-		public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
-
-		public void SetSiblingIndex(int index)
+		public void SetAsLastSibling()
 		{
 			if (m_Parent == null) return;
-			List<Transform> siblings = m_Parent.m_Children;
-			siblings.Remove(this);
-			siblings.Insert(Math.Max(0, Math.Min(index, siblings.Count)), this);
+			m_Parent.m_Children.Remove(this);
+			m_Parent.m_Children.Add(this);
 		}
-
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
 		public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
 
@@ -196,6 +178,7 @@ namespace UnityEngine
 		Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
 		Vector2 m_SizeDelta = new Vector2(100f, 100f);
 		Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
+		Vector2 m_OffsetMin, m_OffsetMax;
 
 		internal RectTransform() { }
 
@@ -210,27 +193,9 @@ namespace UnityEngine
 			set => localPosition = new Vector3(value.x, value.y, localPosition.z);
 		}
 
-		public Vector2 offsetMin
-		{
-			get => anchoredPosition - Vector2.Scale(m_SizeDelta, m_Pivot);
-			set
-			{
-				Vector2 offset = value - offsetMin;
-				m_SizeDelta -= offset;
-				anchoredPosition += Vector2.Scale(offset, Vector2.one - m_Pivot);
-			}
-		}
-
-		public Vector2 offsetMax
-		{
-			get => anchoredPosition + Vector2.Scale(m_SizeDelta, Vector2.one - m_Pivot);
-			set
-			{
-				Vector2 offset = value - offsetMax;
-				m_SizeDelta += offset;
-				anchoredPosition += Vector2.Scale(offset, m_Pivot);
-			}
-		}
+		// The lower-left and upper-right edges as set from outside; moving an edge changes the size by as much.
+		public Vector2 offsetMin { get => m_OffsetMin; set { m_SizeDelta -= value - m_OffsetMin; m_OffsetMin = value; } }
+		public Vector2 offsetMax { get => m_OffsetMax; set { m_SizeDelta += value - m_OffsetMax; m_OffsetMax = value; } }
 
 		// A root rect stretches over the screen, as a root canvas does.
 		public Rect rect
@@ -250,6 +215,8 @@ namespace UnityEngine
 			m_AnchorMax = source.m_AnchorMax;
 			m_SizeDelta = source.m_SizeDelta;
 			m_Pivot = source.m_Pivot;
+			m_OffsetMin = source.m_OffsetMin;
+			m_OffsetMax = source.m_OffsetMax;
 		}
 	}
 }

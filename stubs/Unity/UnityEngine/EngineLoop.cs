@@ -11,7 +11,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static double s_Time;
-		internal static double s_UnscaledTime;
 		internal static float s_DeltaTime;
 		internal static float s_UnscaledDeltaTime;
 		internal static float s_TimeScale = 1f;
@@ -19,10 +18,7 @@ namespace UnityEngine
 
 		public static float time => (float)s_Time;
 		public static float deltaTime => s_DeltaTime;
-		public static float unscaledTime => (float)s_UnscaledTime;
 		public static float unscaledDeltaTime => s_UnscaledDeltaTime;
-		// Frame-clock time: the frames run here are not tied to the wall clock.
-		public static float realtimeSinceStartup => (float)s_UnscaledTime;
 		public static int frameCount => s_FrameCount;
 
 		public static float timeScale
@@ -35,7 +31,7 @@ namespace UnityEngine
 	// The message methods a MonoBehaviour type declares (any access, no parameters), looked up once per type.
 	internal sealed class MessageSet
 	{
-		public MethodInfo Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy;
+		public MethodInfo Awake, OnEnable, Start, FixedUpdate, Update, OnDisable, OnDestroy;
 
 		static readonly Dictionary<Type, MessageSet> s_Cache = new Dictionary<Type, MessageSet>();
 
@@ -51,7 +47,6 @@ namespace UnityEngine
 					Start = Find(type, "Start"),
 					FixedUpdate = Find(type, "FixedUpdate"),
 					Update = Find(type, "Update"),
-					LateUpdate = Find(type, "LateUpdate"),
 					OnDisable = Find(type, "OnDisable"),
 					OnDestroy = Find(type, "OnDestroy"),
 				};
@@ -128,7 +123,6 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> s_PendingStart = new List<MonoBehaviour>();
 		static readonly List<MonoBehaviour> s_FixedUpdaters = new List<MonoBehaviour>();
 		static readonly List<MonoBehaviour> s_Updaters = new List<MonoBehaviour>();
-		static readonly List<MonoBehaviour> s_LateUpdaters = new List<MonoBehaviour>();
 		static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
 		static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, double>> s_Destroys = new List<KeyValuePair<Object, double>>();
@@ -156,7 +150,6 @@ namespace UnityEngine
 			Time.s_UnscaledDeltaTime = deltaTime;
 			Time.s_DeltaTime = deltaTime * Time.s_TimeScale;
 			Time.s_Time += Time.s_DeltaTime;
-			Time.s_UnscaledTime += deltaTime;
 			Time.s_FrameCount++;
 			s_InUpdatePhase = true;
 
@@ -166,7 +159,6 @@ namespace UnityEngine
 			RunUpdates(s_Updaters, m => m.Update);
 			RunInvokes();
 			RunCoroutines(false);
-			RunUpdates(s_LateUpdaters, m => m.LateUpdate);
 			Action<float> onFrame = OnFrame;
 			if (onFrame != null)
 				foreach (Action<float> handler in onFrame.GetInvocationList())
@@ -190,12 +182,11 @@ namespace UnityEngine
 			s_PendingStart.Clear();
 			s_FixedUpdaters.Clear();
 			s_Updaters.Clear();
-			s_LateUpdaters.Clear();
 			s_Invokes.Clear();
 			lock (s_Coroutines) s_Coroutines.Clear();
 			s_Destroys.Clear();
 			s_Context.Clear();
-			Time.s_Time = Time.s_UnscaledTime = 0;
+			Time.s_Time = 0;
 			Time.s_DeltaTime = Time.s_UnscaledDeltaTime = 0f;
 			Time.s_TimeScale = 1f;
 			Time.s_FrameCount = 0;
@@ -218,7 +209,6 @@ namespace UnityEngine
 			MessageSet m = mb.m_Messages = MessageSet.For(mb.GetType());
 			if (m.FixedUpdate != null) s_FixedUpdaters.Add(mb);
 			if (m.Update != null) s_Updaters.Add(mb);
-			if (m.LateUpdate != null) s_LateUpdaters.Add(mb);
 		}
 
 		static void Call(MonoBehaviour mb, MethodInfo m)
@@ -284,7 +274,7 @@ namespace UnityEngine
 					else
 					{
 						Disable(mb);
-						StopCoroutines(mb, _ => true);
+						StopCoroutines(mb);
 					}
 				}
 			}
@@ -302,8 +292,8 @@ namespace UnityEngine
 				case GameObject go:
 					DestroyGameObject(go);
 					break;
-				case Transform t:
-					Debug.LogError("Can't destroy Transform component of '" + t.name + "'. If you want to destroy the game object, please call 'Destroy' on the game object instead.");
+				case Transform _:
+					// A transform goes only with its object.
 					break;
 				case Component c:
 					if (c is MonoBehaviour mb) Retire(mb);
@@ -320,7 +310,7 @@ namespace UnityEngine
 		{
 			Disable(mb);
 			if (mb.m_Awoken) Call(mb, mb.m_Messages.OnDestroy);
-			StopCoroutines(mb, _ => true);
+			StopCoroutines(mb);
 			CancelInvokes(mb, null);
 		}
 
@@ -418,7 +408,7 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			var c = new Coroutine { m_Owner = owner, m_Routine = routine };
+			var c = new Coroutine { m_Owner = owner };
 			c.m_Stack.Push(routine);
 			lock (s_Coroutines) s_Coroutines.Add(c);
 			Step(c);
@@ -428,11 +418,11 @@ namespace UnityEngine
 		// A coroutine that belongs to no object (used by the await adapters).
 		internal static void StartDetached(IEnumerator routine) { StartCoroutine(null, routine); }
 
-		internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			lock (s_Coroutines)
 				foreach (Coroutine c in s_Coroutines)
-					if (c.m_Owner == (object)owner && match(c)) c.m_Done = true;
+					if (c.m_Owner == (object)owner) c.m_Done = true;
 		}
 
 		// Runs the routine up to its next yield; a yielded IEnumerator runs nested at once.
@@ -465,7 +455,6 @@ namespace UnityEngine
 				c.m_Waiting = y;
 				c.m_WaitFrame = Time.s_FrameCount;
 				if (y is WaitForSeconds ws) c.m_WaitUntil = Time.s_Time + ws.m_Seconds;
-				else if (y is WaitForSecondsRealtime wr) c.m_WaitUntil = Time.s_UnscaledTime + wr.m_Seconds;
 				else if (y is WaitForEndOfFrame && !s_InUpdatePhase) c.m_WaitFrame++;
 				return;
 			}
@@ -478,7 +467,6 @@ namespace UnityEngine
 			switch (c.m_Waiting)
 			{
 				case WaitForSeconds _: return Time.s_Time >= c.m_WaitUntil - 1e-5;
-				case WaitForSecondsRealtime _: return Time.s_UnscaledTime >= c.m_WaitUntil - 1e-5;
 				case Coroutine other: return other.m_Done;
 				case AsyncOperation op: return op.isDone;
 				default: return true;

@@ -82,14 +82,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T>()
-		{
-			var list = new List<T>();
-			foreach (Component c in m_Components)
-				if (c is T t) list.Add(t);
-			return list.ToArray();
-		}
-
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
 			T[] all = GetComponentsInChildren<T>(includeInactive);
@@ -111,17 +103,6 @@ namespace UnityEngine
 				if (c is T t) list.Add(t);
 			foreach (Transform child in go.m_Transform.m_Children)
 				Collect(child.gameObject, includeInactive, list);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = m_Transform; t != null; t = t.m_Parent)
-			{
-				if (!t.gameObject.activeInHierarchy) continue;
-				T found = t.gameObject.GetComponent<T>();
-				if (found != null) return found;
-			}
-			return default;
 		}
 
 		// Finds an active object by name, or by a path "a/b/c" ("/a/b" starts at a root object).

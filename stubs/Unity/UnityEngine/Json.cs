@@ -43,8 +43,8 @@ namespace UnityEngine
 			if (type == null) throw new ArgumentNullException(nameof(type));
 			JToken token;
 			try { token = JToken.Parse(json); }
-			catch (JsonReaderException e) { throw new ArgumentException("JSON parse error: " + e.Message, e); }
-			if (!(token is JObject)) throw new ArgumentException("JSON must represent an object type.");
+			catch (JsonReaderException e) { throw new ArgumentException(e.Message, e); }
+			if (!(token is JObject)) throw new ArgumentException("not a JSON object");
 			object result = Activator.CreateInstance(type, true);
 			using (JsonReader reader = token.CreateReader()) s_Serializer.Populate(reader, result);
 			if (!type.IsValueType) UnityRules.FillNulls(result, 0);
@@ -199,7 +199,7 @@ namespace UnityEngine
 		}
 	}
 
-	// A reference to an engine object is written as its instance id and not read back, as JsonUtility does.
+	// A reference to an engine object is written as its id and not read back.
 	sealed class ObjectReferenceConverter : JsonConverter
 	{
 		public static readonly ObjectReferenceConverter Instance = new ObjectReferenceConverter();
@@ -208,10 +208,7 @@ namespace UnityEngine
 
 		public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
 		{
-			writer.WriteStartObject();
-			writer.WritePropertyName("instanceID");
 			writer.WriteValue(value is Object o && o ? o.GetInstanceID() : 0);
-			writer.WriteEndObject();
 		}
 
 		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)

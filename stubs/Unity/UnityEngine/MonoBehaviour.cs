@@ -22,7 +22,7 @@ namespace UnityEngine
 			MethodInfo m = FindMethod(methodName);
 			if (m == null)
 			{
-				Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
+				Debug.LogError("Invoke: no method " + methodName);
 				return;
 			}
 			EngineLoop.AddInvoke(this, methodName, m, Math.Max(0f, time), repeatRate);
@@ -45,18 +45,10 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			if (routine == null) throw new NullReferenceException("routine is null");
-			if (m_GameObject == null || !m_GameObject.activeInHierarchy)
-			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
-				return null;
-			}
+			// An inactive object runs no coroutine.
+			if (m_GameObject == null || !m_GameObject.activeInHierarchy) return null;
 			return EngineLoop.StartCoroutine(this, routine);
 		}
-
-		public void StopCoroutine(Coroutine routine) { if (routine != null) EngineLoop.StopCoroutines(this, c => c == routine); }
-		public void StopCoroutine(IEnumerator routine) { EngineLoop.StopCoroutines(this, c => c.m_Routine == routine); }
-		public void StopAllCoroutines() { EngineLoop.StopCoroutines(this, c => true); }
 	}
 
 	public class YieldInstruction { }
@@ -68,20 +60,11 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
 
-	public sealed class WaitForSecondsRealtime : YieldInstruction
-	{
-		internal readonly float m_Seconds;
-		public WaitForSecondsRealtime(float time) { m_Seconds = time; }
-	}
-
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour m_Owner;
-		internal IEnumerator m_Routine;
 		internal readonly System.Collections.Generic.Stack<IEnumerator> m_Stack = new System.Collections.Generic.Stack<IEnumerator>();
 		internal object m_Waiting;
 		internal int m_WaitFrame;
@@ -96,7 +79,6 @@ namespace UnityEngine
 		Action<AsyncOperation> m_Completed;
 
 		public bool isDone { get; private set; }
-		public float progress => isDone ? 1f : 0f;
 
 		// A handler added after completion runs at once, as in Unity.
 		public event Action<AsyncOperation> completed

@@ -10,20 +10,8 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-	public class UnityWebRequest : IDisposable
+	public class UnityWebRequest
 	{
-		public enum Result
-		{
-			InProgress,
-			Success,
-			ConnectionError,
-			ProtocolError,
-			DataProcessingError,
-		}
-
-		public const string kHttpVerbGET = "GET";
-		public const string kHttpVerbPOST = "POST";
-
 		static readonly HttpClient s_Client = new HttpClient(new HttpClientHandler { UseProxy = false, UseCookies = false })
 		{
 			Timeout = Timeout.InfiniteTimeSpan,
@@ -34,19 +22,9 @@ namespace UnityEngine.Networking
 		public static int InFlight => Volatile.Read(ref s_InFlight);
 
 		readonly Dictionary<string, string> m_Headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-		Dictionary<string, string> m_ResponseHeaders;
 		UnityWebRequestAsyncOperation m_Operation;
 
-		public UnityWebRequest() { method = kHttpVerbGET; }
-		public UnityWebRequest(string url) : this() { this.url = url; }
-		public UnityWebRequest(Uri uri) : this(uri.AbsoluteUri) { }
 		public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
-
-		public UnityWebRequest(string url, string method, DownloadHandler downloadHandler, UploadHandler uploadHandler) : this(url, method)
-		{
-			this.downloadHandler = downloadHandler;
-			this.uploadHandler = uploadHandler;
-		}
 
 		public string url { get; set; }
 		public string method { get; set; }
@@ -54,35 +32,33 @@ namespace UnityEngine.Networking
 		public DownloadHandler downloadHandler { get; set; }
 		// Seconds; 0 means no limit.
 		public int timeout { get; set; }
-		// Kept for the callers; the body is sent with its length, as later Unity versions do.
+		// Kept for the callers; the body is sent with its length.
 		public bool chunkedTransfer { get; set; }
 
 		public bool isDone { get; private set; }
-		public Result result { get; private set; } = Result.InProgress;
 		public string error { get; private set; }
 		public long responseCode { get; private set; }
-		public bool isNetworkError => result == Result.ConnectionError || result == Result.DataProcessingError;
-		public bool isHttpError => result == Result.ProtocolError;
+		// No answer came (refused, timed out, no such file).
+		public bool isNetworkError { get; private set; }
+		// An answer came with an HTTP error status.
+		public bool isHttpError => responseCode >= 400;
 
-		public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, kHttpVerbGET, new DownloadHandlerBuffer(), null);
+		public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, "GET") { downloadHandler = new DownloadHandlerBuffer() };
 		public static UnityWebRequest Get(Uri uri) => Get(uri.AbsoluteUri);
 
-		// The form data is URL-escaped and sent as application/x-www-form-urlencoded, as Unity does.
+		// The form data is URL-escaped and sent as a form.
 		public static UnityWebRequest Post(string uri, string postData)
 		{
 			byte[] data = string.IsNullOrEmpty(postData) ? new byte[0] : Encoding.UTF8.GetBytes(WebUtility.UrlEncode(postData));
 			var upload = new UploadHandlerRaw(data) { contentType = "application/x-www-form-urlencoded" };
-			return new UnityWebRequest(uri, kHttpVerbPOST, new DownloadHandlerBuffer(), upload);
+			return new UnityWebRequest(uri, "POST") { downloadHandler = new DownloadHandlerBuffer(), uploadHandler = upload };
 		}
 
 		public void SetRequestHeader(string name, string value) { m_Headers[name] = value; }
-		public string GetRequestHeader(string name) => m_Headers.TryGetValue(name, out string v) ? v : null;
-		public string GetResponseHeader(string name) => m_ResponseHeaders != null && m_ResponseHeaders.TryGetValue(name, out string v) ? v : null;
-		public Dictionary<string, string> GetResponseHeaders() => m_ResponseHeaders;
 
 		public UnityWebRequestAsyncOperation SendWebRequest()
 		{
-			if (m_Operation != null) throw new InvalidOperationException("UnityWebRequest has already been sent; its request cannot be altered");
+			if (m_Operation != null) throw new InvalidOperationException("sent twice");
 			m_Operation = new UnityWebRequestAsyncOperation(this);
 			Interlocked.Increment(ref s_InFlight);
 			Task.Run(() =>
@@ -91,7 +67,7 @@ namespace UnityEngine.Networking
 				return uri.IsFile ? Task.FromResult(ReadFile(uri)) : Send(BuildMessage(uri), timeout);
 			}).ContinueWith(t =>
 			{
-				Outcome outcome = t.IsFaulted ? Outcome.Failed(Result.ConnectionError, t.Exception.GetBaseException().Message) : t.Result;
+				Outcome outcome = t.IsFaulted ? Outcome.Failed(t.Exception.GetBaseException().Message) : t.Result;
 				EngineLoop.EnqueueCompletion(() => Finish(outcome));
 			});
 			return m_Operation;
@@ -99,13 +75,12 @@ namespace UnityEngine.Networking
 
 		sealed class Outcome
 		{
-			public Result Result;
+			public bool NoAnswer;
 			public string Error;
 			public long Code;
 			public byte[] Body;
-			public Dictionary<string, string> Headers;
 
-			public static Outcome Failed(Result result, string error) => new Outcome { Result = result, Error = error };
+			public static Outcome Failed(string error) => new Outcome { NoAnswer = true, Error = error };
 		}
 
 		HttpRequestMessage BuildMessage(Uri uri)
@@ -140,51 +115,38 @@ namespace UnityEngine.Networking
 					using (HttpResponseMessage response = await s_Client.SendAsync(message, cts.Token).ConfigureAwait(false))
 					{
 						byte[] body = await response.Content.ReadAsByteArrayAsync(cts.Token).ConfigureAwait(false);
-						var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-						foreach (var h in response.Headers) headers[h.Key] = string.Join(", ", h.Value);
-						foreach (var h in response.Content.Headers) headers[h.Key] = string.Join(", ", h.Value);
 						int code = (int)response.StatusCode;
-						return new Outcome
-						{
-							Result = code >= 400 ? Result.ProtocolError : Result.Success,
-							Error = code >= 400 ? "HTTP/1.1 " + code + " " + response.ReasonPhrase : null,
-							Code = code,
-							Body = body,
-							Headers = headers,
-						};
+						return new Outcome { Error = code >= 400 ? "HTTP " + code : null, Code = code, Body = body };
 					}
 				}
 				catch (OperationCanceledException)
 				{
-					return Outcome.Failed(Result.ConnectionError, "Request timeout");
+					return Outcome.Failed("timed out");
 				}
-				catch (HttpRequestException)
+				catch (HttpRequestException e)
 				{
-					return Outcome.Failed(Result.ConnectionError, "Cannot connect to destination host");
+					return Outcome.Failed(e.Message);
 				}
 			}
 		}
 
 		static Outcome ReadFile(Uri uri)
 		{
-			if (!File.Exists(uri.LocalPath)) return Outcome.Failed(Result.ConnectionError, "Cannot connect to destination host");
-			return new Outcome { Result = Result.Success, Code = 200, Body = File.ReadAllBytes(uri.LocalPath) };
+			if (!File.Exists(uri.LocalPath)) return Outcome.Failed("no file " + uri.LocalPath);
+			return new Outcome { Code = 200, Body = File.ReadAllBytes(uri.LocalPath) };
 		}
 
 		// On the frame thread.
 		void Finish(Outcome outcome)
 		{
-			result = outcome.Result;
+			isNetworkError = outcome.NoAnswer;
 			error = outcome.Error;
 			responseCode = outcome.Code;
-			m_ResponseHeaders = outcome.Headers;
 			if (downloadHandler != null) downloadHandler.m_Data = outcome.Body ?? new byte[0];
 			isDone = true;
 			Interlocked.Decrement(ref s_InFlight);
 			m_Operation.Complete();
 		}
-
-		public void Dispose() { }
 	}
 
 	public sealed class UnityWebRequestAsyncOperation : AsyncOperation
@@ -194,11 +156,10 @@ namespace UnityEngine.Networking
 		public UnityWebRequest webRequest { get; }
 	}
 
-	public abstract class UploadHandler : IDisposable
+	public abstract class UploadHandler
 	{
 		public byte[] data { get; protected set; }
 		public string contentType { get; set; }
-		public void Dispose() { }
 	}
 
 	public sealed class UploadHandlerRaw : UploadHandler
@@ -206,14 +167,12 @@ namespace UnityEngine.Networking
 		public UploadHandlerRaw(byte[] data) { this.data = data; }
 	}
 
-	public abstract class DownloadHandler : IDisposable
+	public abstract class DownloadHandler
 	{
 		internal byte[] m_Data;
 
 		public byte[] data => m_Data;
 		public string text => m_Data == null ? null : Encoding.UTF8.GetString(m_Data);
-		public bool isDone => m_Data != null;
-		public void Dispose() { }
 	}
 
 	public sealed class DownloadHandlerBuffer : DownloadHandler { }

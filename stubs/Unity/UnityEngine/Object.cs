@@ -42,7 +42,7 @@ namespace UnityEngine
 
 		static T Clone<T>(T original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion? rotation) where T : Object
 		{
-			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+			if (IsNull(original)) throw new ArgumentNullException(nameof(original));
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null)
 			{

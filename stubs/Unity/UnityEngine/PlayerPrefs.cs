@@ -27,7 +27,6 @@ namespace UnityEngine
 					foreach (KeyValuePair<string, JToken> p in JObject.Parse(File.ReadAllText(path)))
 					{
 						if (p.Value.Type == JTokenType.Integer) s_Values[p.Key] = p.Value.Value<int>();
-						else if (p.Value.Type == JTokenType.Float) s_Values[p.Key] = p.Value.Value<float>();
 						else if (p.Value.Type == JTokenType.String) s_Values[p.Key] = p.Value.Value<string>();
 					}
 				return s_Values;
@@ -55,39 +54,10 @@ namespace UnityEngine
 		}
 
 		public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
-		public static float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue);
 		public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
 
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
-
-		public static bool HasKey(string key)
-		{
-			lock (s_Lock) return Values.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			lock (s_Lock)
-			{
-				if (Values.Remove(key)) Write();
-			}
-		}
-
-		public static void DeleteAll()
-		{
-			lock (s_Lock)
-			{
-				Values.Clear();
-				Write();
-			}
-		}
-
-		public static void Save()
-		{
-			lock (s_Lock) Write();
-		}
 
 		internal static void ResetCache()
 		{
