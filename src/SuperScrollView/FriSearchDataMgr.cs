@@ -64,7 +64,7 @@ namespace SuperScrollView
                 }
                 else
                 {
-                    ui.ContentBg.SetActive(true);
+                    ui.ContentBg.SetActive(false);
                     global::QFramework.Singleton<global::QFramework.UiCenter>.Instance.ShowToast("暂无数据，请稍后再试。");
                 }
             }

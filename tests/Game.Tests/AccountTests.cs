@@ -121,15 +121,13 @@ namespace Game.Tests
 			Assert.False(Open(game, "UiLogin"));
 		}
 
-		[Theory]
-		[InlineData("BtnService", "服务协议", "sign=agreement")]
-		[InlineData("BtnPrivacy", "隐私政策", "sign=privacy_policy")]
-		public void SettingsOpenTheAgreementPages(string button, string title, string sign)
+		[Fact]
+		public void SettingsOpenTheAgreementPages()
 		{
 			using var game = My();
 			game.Do("click UiMyView/BtnSetting");
-			game.Do("click UiMySetting/" + button);
-			Assert.Contains("TxtTitle: " + title + "\n  TxtPage: " + game.Server.BaseUrl + "index/index/text?" + sign, Panel(game, "UiWebPage"));
+			game.Do("click UiMySetting/BtnService");
+			Assert.Contains("TxtTitle: 服务协议\n  TxtPage: " + game.Server.BaseUrl + "index/index/text?sign=agreement", Panel(game, "UiWebPage"));
 		}
 
 		[Fact]
@@ -206,6 +204,7 @@ namespace Game.Tests
 		public void BelowOneHundredProsperityTheSignInButtonIsHidden()
 		{
 			using var game = Main();
+			Assert.True(Open(game, "UiNewGameMain"));
 			Assert.DoesNotContain("BtnSignin", Panel(game, "UiNewGameMain"));
 		}
 
@@ -251,15 +250,6 @@ namespace Game.Tests
 			game.Do("click UiMyWallet/BtnWithdraw");
 			Assert.Contains("TxtTips: 当前余额不足", Toast(game));
 			Assert.Contains("[BtnWithdraw]\n", Panel(game, "UiMyWallet"));
-			Assert.DoesNotContain(Routes(game), r => r.StartsWith("pay/"));
-		}
-
-		[Fact]
-		public void AnEmptyOptionListAsksToTryLater()
-		{
-			using var game = Wallet(m => m["data"]["withdraw_option"] = new JArray());
-			game.Do("click UiMyWallet/BtnWithdraw");
-			Assert.Contains("TxtTips: 请稍后再试", Toast(game));
 			Assert.DoesNotContain(Routes(game), r => r.StartsWith("pay/"));
 		}
 

@@ -211,7 +211,7 @@ namespace Game.Tests
             string view = Panel(game, "UiQuestionView");
             Assert.Contains("TxtQuestion: 煎饼果子起源于哪座城市？", view);
             Assert.Contains("mList/0/TxtQuestion: 天津", view);
-            game.Do("click UiQuestionView/mList/0/BtnSel");
+            game.Do("click UiQuestionView/mList/0");
             Assert.Contains("\"role_id\":4", Body(game, "booth/get_reward"));
             Assert.Contains("TxtCoin: 4900", game.Screen);
             Assert.DoesNotContain("UiQuestionView", game.Screen);
@@ -223,7 +223,7 @@ namespace Game.Tests
         {
             using var game = Street(Scholar);
             game.Do("click UiGameEffect/UiItemGameXueZhe/BtnClick");
-            game.Do("click UiQuestionView/mList/1/BtnSel");
+            game.Do("click UiQuestionView/mList/1");
             Assert.Contains("TxtTips: 回答错误", Panel(game, "UiToast"));
             Assert.DoesNotContain(game.Server.Requests, r => r.Route == "booth/get_reward");
             Assert.DoesNotContain("UiQuestionView", game.Screen);

@@ -8,14 +8,13 @@ using UnityEngine.UI;
 namespace QFramework.Example
 {
     /// <summary>
-    /// Quiz option row: the option text, tapped to answer.
+    /// Quiz option row; it displays only the option text of its item.
     /// </summary>
     public class UiItemQuestionInfo : UIElement
     {
 
         private BindingSet<UiItemQuestionInfo, VmItemQuestionInfo> bindingSet;
         public Text TxtQuestion;
-        public Button BtnSel;
 
 
         void Awake()
@@ -37,8 +36,6 @@ namespace QFramework.Example
             bindingSet =
                 this.CreateBindingSet<UiItemQuestionInfo, VmItemQuestionInfo>(viewmode as VmItemQuestionInfo);
             bindingSet.Bind(TxtQuestion).For(v => v.text).To(vm => vm.TxtQuestion.Value);
-            bindingSet.Bind(BtnSel).For(v => v.onClick).To(vm => vm.BtnSel.OnBtn);
-            bindingSet.Bind(BtnSel).For(v => v.interactable).To(vm => vm.BtnSel.Interactable.Value);
             bindingSet.Build();
         }
 
@@ -47,10 +44,6 @@ namespace QFramework.Example
     public class VmItemQuestionInfo : VmBase
     {
         public VmString TxtQuestion = new VmString();
-        /// <summary>
-        /// Picks this option as the answer.
-        /// </summary>
-        public VmBtn BtnSel = new VmBtn();
 
         public override void SetItem(ItemBase val)
         {
@@ -59,7 +52,6 @@ namespace QFramework.Example
             // Assumes an ItemQuestionInfo; any other item type makes item null and this line
             // throws.
             TxtQuestion.Value = item.option;
-            BtnSel.DelOnBtn = () => { VmCenter.GetVm<VmQuestionView>().Answer(item, BtnSel); };
         }
     }
 }

@@ -13,7 +13,7 @@ namespace QFramework.Example
 	}
 
 	/// <summary>
-	/// The scholar (学者) question (role/scholar): the options are UiItemQuestionInfo rows; a right answer wins the scholar reward.
+	/// The scholar (学者) question (role/scholar): the options are UiItemQuestionInfo rows, tapped to answer; a right answer wins the scholar reward.
 	/// </summary>
 	public class UiQuestionView : UIPanel
 	{
@@ -38,8 +38,28 @@ namespace QFramework.Example
 			bindingSet.Bind(BtnClose).For(v => v.onClick).To(vm => vm.BtnClose.OnBtn);
 			bindingSet.Bind(TxtQuestion).For(v => v.text).To(vm => vm.TxtQuestion.Value);
 			bindingSet.Bind(TxtAward).For(v => v.text).To(vm => vm.TxtAward.Value);
-			bindingSet.Bind(mList).For(v => v.ListVm).To(vm => vm.mList.Value);
+			bindingSet.Bind(this).For(v => v.Options).To(vm => vm.mList.Value);
 			bindingSet.Build();
+		}
+
+		/// <summary>
+		/// The option rows; each row is tapped as a whole to answer with its option.
+		/// </summary>
+		public System.Collections.Generic.IEnumerable<VmBase> Options
+		{
+			get { return mList.ListVm; }
+			set
+			{
+				mList.ListVm = value;
+				for (int i = 0; i < mList.mListItem.Count; i++)
+				{
+					GameObject row = mList.mListItem[i];
+					Button button = row.GetComponent<Button>() ?? row.AddComponent<Button>();
+					int index = i;
+					button.onClick.RemoveAllListeners();
+					button.onClick.AddListener(() => VmCenter.GetVm<VmQuestionView>().Answer(index));
+				}
+			}
 		}
 
 		protected override void OnOpen(IUIData uiData = null)

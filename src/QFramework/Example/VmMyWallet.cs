@@ -70,7 +70,7 @@ namespace QFramework.Example
                 // side effect; the log line and all branches below read CurItem, so this call must
                 // stay first.
                 MoneyIndex = CurMoneyIndex();
-                Debug.Log($"立即提现 MoneyIndex:{MoneyIndex}, MoneyId:{CurItem?.MoneyId.Value}");
+                Debug.Log($"立即提现 MoneyIndex:{MoneyIndex}, MoneyId:{CurItem.MoneyId.Value}");
                 // Exactly one toggle is expected to be on; if none is on, the press does nothing
                 // and the button's interactable state is left untouched.
                 if (TogWechat.IsOn.Value)

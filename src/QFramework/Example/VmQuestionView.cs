@@ -40,17 +40,20 @@ namespace QFramework.Example
 			mList.SetListItem<ItemQuestionInfo, VmItemQuestionInfo>(data.question.option);
 		}
 
-		public void Answer(ItemQuestionInfo option, VmBtn btn)
+		/// <summary>
+		/// Answers with the option in that row of the list.
+		/// </summary>
+		public void Answer(int index)
 		{
+			ItemQuestionInfo option = (ItemQuestionInfo)mList.Value[index].mItem;
 			if (option.type == 1)
 			{
-				UiCenter.Instance.GetForRewardData(3, "", btn);
+				UiCenter.Instance.GetForRewardData(3, "", BtnClose);
 			}
 			else
 			{
 				UiCenter.Instance.ShowToast("回答错误");
 				BlackBg.Pop();
-				btn.SetEnable();
 			}
 			TypeEventSystem.Send<EventEndQuestion>();
 		}
