@@ -456,10 +456,10 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData(null, "friend/my_visit_log", "FriCoinLogDateDataMgr(Clone)/0/TxtTime: 2024/01/05")]
-        [InlineData("TogFri", "friend/friend_fcoin_log", "FriCoinLogFriDataMgr(Clone)/0/TxtName: 邻摊小陈")]
-        [InlineData("TogGive", "friend/fcoin_give_log", "FriCoinGiveLogDataMgr(Clone)/0/TxtKind: 赠送给TA")]
-        [InlineData("TogExchange", "friend/fcoin_log", "FriCoinExchangeLogDataMgr(Clone)/0/TxtKind: 兑换 钻石x10")]
+        [InlineData(null, "friend/my_visit_log", "my_visit_log(Clone)/0/TxtTime: 2024/01/05")]
+        [InlineData("TogFri", "friend/friend_fcoin_log", "friend_fcoin_log(Clone)/0/TxtName: 邻摊小陈")]
+        [InlineData("TogGive", "friend/fcoin_give_log", "fcoin_give_log(Clone)/0/TxtKind: 赠送给TA")]
+        [InlineData("TogExchange", "friend/fcoin_log", "fcoin_log(Clone)/0/TxtKind: 兑换 钻石x10")]
         public void CoinLogTabsListTheirRecords(string tab, string route, string row)
         {
             using var game = OpenVisits();

@@ -53,10 +53,14 @@ namespace QFramework.Example
 		    // slots for them.
 		    if (ScrollPrefabs.Count == 0)
 		    {
-			    ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinLogDateDataMgr), typeof(UiItemFriCoinLogDate), transform));
-			    ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinLogFriDataMgr), typeof(UiItemFriCoinLogFri), transform));
-			    ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinGiveLogDataMgr), typeof(UiItemFriCoinGiveLog), transform));
-			    ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinExchangeLogDataMgr), typeof(UiItemFriCoinExchangeLog), transform));
+			    ScrollPrefabs.Add(FriCoinLogDataMgr.Create<InfoFriCoinLogDate>("friend/my_visit_log", vm => ref vm.page1, vm => ref vm.MaxPage1,
+				    r => r.data.list, r => r.data.allpage, typeof(UiItemFriCoinLogDate), transform));
+			    ScrollPrefabs.Add(FriCoinLogDataMgr.Create<InfoFriCoinLogFri>("friend/friend_fcoin_log", vm => ref vm.page2, vm => ref vm.MaxPage2,
+				    r => r.data.list, r => r.data.allpage, typeof(UiItemFriCoinLogFri), transform));
+			    ScrollPrefabs.Add(FriCoinLogDataMgr.Create<InfoFriCoinGiveLog>("friend/fcoin_give_log", vm => ref vm.page3, vm => ref vm.MaxPage3,
+				    r => r.data.list, r => r.data.allpage, typeof(UiItemFriCoinGiveLog), transform));
+			    ScrollPrefabs.Add(FriCoinLogDataMgr.Create<InfoFriCoinExchangeLog>("friend/fcoin_log", vm => ref vm.page, vm => ref vm.MaxPage,
+				    r => r.data.list, r => r.data.allpage, typeof(UiItemFriCoinExchangeLog), transform));
 			    tempScrolls.AddRange(new GameObject[2]);
 			    tempTog.AddRange(new GameObject[2]);
 		    }
