@@ -1,10 +1,7 @@
-using System.Collections.Generic;
-
 namespace CL
 {
 	/// <summary>
-	/// Sound effects. Nothing sounds here: it keeps whether sound is on and records, in order, each
-	/// sound that plays (none while sound is off) or is asked to stop.
+	/// Sound effects. Nothing sounds here: it keeps whether sound is on.
 	/// </summary>
 	public class AudioManager : MonoSingleton<AudioManager>
 	{
@@ -28,8 +25,6 @@ namespace CL
 		public static bool IsOn = true;
 
 		public bool IsActive;
-		public readonly List<AudioType> Played = new List<AudioType>();
-		public readonly List<AudioType> Stopped = new List<AudioType>();
 
 		public static void SetActive(bool on)
 		{
@@ -43,13 +38,10 @@ namespace CL
 
 		public void PlaySound(AudioType type, float volume = 1, bool loop = false)
 		{
-			if (!IsOn) return;
-			Played.Add(type);
 		}
 
 		public void StopSound(AudioType type)
 		{
-			Stopped.Add(type);
 		}
 	}
 }

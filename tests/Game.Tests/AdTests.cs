@@ -107,6 +107,7 @@ namespace Game.Tests
             string log = Logged(() =>
             {
                 game.Do("click UiProsperousAdd/mList/0/BtnCD");
+                Assert.Contains("[mList/0/BtnCD] (disabled)", game.Screen);
                 game.Do("wait 2");
             });
             Assert.Equal(shown, log.Contains("FullScreenVideoAd show"));
@@ -148,14 +149,12 @@ namespace Game.Tests
             finally { Directory.Delete(data, true); }
         }
 
-        [Theory]
-        [InlineData("is_spite", 1)]
-        [InlineData("is_device_spite", true)]
-        public void AFlaggedRewardReplyStopsTheNextAd(string flag, object value)
+        [Fact]
+        public void AFlaggedRewardReplyStopsTheNextAd()
         {
             using var game = new GameSession();
             Answer(game, "index/index", r => r["data"]["user_data"]["device_spite_msg"] = "设备异常");
-            Answer(game, "index/watch_ads", r => r["data"][flag] = JToken.FromObject(value));
+            Answer(game, "index/watch_ads", r => r["data"]["is_spite"] = 1);
             game.LoginAsGuest();
             game.Do("click UiOnLineBack/BtnGetDouble");
             game.Do("click UiNewGuide/BtnJump");

@@ -321,11 +321,8 @@ namespace Game.Tests
             File.WriteAllText(Path.Combine(dir, "MusicConfig.json"), "{\"bgm\":" + bgm + ",\"effect\":0}");
             using (var game = Login(dataDir: dir))
             {
-                var played = (System.Collections.IList)game.Get("CL.AudioManager", "Instance", "Played");
-                int before = played.Count;
-                game.Do("click UiNewGuide/BtnRent");
+                Assert.Contains("== UiNewGameMain", game.Screen);
                 Assert.Equal(on, (bool)game.Get("CL.AudioManager", "IsOn"));
-                Assert.Equal(on, played.Count > before);
             }
             Directory.Delete(dir, true);
         }

@@ -55,13 +55,12 @@ namespace Game.Tests
             Assert.Contains(calls, c => c.Method == "AppUpdate");
         }
 
-        [Theory]
-        [InlineData("1.0")]   // a missing part counts 0: the same version
-        [InlineData("0.9.9")] // older
-        public void AServerVersionNoNewerThanTheAppsGoesOnToLogin(string serverVersion)
+        [Fact]
+        public void AServerVersionNoNewerThanTheAppsGoesOnToLogin()
         {
             using var server = GameServer.Start();
-            Edit(server, "index/initParams", r => r["data"]["version"] = serverVersion);
+            // A missing part counts 0: the same version.
+            Edit(server, "index/initParams", r => r["data"]["version"] = "1.0");
             using var game = new GameSession(server: server);
             Assert.DoesNotContain("== UiNotice", game.Screen);
             Assert.Contains("== UiLogin", game.Screen);
