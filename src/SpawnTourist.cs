@@ -3,6 +3,7 @@ using CL;
 using QFramework;
 using QFramework.Example;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Brings tourists onto the street and keeps them in MyPool.
@@ -17,12 +18,20 @@ public class SpawnTourist : MonoSingleton<SpawnTourist>
 	public TouristPool MyPool = new TouristPool();
 
 	/// <summary>
-	/// The tutorial's first customer walks in, and the guide tells the player to tap customers.
+	/// The tutorial's first customer walks in on the street layer (UiGameEffect), and the guide tells
+	/// the player to tap customers: his first tap ends step 2 and opens step 3.
 	/// </summary>
 	public void GetOneOnNewHand()
 	{
 		MoveBase man = new GameObject("TouristNewHand").AddComponent<MoveBase>();
-		man.transform.SetParent(transform);
+		man.transform.SetParent(UIKit.GetPanel<UiGameEffect>().transform);
+		Button tap = man.gameObject.AddComponent<Button>();
+		tap.onClick.AddListener(() =>
+		{
+			Destroy(tap);
+			VmCenter.GetVm<VmNewGuide>().HideStep02();
+			VmCenter.GetVm<VmNewGuide>().ShowStep03();
+		});
 		MyPool.Add(man);
 		man.PlayWalk();
 		VmCenter.GetVm<VmNewGuide>().ShowStep02();

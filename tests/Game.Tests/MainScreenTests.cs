@@ -108,14 +108,33 @@ namespace Game.Tests
             (float)game.Type("UnityStandIn", "UnityEngine.Time").GetProperty("timeScale").GetValue(null);
 
         [Fact]
-        public void TheTutorialRentHiresTheFirstBoothAndMovesOn()
+        public void TheTutorialGoesFromTheFirstRentToItsEndInOneSession()
         {
-            using var game = Login();
+            using var game = Login(d => Prosperity(d, 95));
             game.Do("click UiNewGuide/BtnRent");
             Assert.Contains("摊位等级 Lv.1", game.Screen);
             Assert.Contains("TxtCoin: 900", game.Screen);
-            Assert.Contains("开启所有摊位<color=#FF0000FF>1/6</color>", game.Screen);
-            Assert.Equal(2, (int)game.Get("DataMng", "mUserData", "StepCurNovice"));
+            game.Do("click UiBoothGet/BtnOk");
+            Assert.Contains("TxtTips: 点击顾客快速获得金币。", game.Screen);
+            game.Do("click UiGameEffect/TouristNewHand");
+            Assert.Contains("TxtTips: 再来开一家糖葫芦店铺吧。", game.Screen);
+            game.Do("click UiNewGuide/BtnRent");
+            Assert.Contains("开启所有摊位<color=#FF0000FF>2/6</color>", game.Screen);
+            game.Do("click UiBoothGet/BtnOk");
+            game.Do("click UiNewGuide/BtnStart");
+            Assert.Contains("TxtTips: 用金币提升繁荣度，每提升100就能获得一种小吃！", game.Screen);
+            game.Do("click UiNewGuide/BtnCoin");
+            Assert.Contains("<TogMy> off\n", game.Screen.Replace("\r", ""));
+            for (int i = 0; i < 20 && !game.Screen.Contains("== UiDlgWatchAdsForUnlockSale"); i++) game.Do("click UiNewGameMain/BtnConsume");
+            game.Do("click UiDlgWatchAdsForUnlockSale/BtnWatch");
+            game.Do("click UiDlgGo2Sale/BtnOK");
+            game.Do("click UiSellView/BtnClose");
+            Assert.Contains("== UiNewGuide", game.Screen);
+            Assert.Contains("<TogMy> off (disabled)", game.Screen);
+            game.Do("click UiNewGuide/BtnCoin");
+            Assert.DoesNotContain("== UiNewGuide", game.Screen);
+            Assert.Contains("<TogMy> off\n", game.Screen.Replace("\r", ""));
+            Assert.Equal(int.MaxValue, (int)game.Get("DataMng", "mUserData", "StepCurNovice"));
         }
 
         [Fact]

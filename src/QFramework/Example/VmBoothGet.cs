@@ -14,6 +14,15 @@ namespace QFramework.Example
 			{
 				BlackBg.Pop();
 				BtnOk.SetEnable(true);
+				// The tutorial goes on once a rent's dialog closes: after the first rent its customer
+				// walks in (step 2); after the second the guide shows the start button, which leads on
+				// to step 5 (step 4).
+				if (2 == DataMng.mUserData.StepCurNovice) SpawnTourist.Ins.GetOneOnNewHand();
+				if (4 != DataMng.mUserData.StepCurNovice) return;
+				VmNewGuide guide = VmCenter.GetVm<VmNewGuide>();
+				guide.ShowStep04();
+				guide.BtnStart.DelOnBtn += guide.ShowStep05;
+				UIKit.OpenPanel<UiNewGuide>(UILevel.PopUI, null, null, null);
 			};
 		}
 
