@@ -88,7 +88,7 @@ public class MyTimer : MonoSingleton<MyTimer>
 		if (mTimeAiTalk <= 0)
 		{
 			SetTalkOnAi();
-			PoolObj.Spawn<UiItemGameTalkOnAi>(UIRoot.Instance.Bg).GetOne();
+			PoolObj.Spawn<UiItemGameTalkOnAi>(UIKit.GetPanel<UiGameEffect>().transform).GetOne();
 		}
 	}
 

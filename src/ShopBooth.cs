@@ -14,7 +14,7 @@ public class ShopBooth : MonoBehaviour
 
 	/// <summary>
 	/// The level badge over the booth, on the street layer (UiGameEffect) and named after the booth;
-	/// made when the booth is first shown open.
+	/// made when the booth is first shown open, and from then on holding the booth's talk board.
 	/// </summary>
 	private UiItemGameLvUp mLvUp;
 
@@ -28,6 +28,7 @@ public class ShopBooth : MonoBehaviour
 			if (!mData.status) return;
 			mLvUp = PoolObj.Spawn<UiItemGameLvUp>(UIKit.GetPanel<UiGameEffect>().transform);
 			mLvUp.name = name;
+			TanFan.transform.SetParent(mLvUp.transform, false);
 		}
 
 		mLvUp.gameObject.SetActive(mData.status);

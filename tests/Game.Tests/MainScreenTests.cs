@@ -185,25 +185,28 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ABoothTalksAtTheInitParamsInterval()
+        public void ABoothAndACustomerTalkOnTheStreetAndATapOnTheBoardOffersAnAd()
         {
             using var game = Login();
+            var init = JObject.Parse(game.Server.Reply("index/initParams", ""))["data"];
             game.Do("click UiNewGuide/BtnRent");
-            game.Do("wait 16");
-            Assert.Contains((string)Booth0(game, "TanFan", "TxtTanFan", "text"), new[] { "包子热乎乎，快来尝一尝！", "皮薄馅大，十八个褶！" });
+            game.Do("click UiBoothGet/BtnOk");
+            Assert.Contains(Said(game, "Shop0/TanFan/TxtTanFan", 15), init["booth_level"][0]["talk_list"].Values<string>());
+            Assert.Contains(Said(game, "UiItemGameTalkOnAi/TxtTips", 20), init["customertalk"].Values<string>());
+            game.Do("click UiGameEffect/Shop0/TanFan/BtnClick");
+            Assert.Contains("== UiDlgWatchAdsForAi", game.Screen);
         }
 
-        static object Booth0(GameSession game, params string[] members)
+        /// <summary>Waits up to the given seconds for a line of the street layer; returns what it says.</summary>
+        static string Said(GameSession game, string path, int seconds)
         {
-            var shops = (System.Collections.IList)game.Get("ShopMng", "Instance", "mShops");
-            object value = shops[0];
-            foreach (var name in members)
+            for (int s = 0; s <= seconds; s++, game.Do("wait 1"))
             {
-                var t = value.GetType();
-                var f = t.GetField(name);
-                value = f != null ? f.GetValue(value) : t.GetProperty(name).GetValue(value);
+                string street = game.Screen.Split("== ").First(p => p.StartsWith("UiGameEffect"));
+                string line = street.Split('\n').FirstOrDefault(l => l.StartsWith("  " + path + ": "));
+                if (line != null) return line.Substring(path.Length + 4).TrimEnd('\r');
             }
-            return value;
+            return null;
         }
 
         static void Npc(JObject data, int role, int cooling = 2)
