@@ -108,14 +108,33 @@ namespace Game.Tests
             (float)game.Type("UnityStandIn", "UnityEngine.Time").GetProperty("timeScale").GetValue(null);
 
         [Fact]
-        public void TheTutorialRentHiresTheFirstBoothAndMovesOn()
+        public void TheTutorialGoesFromTheFirstRentToItsEndInOneSession()
         {
-            using var game = Login();
+            using var game = Login(d => Prosperity(d, 95));
             game.Do("click UiNewGuide/BtnRent");
             Assert.Contains("摊位等级 Lv.1", game.Screen);
             Assert.Contains("TxtCoin: 900", game.Screen);
-            Assert.Contains("开启所有摊位<color=#FF0000FF>1/6</color>", game.Screen);
-            Assert.Equal(2, (int)game.Get("DataMng", "mUserData", "StepCurNovice"));
+            game.Do("click UiBoothGet/BtnOk");
+            Assert.Contains("TxtTips: 点击顾客快速获得金币。", game.Screen);
+            game.Do("click UiGameEffect/TouristNewHand");
+            Assert.Contains("TxtTips: 再来开一家糖葫芦店铺吧。", game.Screen);
+            game.Do("click UiNewGuide/BtnRent");
+            Assert.Contains("开启所有摊位<color=#FF0000FF>2/6</color>", game.Screen);
+            game.Do("click UiBoothGet/BtnOk");
+            game.Do("click UiNewGuide/BtnStart");
+            Assert.Contains("TxtTips: 用金币提升繁荣度，每提升100就能获得一种小吃！", game.Screen);
+            game.Do("click UiNewGuide/BtnCoin");
+            Assert.Contains("<TogMy> off\n", game.Screen.Replace("\r", ""));
+            for (int i = 0; i < 20 && !game.Screen.Contains("== UiDlgWatchAdsForUnlockSale"); i++) game.Do("click UiNewGameMain/BtnConsume");
+            game.Do("click UiDlgWatchAdsForUnlockSale/BtnWatch");
+            game.Do("click UiDlgGo2Sale/BtnOK");
+            game.Do("click UiSellView/BtnClose");
+            Assert.Contains("== UiNewGuide", game.Screen);
+            Assert.Contains("<TogMy> off (disabled)", game.Screen);
+            game.Do("click UiNewGuide/BtnCoin");
+            Assert.DoesNotContain("== UiNewGuide", game.Screen);
+            Assert.Contains("<TogMy> off\n", game.Screen.Replace("\r", ""));
+            Assert.Equal(int.MaxValue, (int)game.Get("DataMng", "mUserData", "StepCurNovice"));
         }
 
         [Fact]
@@ -166,25 +185,28 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ABoothTalksAtTheInitParamsInterval()
+        public void ABoothAndACustomerTalkOnTheStreetAndATapOnTheBoardOffersAnAd()
         {
             using var game = Login();
+            var init = JObject.Parse(game.Server.Reply("index/initParams", ""))["data"];
             game.Do("click UiNewGuide/BtnRent");
-            game.Do("wait 16");
-            Assert.Contains((string)Booth0(game, "TanFan", "TxtTanFan", "text"), new[] { "包子热乎乎，快来尝一尝！", "皮薄馅大，十八个褶！" });
+            game.Do("click UiBoothGet/BtnOk");
+            Assert.Contains(Said(game, "Shop0/TanFan/TxtTanFan", 15), init["booth_level"][0]["talk_list"].Values<string>());
+            Assert.Contains(Said(game, "UiItemGameTalkOnAi/TxtTips", 20), init["customertalk"].Values<string>());
+            game.Do("click UiGameEffect/Shop0/TanFan/BtnClick");
+            Assert.Contains("== UiDlgWatchAdsForAi", game.Screen);
         }
 
-        static object Booth0(GameSession game, params string[] members)
+        /// <summary>Waits up to the given seconds for a line of the street layer; returns what it says.</summary>
+        static string Said(GameSession game, string path, int seconds)
         {
-            var shops = (System.Collections.IList)game.Get("ShopMng", "Instance", "mShops");
-            object value = shops[0];
-            foreach (var name in members)
+            for (int s = 0; s <= seconds; s++, game.Do("wait 1"))
             {
-                var t = value.GetType();
-                var f = t.GetField(name);
-                value = f != null ? f.GetValue(value) : t.GetProperty(name).GetValue(value);
+                string street = game.Screen.Split("== ").First(p => p.StartsWith("UiGameEffect"));
+                string line = street.Split('\n').FirstOrDefault(l => l.StartsWith("  " + path + ": "));
+                if (line != null) return line.Substring(path.Length + 4).TrimEnd('\r');
             }
-            return value;
+            return null;
         }
 
         static void Npc(JObject data, int role, int cooling = 2)
