@@ -514,6 +514,7 @@ namespace Game.Tests
 			game.Do("toggle UiMyHelpCenter/Tog3");
 			game.Do("toggle UiMyHelpCenter/Tog1");
 			Assert.Contains("otherList/0/TxtQues: 提现需要实名吗？", Panel(game, "UiMyHelpCenter"));
+			Assert.Contains("<Tog3> off", Panel(game, "UiMyHelpCenter"));
 			game.Do("click UiMyHelpCenter/otherList/0/BtnClick");
 			Assert.Contains("TxtTitle: 帮助中心\n  TxtPage: https://game-api.example/index/help/detail?id=301", Panel(game, "UiWebPage"));
 		}

@@ -85,7 +85,7 @@ namespace Game.Tests
             game.Do("click UiNewGuide/BtnJump");
             game.Do("toggle UiBottomToggles/TogFriend");
             game.Do("toggle UiFriendship2/TogPage");
-            game.Do("click UiFriendship2/mFriList/0/BtnVisit");
+            game.Do("click UiFriendship2/GoVisit/VisiFriPanel/mFriList/0/BtnVisit");
             game.Do("click UiFriVisitInfo/BtnVisit");
             Assert.Contains("TxtTips: 获得1友谊金币", game.Screen);
             string log = Logged(() => game.Do("click UiDlgTipGetFriCoin/BtnGet"));
@@ -120,7 +120,8 @@ namespace Game.Tests
             game.Do("click UiOnLineBack/BtnGet");
             game.Do("click UiNewGuide/BtnJump");
             game.Do("toggle UiBottomToggles/TogFriend");
-            string log = Logged(() => game.Do("click UiFriendship2/BtnFriListAdd"));
+            game.Do("toggle UiFriendship2/TogPage");
+            string log = Logged(() => game.Do("click UiFriendship2/GoVisit/VisiFriPanel/mFriList/AddCell/BtnFriListAdd"));
             Assert.Contains("== UiFriAdd", game.Screen);
             Assert.Contains("BannerAd OnAdShow", log);
         }

@@ -106,14 +106,18 @@ namespace Game.Tests
 		public void FriendCoinsBuyAShopItemOnlyWhenEnoughAreHeld()
 		{
 			using var game = Main();
+			Change(game.Server, "friend/index", r => r["data"]["user_fcoin"] = 50);
 			game.Do("toggle UiBottomToggles/TogFriend");
-			game.Do("click UiFriendship2/BtnExchange");
+			game.Do("toggle UiFriendship2/TogPage");
+			game.Do("click UiFriendship2/GoVisit/BtnExchange");
 			game.Do("click UiFriCoinShop/ScrollView/0/BtnClick");
 			Assert.Contains("TxtTips: 友谊金币不足", Panel(game, "UiToast"));
 
 			game.Do("click UiFriCoinShop/BtnClose");
+			game.Server.Overrides.TryRemove("friend/index", out _);
 			game.Do("toggle UiFriendship2/TogPage");
-			game.Do("click UiFriendship2/BtnExchange");
+			game.Do("toggle UiFriendship2/TogPage");
+			game.Do("click UiFriendship2/GoVisit/BtnExchange");
 			game.Do("click UiFriCoinShop/ScrollView/0/BtnClick");
 			Assert.Contains("TxtBuyTip: 花费：100友谊金币", Panel(game, "UiShopBuy"));
 			game.Do("click UiShopBuy/BtnBuy");

@@ -13,7 +13,7 @@ namespace Game.Tests
     public class SocialTests
     {
         const string Page = "UiFriendship2";
-        const string FriList = "UiFriendship2/mFriList/";
+        const string FriList = "UiFriendship2/GoVisit/VisiFriPanel/mFriList/";
 
         /// <summary>A guest on the main screen (income taken, tutorial skipped), then the friends tab.</summary>
         static GameSession OpenFriends(Action<GameSession> before = null, GameServer server = null)
@@ -70,7 +70,7 @@ namespace Game.Tests
             Assert.Contains("InviteName: 摊主小王", page);
             Assert.Contains("TxtChannelState: 升级渠道", page);
             Assert.Contains("mList/3/TxtGetNum: 0.05元", page);
-            Assert.Contains("[BtnGetAll]", page);
+            Assert.Contains("/BtnGetAll]", page);
             Assert.Single(Asked(game, "tribute/index"));
             Assert.Single(Asked(game, "tribute/bubble"));
         }
@@ -91,14 +91,14 @@ namespace Game.Tests
         public void CollectingOneBubbleAsksForItAddsItToTheTotalsAndRemovesIt()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/mList/0/BtnGet");
+            game.Do("click UiFriendship2/GoFriendship/mList/0/BtnGet");
             Assert.Contains("\"id\":101", Asked(game, "tribute/receive").Single());
             string page = Panel(game.Screen, Page);
             Assert.Contains("已获得<color=#FF8364>1.37元</color>", page);
             Assert.Contains("TxtAllEarning: 12.92元", page);
             Assert.Contains("mList/0/TxtGetNum: 0.08元", page);
             Assert.DoesNotContain("mList/3/", page);
-            Assert.DoesNotContain("[BtnGetAll]", page);
+            Assert.DoesNotContain("/BtnGetAll]", page);
         }
 
         [Fact]
@@ -106,19 +106,19 @@ namespace Game.Tests
         {
             using var game = OpenFriends();
             game.Fail("tribute/receive", 0, "领取失败");
-            game.Do("click UiFriendship2/mList/0/BtnGet");
+            game.Do("click UiFriendship2/GoFriendship/mList/0/BtnGet");
             Assert.Contains("TxtTips: 领取失败", Panel(game.Screen, "UiToast"));
             string page = Panel(game.Screen, Page);
             Assert.Contains("mList/0/TxtGetNum: 0.12元", page);
             Assert.Contains("TxtAllEarning: 12.8元", page);
-            Assert.Contains("[mList/0/BtnGet]", page);
+            Assert.Contains("/mList/0/BtnGet]", page);
         }
 
         [Fact]
         public void CollectAllEmptiesTheBubblesAndTellsWhatWentToTheBalance()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/BtnGetAll");
+            game.Do("click UiFriendship2/GoFriendship/BtnGetAll");
             Assert.Single(Asked(game, "tribute/batch_receive"));
             Assert.Contains("TxtTips: 累计收取0.45，1.7已转入余额。", Panel(game.Screen, "UiToast"));
             string page = Panel(game.Screen, Page);
@@ -143,11 +143,11 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData("BtnRank", "tribute/rank", "TxtTitle: 共同经营排行", "FriRankDataMgr/0/TxtTotalNum: 86.5元")]
-        [InlineData("BtnPointRank", "friend/friend_rank", "TxtTitle: 友谊金币", "FriRankDataMgr/0/TxtTotalNum: 1520.5")]
+        [InlineData("GoFriendship/BtnRank", "tribute/rank", "TxtTitle: 共同经营排行", "FriRankDataMgr/0/TxtTotalNum: 86.5元")]
+        [InlineData("GoVisit/BtnPointRank", "friend/friend_rank", "TxtTitle: 友谊金币", "FriRankDataMgr/0/TxtTotalNum: 1520.5")]
         public void RanksListTheirPageThenTheNext(string button, string route, string title, string firstRow)
         {
-            using var game = OpenFriends();
+            using var game = button.StartsWith("GoVisit") ? OpenVisits() : OpenFriends();
             game.Do("click UiFriendship2/" + button);
             string rank = Panel(game.Screen, "UiFriendShipRank");
             Assert.Contains(title, rank);
@@ -162,7 +162,7 @@ namespace Game.Tests
         public void TributeLogListsDaysAndADayListsItsFriends()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/FriendShipLog");
+            game.Do("click UiFriendship2/GoFriendship/EarningCell/FriendShipLog");
             Assert.Contains("FriLogDataMgr(Clone)/0/TxtTime: 2024/01/05", Panel(game.Screen, "UiFriendShipLog"));
             Assert.Contains("\"page\":\"1\"", Asked(game, "tribute/log").Single());
             game.Do("click UiFriendShipLog/RootTran/FriLogDataMgr(Clone)/0/BtnDateLog");
@@ -179,7 +179,7 @@ namespace Game.Tests
         public void TributeLogFriendsTabListsTheFriendsTotals()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/FriendShipLog");
+            game.Do("click UiFriendship2/GoFriendship/EarningCell/FriendShipLog");
             game.Do("toggle UiFriendShipLog/TogFri");
             string log = Panel(game.Screen, "UiFriendShipLog");
             Assert.Contains("Txt02: 累计贡献", log);
@@ -191,7 +191,7 @@ namespace Game.Tests
         public void MyFriendsAsksEachTabWithItsLevelAndShowsTheCounts()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/MyFriend");
+            game.Do("click UiFriendship2/GoFriendship/MyFriend");
             string mine = Panel(game.Screen, "UiFriendMyInvite");
             Assert.Contains("TxtOneNum: 一级好友(4)", mine);
             Assert.Contains("FriendDataMgr(Clone)/0/TxtName: 煎饼老李", mine);
@@ -205,7 +205,7 @@ namespace Game.Tests
         public void SearchingFriendsSendsTheNameAndListsTheResults()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/MyFriend");
+            game.Do("click UiFriendship2/GoFriendship/MyFriend");
             game.Do("click UiFriendMyInvite/BtnSearch");
             game.Do("type UiFriendSearch/InputSearch 老李");
             game.Do("click UiFriendSearch/BtnSearch");
@@ -219,7 +219,7 @@ namespace Game.Tests
         public void AFailedSearchShowsTheEmptyBackgroundAndItsNotice()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/MyFriend");
+            game.Do("click UiFriendship2/GoFriendship/MyFriend");
             game.Do("click UiFriendMyInvite/BtnSearch");
             game.Fail("tribute/search_firend");
             game.Do("click UiFriendSearch/BtnSearch");
@@ -231,7 +231,7 @@ namespace Game.Tests
         public void InviterCardsShowTheContactsAndCopyThem()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/BtnMyInviterCall");
+            game.Do("click UiFriendship2/GoFriendship/BtnMyInviterCall");
             string card = Panel(game.Screen, "UiInviterInfo");
             Assert.Contains("TxtTitle: 我的邀请人", card);
             Assert.Contains("TxtName: 摊主小王", card);
@@ -240,7 +240,7 @@ namespace Game.Tests
             Assert.Equal("wang_tanzhu", game.Type("UnityStandIn", "UniClipboard").GetMethod("GetText").Invoke(null, null));
             game.Do("click UiInviterInfo/BtnClose");
             // The star inviter has no contacts in the reply: nothing to copy.
-            game.Do("click UiFriendship2/BtnStarInvite");
+            game.Do("click UiFriendship2/GoFriendship/BtnStarInvite");
             card = Panel(game.Screen, "UiInviterInfo");
             Assert.Contains("TxtTitle: 星级邀请人", card);
             Assert.Contains("[BtnCopyWeChat] (disabled)", card);
@@ -251,7 +251,7 @@ namespace Game.Tests
         {
             // The same page as the personal centre's invite, whose test checks that the backgrounds are fetched once.
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/BtnInvite");
+            game.Do("click UiFriendship2/GoFriendship/BtnInvite");
             Assert.Contains("[mList/1/BtnSel]", Panel(game.Screen, "UiMyInviteFriend"));
         }
 
@@ -259,7 +259,7 @@ namespace Game.Tests
         public void ChannelTipShowsTheIntro()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/BtnChannelTip");
+            game.Do("click UiFriendship2/GoFriendship/ChannelCell/BtnChannelTip");
             string tip = Panel(game.Screen, "UiTxtTip");
             Assert.Contains("TxtTitle: 渠道说明", tip);
             Assert.Contains("TxtTip: 累计获得足够收益后可申请成为渠道", tip);
@@ -270,9 +270,9 @@ namespace Game.Tests
         {
             using var game = OpenFriends(g => Patch(g, "tribute/index", r => r["data"]["channel"]["is_channel"] = 3));
             string page = Panel(game.Screen, Page);
-            Assert.DoesNotContain("[BtnUpChanel]", page);
+            Assert.DoesNotContain("/BtnUpChanel]", page);
             Assert.Contains("TxtAllChannelEarning: 3.6元", page);
-            game.Do("click UiFriendship2/BtnChannelDetail");
+            game.Do("click UiFriendship2/GoFriendship/ChannelCell/BtnChannelDetail");
             Assert.Contains("== UiChannelDetail", game.Screen);
             Assert.Single(Asked(game, "tribute/channel_info"));
         }
@@ -281,11 +281,11 @@ namespace Game.Tests
         public void ApplyingForAChannelLeavesItPending()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/BtnUpChanel");
+            game.Do("click UiFriendship2/GoFriendship/ChannelCell/BtnUpChanel");
             Assert.Single(Asked(game, "tribute/apply_channel"));
             Assert.Contains("TxtTip: 申请已提交", Panel(game.Screen, "UiApplyChannel"));
             string page = Panel(game.Screen, Page);
-            Assert.Contains("[BtnUpChanel] (disabled)", page);
+            Assert.Contains("/BtnUpChanel] (disabled)", page);
             Assert.Contains("TxtChannelState: 申请中", page);
         }
 
@@ -294,10 +294,10 @@ namespace Game.Tests
         {
             using var game = OpenFriends();
             game.Fail("tribute/apply_channel", 0, "收益未达标");
-            game.Do("click UiFriendship2/BtnUpChanel");
+            game.Do("click UiFriendship2/GoFriendship/ChannelCell/BtnUpChanel");
             Assert.Contains("收益未达标", Panel(game.Screen, "UiApplyChannel"));
             string page = Panel(game.Screen, Page);
-            Assert.Contains("[BtnUpChanel]\n", page);
+            Assert.Contains("/BtnUpChanel]\n", page);
             Assert.Contains("TxtChannelState: 升级渠道", page);
         }
 
@@ -305,7 +305,7 @@ namespace Game.Tests
         public void RulesOpenTheJointOperationPage()
         {
             using var game = OpenFriends();
-            game.Do("click UiFriendship2/BtnPlay");
+            game.Do("click UiFriendship2/GoFriendship/BtnPlay");
             string web = Panel(game.Screen, "UiWebPage");
             Assert.Contains("TxtTitle: 共同经营", web);
             Assert.Contains(game.Server.BaseUrl + "index/index/text?sign=joint_operation", web);
@@ -323,7 +323,7 @@ namespace Game.Tests
             Assert.Contains("mFriList/1/TxtName: 邻摊小陈\n", page);
             Assert.Contains("TxtAllPointAdd: 128.750", page);
             Assert.Contains("TxtTodayPointAdd: 3.500", page);
-            Assert.Contains("[BtnFriListAdd]", page);
+            Assert.Contains("/BtnFriListAdd]", page);
         }
 
         [Fact]
@@ -393,7 +393,7 @@ namespace Game.Tests
         public void AddingAFriendByIdPutsThemInTheList()
         {
             using var game = OpenVisits();
-            game.Do("click UiFriendship2/BtnFriListAdd");
+            game.Do("click UiFriendship2/GoVisit/VisiFriPanel/mFriList/AddCell/BtnFriListAdd");
             game.Do("type UiFriAdd/InputNameField 500001");
             game.Do("click UiFriAdd/BtnOK");
             Assert.Contains("\"invite_id\":\"500001\"", Asked(game, "friend/add_friend").Single());
@@ -408,7 +408,7 @@ namespace Game.Tests
         public void AddByIdChecksTheIdBeforeAsking(string id, string toast)
         {
             using var game = OpenVisits();
-            game.Do("click UiFriendship2/BtnFriListAdd");
+            game.Do("click UiFriendship2/GoVisit/VisiFriPanel/mFriList/AddCell/BtnFriListAdd");
             game.Do("type UiFriAdd/InputNameField " + id);
             game.Do("click UiFriAdd/BtnOK");
             Assert.Contains("TxtTips: " + toast, Panel(game.Screen, "UiToast"));
@@ -421,7 +421,7 @@ namespace Game.Tests
         {
             using var game = OpenVisits();
             game.Fail("friend/add_friend", 0, "好友不存在");
-            game.Do("click UiFriendship2/BtnFriListAdd");
+            game.Do("click UiFriendship2/GoVisit/VisiFriPanel/mFriList/AddCell/BtnFriListAdd");
             game.Do("type UiFriAdd/InputNameField 999");
             game.Do("click UiFriAdd/BtnOK");
             Assert.Contains("TxtTips: 好友不存在", Panel(game.Screen, "UiToast"));
@@ -433,7 +433,7 @@ namespace Game.Tests
         public void VisitLogTabsAndAddingAVisitor()
         {
             using var game = OpenVisits();
-            game.Do("click UiFriendship2/BtnVisitRecord");
+            game.Do("click UiFriendship2/GoVisit/BtnVisitRecord");
             string log = Panel(game.Screen, "UiFriVisitLog");
             Assert.Contains("FriVisitLogDataMgr(Clone)/1/TxtUserName: 路过的阿杰", log);
             Assert.DoesNotContain("(Clone)/0/BtnAdd", log);
@@ -449,21 +449,59 @@ namespace Game.Tests
         public void VisitHelpShowsTheVisitRules()
         {
             using var game = OpenVisits();
-            game.Do("click UiFriendship2/BtnVisitHelp");
+            game.Do("click UiFriendship2/GoVisit/BtnVisitHelp");
             string tip = Panel(game.Screen, "UiTxtTip");
             Assert.Contains("TxtTitle: 拜访说明", tip);
             Assert.Contains("TxtTip: 每天可拜访好友获得友谊金币，需先拜访师傅。", tip);
         }
 
+        [Fact]
+        public void EachPageShowsAloneAndKeepsItsCellsWithoutAChannelAndWithFiveFriends()
+        {
+            using var game = OpenVisits(g => Patch(g, "tribute/index", r => r["data"]["is_show_channel"] = false));
+            foreach (string id in new[] { "500001", "500002" })
+            {
+                game.Do("click " + FriList + "AddCell/BtnFriListAdd");
+                game.Do("type UiFriAdd/InputNameField " + id);
+                game.Do("click UiFriAdd/BtnOK");
+            }
+            string page = Panel(game.Screen, Page);
+            Assert.Contains("mFriList/4/TxtName: 新朋友", page);
+            Assert.Contains("[GoVisit/BtnAddFri]", page);
+            Assert.DoesNotContain("AddCell", page);
+            Assert.DoesNotContain("GoFriendship", page);
+            game.Do("toggle UiFriendship2/TogPage");
+            page = Panel(game.Screen, Page);
+            Assert.Contains("GoFriendship/EarningCell/TxtAllEarning: 12.8元", page);
+            Assert.DoesNotContain("ChannelCell", page);
+            Assert.DoesNotContain("GoVisit", page);
+        }
+
+        [Fact]
+        public void LogTabsAreOneChoiceAndReopenOnTheFirst()
+        {
+            using var game = OpenVisits();
+            game.Do("click UiFriendship2/GoVisit/BtnCoinDetail");
+            game.Do("toggle UiFriCoinLog/TogGroup/TogFri");
+            Assert.Contains("<TogGroup/TogData> off\n  <TogGroup/TogFri> on", Panel(game.Screen, "UiFriCoinLog"));
+            game.Do("toggle UiFriCoinLog/TogExchange");
+            Assert.Contains("<TogIncome> off\n  <TogGive> off\n  <TogExchange> on", Panel(game.Screen, "UiFriCoinLog"));
+            game.Do("click UiFriCoinLog/BtnClose");
+            game.Do("click UiFriendship2/GoVisit/BtnCoinDetail");
+            string log = Panel(game.Screen, "UiFriCoinLog");
+            Assert.Contains("<TogIncome> on\n  <TogGive> off\n  <TogExchange> off", log);
+            Assert.Contains("<TogGroup/TogData> on\n  <TogGroup/TogFri> off", log);
+        }
+
         [Theory]
         [InlineData(null, "friend/my_visit_log", "FriCoinLogDateDataMgr(Clone)/0/TxtTime: 2024/01/05")]
-        [InlineData("TogFri", "friend/friend_fcoin_log", "FriCoinLogFriDataMgr(Clone)/0/TxtName: 邻摊小陈")]
+        [InlineData("TogGroup/TogFri", "friend/friend_fcoin_log", "FriCoinLogFriDataMgr(Clone)/0/TxtName: 邻摊小陈")]
         [InlineData("TogGive", "friend/fcoin_give_log", "FriCoinGiveLogDataMgr(Clone)/0/TxtKind: 赠送给TA")]
         [InlineData("TogExchange", "friend/fcoin_log", "FriCoinExchangeLogDataMgr(Clone)/0/TxtKind: 兑换 钻石x10")]
         public void CoinLogTabsListTheirRecords(string tab, string route, string row)
         {
             using var game = OpenVisits();
-            game.Do("click UiFriendship2/BtnCoinDetail");
+            game.Do("click UiFriendship2/GoVisit/BtnCoinDetail");
             if (tab != null) game.Do("toggle UiFriCoinLog/" + tab);
             Assert.Contains(row, Panel(game.Screen, "UiFriCoinLog"));
             Assert.Single(Asked(game, route));
@@ -473,7 +511,7 @@ namespace Game.Tests
         public void GivingCoinsFindsTheFriendThenGivesOverTheEncryptedClient()
         {
             using var game = OpenVisits();
-            game.Do("click UiFriendship2/BtnGive");
+            game.Do("click UiFriendship2/GoVisit/BtnGive");
             Assert.Contains("TxtCoinNum: 拥有友谊金币：128.750", Panel(game.Screen, "UiFriCoinGive"));
             game.Do("type UiFriCoinGive/InputId 400002");
             Assert.Contains("\"invite_id\":\"400002\"", Asked(game, "friend/search_user").Single());
@@ -497,7 +535,7 @@ namespace Game.Tests
         public void GivingChecksIdThenAmountBeforeAsking(string id, string amount, string toast)
         {
             using var game = OpenVisits();
-            game.Do("click UiFriendship2/BtnGive");
+            game.Do("click UiFriendship2/GoVisit/BtnGive");
             game.Do("type UiFriCoinGive/InputId " + id);
             game.Do("type UiFriCoinGive/InputNum " + amount);
             game.Do("click UiFriCoinGive/BtnOK");
@@ -511,7 +549,7 @@ namespace Game.Tests
         {
             using var game = OpenVisits();
             game.Fail("friend/give_fcoin", 0, "今日赠送已达上限");
-            game.Do("click UiFriendship2/BtnGive");
+            game.Do("click UiFriendship2/GoVisit/BtnGive");
             game.Do("type UiFriCoinGive/InputId 400002");
             game.Do("type UiFriCoinGive/InputNum 5");
             game.Do("click UiFriCoinGive/BtnOK");

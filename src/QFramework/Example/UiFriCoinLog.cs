@@ -10,7 +10,6 @@ using Spine.Unity;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using SuperScrollView;
 
 namespace QFramework.Example
 {
@@ -49,17 +48,6 @@ namespace QFramework.Example
         protected override void OnInit(IUIData uiData = null)
         {
 		    mData = uiData as UiFriCoinLogData ?? new UiFriCoinLogData();
-		    // The prefab held the scrolls by date, by friend, of gifts and of exchanges, and the
-		    // slots for them.
-		    if (ScrollPrefabs.Count == 0)
-		    {
-			    ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinLogDateDataMgr), typeof(UiItemFriCoinLogDate), transform));
-			    ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinLogFriDataMgr), typeof(UiItemFriCoinLogFri), transform));
-			    ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinGiveLogDataMgr), typeof(UiItemFriCoinGiveLog), transform));
-			    ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinExchangeLogDataMgr), typeof(UiItemFriCoinExchangeLog), transform));
-			    tempScrolls.AddRange(new GameObject[2]);
-			    tempTog.AddRange(new GameObject[2]);
-		    }
             bindingSet = this.CreateBindingSet(VmCenter.GetVm<VmFriCoinLog>());
 
             bindingSet.Bind(BtnClose)

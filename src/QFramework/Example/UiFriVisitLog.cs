@@ -4,7 +4,6 @@ using BaseData;
 using DG.Tweening;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using SuperScrollView;
 
 namespace QFramework.Example
 {
@@ -46,14 +45,6 @@ namespace QFramework.Example
         protected override void OnInit(IUIData uiData = null)
         {
             mData = uiData as UiFriVisitLogData ?? new UiFriVisitLogData();
-            // The prefab held a scroll per tab (the loader reads the tab from VmFriVisitLog.type)
-            // and a slot for each.
-            if (ScrollPrefabs.Count == 0)
-            {
-                ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriVisitLogDataMgr), typeof(UiItemFriVisitLog), transform));
-                ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriVisitLogDataMgr), typeof(UiItemFriVisitLog), transform));
-                tempScrolls.AddRange(new GameObject[2]);
-            }
 
 
        			bindingSet = this.CreateBindingSet<UiFriVisitLog, VmFriVisitLog>(VmCenter.GetVm<VmFriVisitLog>());      

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using QFramework;
 using QFramework.Example;
 using UnityEngine.EventSystems;
-using SuperScrollView;
 
 namespace QFramework.Example
 {
@@ -46,14 +45,6 @@ namespace QFramework.Example
 		protected override void OnInit (IUIData uiData = null)
 		{
 			mData = uiData as UiFriendShipLogData ?? new UiFriendShipLogData();
-			// The prefab held a scroll per tab (date, friend, one day's friends) and a slot for each.
-			if (ScrollPrefabs.Count == 0)
-			{
-				ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriLogDataMgr), typeof(UiItemFriendShipLog), transform));
-				ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriTributeDataMgr), typeof(UiItemFriTributeLog), transform));
-				ScrollPrefabs.Add(PullToLoadMoreScript.CreateScrollPrefab(typeof(FriDateTribDataMgr), typeof(UiItemFriTributeLog), transform));
-				tempScrolls.AddRange(new GameObject[3]);
-			}
 
 			bindingSet = this.CreateBindingSet<UiFriendShipLog, VmFriendShipLog>(VmCenter.GetVm<VmFriendShipLog>());
 

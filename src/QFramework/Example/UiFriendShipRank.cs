@@ -6,7 +6,6 @@ using Loxodon.Framework.Binding.Builder;
 using Newtonsoft.Json;
 using QFramework.Example;
 using TMPro;
-using SuperScrollView;
 
 namespace QFramework.Example
 {
@@ -34,8 +33,6 @@ namespace QFramework.Example
 			// A missing or mismatched payload falls back to an empty data object, so Data is never
 			// null after init.
 			mData = uiData as UiFriendShipRankData ?? new UiFriendShipRankData();
-			// The prefab held the rank scroll of UiItemFriendShipRank rows (ItemPrefab1 is that row).
-			PullToLoadMoreScript.CreateScrollPrefab(typeof(FriRankDataMgr), typeof(UiItemFriendShipRank), transform).SetActive(true);
 
 			// Binds to the shared view model from VmCenter, so both ranking views drive this one
 			// panel instance.

@@ -53,9 +53,6 @@ namespace QFramework.Example
 
         private void Awake()
         {
-            // Headless there is no prefab art: blank sprites stand in for the three medals.
-            if (sprites.Count == 0)
-                for (int i = 0; i < 3; i++) sprites.Add(Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f)));
         }
 
 

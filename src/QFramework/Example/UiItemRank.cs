@@ -26,9 +26,6 @@ namespace QFramework.Example
 
         void Awake()
         {
-            // Headless there is no prefab art: blank sprites stand in for the three badges.
-            if (sprites.Count == 0)
-                for (int i = 0; i < 3; i++) sprites.Add(Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f)));
         }
 
         protected override void OnBeforeDestroy()

@@ -43,13 +43,6 @@ namespace QFramework.Example
             this.bindingSet.Bind(TxtMoney).For(v => v.text).To(vm => vm.TxtMoney.Value);
             this.bindingSet.Bind(TxtProgress).For(v => v.text).To(vm => vm.TxtProgress.Value);
             this.bindingSet.Bind(ImgProgress).For(v => v.fillAmount).To(vm => vm.ProgressFloat.Value);
-            // The prefab held the fill image in a frame of its own.
-            if (ImgProgress.transform.parent == transform)
-            {
-                GameObject frame = new GameObject("ProgressFrame");
-                frame.transform.SetParent(transform, false);
-                ImgProgress.transform.SetParent(frame.transform, false);
-            }
             // Hides the whole progress bar, including its parent frame, rather than only the fill
             // image.
             this.bindingSet.Bind(ImgProgress.transform.parent.gameObject).For(v => v.activeSelf).To(vm => vm.ShowProgress.Value);

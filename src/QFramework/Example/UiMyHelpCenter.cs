@@ -53,11 +53,6 @@ namespace QFramework.Example
 			bsMyHelpCenter.Bind(otherList).For(v => v.ListVm).To(vm => vm.mOtherList.Value);
 			bsMyHelpCenter.Bind(BtnCustomService).For(v => v.interactable).To(vm => vm.BtnCustomService.Interactable.Value);
 			bsMyHelpCenter.Bind(BtnCustomService).For(v => v.onClick).To(vm => vm.BtnCustomService.OnBtn);
-			// The prefab held the four category toggles.
-			for (int n = togs.Count; n < 4; n++)
-			{
-				togs.Add(PrefabStandIn.Create<Toggle>("Tog" + n, transform));
-			}
 			// Each toggle is bound to the view model toggle with the same index, so togs and
 			// VmTogs must line up in order and count.
 			for (int i = 0; i < 4; i++)

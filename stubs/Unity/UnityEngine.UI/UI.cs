@@ -72,7 +72,21 @@ namespace UnityEngine.UI
 
 		public ToggleEvent onValueChanged = new ToggleEvent();
 
-		// Setting a new value fires onValueChanged.
+		ToggleGroup m_Group;
+
+		public ToggleGroup group
+		{
+			get => m_Group;
+			set
+			{
+				m_Group = value;
+				if (value == null) return;
+				value.members.Add(this);
+				if (m_IsOn) value.TurnOthersOff(this);
+			}
+		}
+
+		// Setting a new value fires onValueChanged. In a group, turning one on turns the others off, and the last one on stays on.
 		public bool isOn
 		{
 			get => m_IsOn;
@@ -80,11 +94,33 @@ namespace UnityEngine.UI
 			{
 				if (m_IsOn == value) return;
 				m_IsOn = value;
-				onValueChanged.Invoke(value);
+				if (m_Group != null && (m_IsOn || !m_Group.members.Exists(t => t.m_IsOn)))
+				{
+					m_IsOn = true;
+					m_Group.TurnOthersOff(this);
+				}
+				onValueChanged.Invoke(m_IsOn);
 			}
 		}
 
 		public void SetIsOnWithoutNotify(bool value) { m_IsOn = value; }
+	}
+
+	// Toggles that are one choice: at most one is on, and at Start the first is turned on if none is.
+	public class ToggleGroup : UIBehaviour
+	{
+		internal readonly System.Collections.Generic.List<Toggle> members = new System.Collections.Generic.List<Toggle>();
+
+		internal void TurnOthersOff(Toggle on)
+		{
+			foreach (Toggle toggle in members.ToArray())
+				if (toggle != on) toggle.isOn = false;
+		}
+
+		protected override void Start()
+		{
+			if (members.Count > 0 && !members.Exists(t => t.isOn)) members[0].isOn = true;
+		}
 	}
 
 	public class InputField : Selectable

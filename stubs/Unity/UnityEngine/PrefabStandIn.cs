@@ -1,8 +1,12 @@
-// Stands in for what Unity's loader did from a prefab: makes an object holding a component and gives each of its object fields a child named after the field.
+// Stands in for what Unity's loader did from a prefab: makes an object holding a component and gives each of its object fields a child named after the field;
+// prefabs.json adds what the prefab held beyond that (cells the fields sit in, extra children, lists, hidden children, toggle groups).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using Newtonsoft.Json.Linq;
+using UnityEngine.UI;
 
 namespace UnityEngine
 {
@@ -20,6 +24,7 @@ namespace UnityEngine
 			if (parent != null) go.transform.SetParent(parent, false);
 			Component component = go.AddComponent(componentType);
 			Fill(component, 0);
+			Build(component);
 			go.SetActive(true);
 			return component;
 		}
@@ -54,6 +59,96 @@ namespace UnityEngine
 					}
 				}
 			}
+		}
+
+		static JObject s_Prefabs;
+
+		// What a prefab held beyond a child per field, from prefabs.json beside this assembly, keyed by the class name of the panel or row:
+		// "parents": a path under the object (made as needed) → its children, moved there from the object or made;
+		// "objects": further children holding the components named in "add", with field values in "set" (a class name for a Type);
+		// "lists": list fields with what they held: a child's path, an object as in "objects" (an inactive prefab), null for an empty slot,
+		// any text for a blank sprite; "inactive": children that start hidden; "groups": a path (the object itself if empty) → the
+		// toggles that are one ToggleGroup there.
+		static void Build(Component owner)
+		{
+			s_Prefabs ??= JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(PrefabStandIn).Assembly.Location) ?? "", "prefabs.json")));
+			if (!(s_Prefabs[owner.GetType().Name] is JObject prefab)) return;
+			Transform root = owner.transform;
+			Assembly game = owner.GetType().Assembly;
+			foreach (JProperty parent in Entries(prefab, "parents"))
+				foreach (string name in parent.Value)
+					(root.Find(name) ?? new GameObject(name).transform).SetParent(Child(root, parent.Name), false);
+			foreach (JToken spec in prefab["objects"] ?? new JArray()) Make((JObject)spec, root, game);
+			foreach (JProperty list in Entries(prefab, "lists"))
+			{
+				FieldInfo field = owner.GetType().GetField(list.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				Type element = UnityRules.ElementType(field.FieldType);
+				var items = (IList)Activator.CreateInstance(field.FieldType);
+				foreach (JToken item in list.Value) items.Add(Item(item, element, root, game));
+				field.SetValue(owner, items);
+			}
+			foreach (string path in prefab["inactive"] ?? new JArray()) Child(root, path).gameObject.SetActive(false);
+			foreach (JProperty group in Entries(prefab, "groups"))
+			{
+				ToggleGroup toggleGroup = Child(root, group.Name).gameObject.AddComponent<ToggleGroup>();
+				foreach (string path in group.Value) Child(root, path).GetComponent<Toggle>().group = toggleGroup;
+			}
+		}
+
+		static IEnumerable<JProperty> Entries(JObject prefab, string key) => prefab[key] is JObject entries ? entries.Properties() : new JProperty[0];
+
+		// The child at path, made (with what is missing on the way) if there is none.
+		static Transform Child(Transform root, string path)
+		{
+			Transform node = root;
+			foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+			{
+				Transform next = node.Find(name);
+				if (next == null)
+				{
+					next = new GameObject(name).transform;
+					next.SetParent(node, false);
+				}
+				node = next;
+			}
+			return node;
+		}
+
+		static GameObject Make(JObject spec, Transform root, Assembly game)
+		{
+			var go = new GameObject((string)spec["name"]);
+			go.transform.SetParent(root, false);
+			foreach (string name in spec["add"] ?? new JArray()) go.AddComponent(TypeNamed(name, game));
+			foreach (JProperty value in Entries(spec, "set"))
+				foreach (Component c in go.GetComponents<Component>())
+				{
+					FieldInfo f = c.GetType().GetField(value.Name);
+					if (f != null) f.SetValue(c, f.FieldType == typeof(Type) ? TypeNamed((string)value.Value, game) : value.Value.ToObject(f.FieldType));
+				}
+			return go;
+		}
+
+		static object Item(JToken item, Type element, Transform root, Assembly game)
+		{
+			if (item.Type == JTokenType.Null) return null;
+			if (element == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+			GameObject go;
+			if (item is JObject spec)
+			{
+				go = Make(spec, root, game);
+				go.SetActive(false);
+			}
+			else go = Child(root, (string)item).gameObject;
+			if (element == typeof(GameObject)) return go;
+			return go.GetComponent(element) ?? go.AddComponent(element);
+		}
+
+		static Type TypeNamed(string name, Assembly game)
+		{
+			foreach (Assembly assembly in new[] { game, typeof(PrefabStandIn).Assembly })
+				foreach (Type t in assembly.GetTypes())
+					if (t.Name == name) return t;
+			throw new ArgumentException("No class " + name + " for prefabs.json");
 		}
 
 		static bool IsFillable(Type t) =>
