@@ -7,37 +7,54 @@ using UnityEngine;
 namespace SuperScrollView
 {
     /// <summary>
-    /// A friend-coin log of VmFriCoinLog (积分详情 by date or by friend, gifts, exchanges): its route's
-    /// pages, read into its scroll. Create sets the route, the page counter it moves and how its
-    /// reply type gives the rows and the page count.
+    /// A friend-coin log of VmFriCoinLog (积分详情 by date or by friend, gifts, exchanges): the pages of
+    /// its route (set on the prefab), read into its scroll. The route picks the page counter it moves
+    /// and its reply type.
     /// </summary>
     public class FriCoinLogDataMgr : ScrollDataMgr
     {
-        public delegate ref int Counter(VmPage vm);
+        public string Route;
 
-        public Counter Page;
-        public Counter MaxPage;
-        /// <summary>
-        /// Asks for one page; null when the reply fails.
-        /// </summary>
-        public Func<string, Task<KeyValuePair<IEnumerable<ItemBase>, int>?>> Fetch;
-
-        public static GameObject Create<TReply>(string route, Counter page, Counter maxPage, Func<TReply, IEnumerable<ItemBase>> rows,
-            Func<TReply, int> pages, Type rowType, Transform parent) where TReply : InfoBase, new()
+        ref int Page(VmFriCoinLog vm)
         {
-            GameObject go = PullToLoadMoreScript.CreateScrollPrefab(typeof(FriCoinLogDataMgr), rowType, parent);
-            go.name = route.Substring(route.IndexOf('/') + 1);
-            FriCoinLogDataMgr mgr = go.GetComponent<FriCoinLogDataMgr>();
-            mgr.Page = page;
-            mgr.MaxPage = maxPage;
-            mgr.Fetch = async args =>
+            switch (Route)
             {
-                TReply reply = await Singleton<WebUtil>.Instance.RequestPost<TReply>(route, args);
-                if (!reply.success) return null;
-                return new KeyValuePair<IEnumerable<ItemBase>, int>(rows(reply), pages(reply));
-            };
-            return go;
+                case "friend/my_visit_log": return ref vm.page1;
+                case "friend/friend_fcoin_log": return ref vm.page2;
+                case "friend/fcoin_give_log": return ref vm.page3;
+                default: return ref vm.page;
+            }
         }
+
+        ref int MaxPage(VmFriCoinLog vm)
+        {
+            switch (Route)
+            {
+                case "friend/my_visit_log": return ref vm.MaxPage1;
+                case "friend/friend_fcoin_log": return ref vm.MaxPage2;
+                case "friend/fcoin_give_log": return ref vm.MaxPage3;
+                default: return ref vm.MaxPage;
+            }
+        }
+
+        /// <summary>
+        /// Asks for one page: its rows and the page count, or null when the reply fails.
+        /// </summary>
+        async Task<KeyValuePair<IEnumerable<ItemBase>, int>?> Fetch(string args)
+        {
+            switch (Route)
+            {
+                case "friend/my_visit_log": return Rows(await Request<InfoFriCoinLogDate>(args), r => r.data.list, r => r.data.allpage);
+                case "friend/friend_fcoin_log": return Rows(await Request<InfoFriCoinLogFri>(args), r => r.data.list, r => r.data.allpage);
+                case "friend/fcoin_give_log": return Rows(await Request<InfoFriCoinGiveLog>(args), r => r.data.list, r => r.data.allpage);
+                default: return Rows(await Request<InfoFriCoinExchangeLog>(args), r => r.data.list, r => r.data.allpage);
+            }
+        }
+
+        Task<T> Request<T>(string args) where T : InfoBase, new() => Singleton<WebUtil>.Instance.RequestPost<T>(Route, args);
+
+        static KeyValuePair<IEnumerable<ItemBase>, int>? Rows<T>(T reply, Func<T, IEnumerable<ItemBase>> rows, Func<T, int> pages) where T : InfoBase =>
+            reply.success ? new KeyValuePair<IEnumerable<ItemBase>, int>(rows(reply), pages(reply)) : null;
 
         void Start()
         {
@@ -58,7 +75,7 @@ namespace SuperScrollView
 
         public override async void DoLoadMoreDataSource()
         {
-            var vm = VmCenter.GetVm<VmFriCoinLog>();
+            VmFriCoinLog vm = VmCenter.GetVm<VmFriCoinLog>();
             // With no pages left the finished callback still fires to release the pull indicator.
             if (Page(vm) < MaxPage(vm))
             {
