@@ -118,9 +118,10 @@ namespace UnityEngine
 		{
 			var go = new GameObject((string)spec["name"]);
 			go.transform.SetParent(root, false);
-			foreach (string name in spec["add"] ?? new JArray()) go.AddComponent(TypeNamed(name, game));
+			var added = new List<Component>();
+			foreach (string name in spec["add"] ?? new JArray()) added.Add(go.AddComponent(TypeNamed(name, game)));
 			foreach (JProperty value in Entries(spec, "set"))
-				foreach (Component c in go.GetComponents<Component>())
+				foreach (Component c in added)
 				{
 					FieldInfo f = c.GetType().GetField(value.Name);
 					if (f != null) f.SetValue(c, f.FieldType == typeof(Type) ? TypeNamed((string)value.Value, game) : value.Value.ToObject(f.FieldType));
