@@ -4,7 +4,7 @@ using QFramework.Example;
 
 /// <summary>
 /// Dialogs opened one over another on a dim backdrop (UiBlackBg): Push opens the backdrop and the
-/// dialog, Pop hides the dialog on top, and the backdrop as well once no dialog is left.
+/// dialog, Pop hides the dialog on top and puts the backdrop under the next, or hides it once no dialog is left.
 /// </summary>
 public static class BlackBg
 {
@@ -35,6 +35,12 @@ public static class BlackBg
 		if (sStack.Count == 0)
 		{
 			UIKit.HidePanel<UiBlackBg>();
+		}
+		else if (sStack[sStack.Count - 1] != null)
+		{
+			// The backdrop goes back under the dialog now on top.
+			UIKit.GetPanel<UiBlackBg>()?.transform.SetAsLastSibling();
+			sStack[sStack.Count - 1].transform.SetAsLastSibling();
 		}
 	}
 

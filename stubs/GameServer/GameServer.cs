@@ -1,5 +1,5 @@
 // Stand-in for the game's server (not the real one): listens on 127.0.0.1 only and answers each route the
-// game calls with code 1 and the data of replies/<route>.json; "{{key}}" strings take the request's value of key.
+// game calls with code 1 and the data of replies/<route>.json; "{{key}}" in a string takes the request's value of key.
 // WebUtil's base (<domain>api/<route>) gets plain JSON; ToolsHttp's base (<domain>enc/api/<route>) gets the
 // reply AES-ECB/PKCS7 encrypted and Base64 encoded with the key ToolsHttp names, as the game's protocol wants.
 using System;
@@ -10,6 +10,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 
@@ -110,6 +111,8 @@ namespace GameServerStandIn
                     JToken asked = request[text.Substring(2, text.Length - 4)];
                     value.Replace(asked != null ? asked.DeepClone() : JValue.CreateString(""));
                 }
+                else if (text.Contains("{{"))
+                    value.Value = Regex.Replace(text, "{{(\\w+)}}", m => (string)request[m.Groups[1].Value] ?? "");
             }
             return reply.ToString(Newtonsoft.Json.Formatting.None);
         }

@@ -56,8 +56,24 @@ namespace PlayerStandIn
             var panel = UIKit.OpenPanels.LastOrDefault(p => p != null && p.gameObject.activeSelf && p.name == parts[0]);
             if (panel == null) return null;
             if (parts.Length == 1) return panel.gameObject;
-            var found = panel.transform.Find(string.Join("/", parts.Skip(1)));
+            var found = Resolve(panel.transform, parts, 1);
             return found == null ? null : found.gameObject;
+        }
+
+        // Several children may share a name (one list per tab): the path resolves to the match that is shown.
+        static Transform Resolve(Transform node, string[] parts, int at)
+        {
+            if (at == parts.Length) return node;
+            Transform hidden = null;
+            for (int i = 0; i < node.childCount; i++)
+            {
+                var child = node.GetChild(i);
+                if (child.name != parts[at]) continue;
+                var found = Resolve(child, parts, at + 1);
+                if (found != null && found.gameObject.activeInHierarchy) return found;
+                hidden ??= found;
+            }
+            return hidden;
         }
 
         /// <summary>Runs one command line; returns false on quit.</summary>
@@ -77,7 +93,7 @@ namespace PlayerStandIn
             }
             var target = words.Length > 1 ? Find(words[1]) : null;
             if (target == null) { output.WriteLine("no such object: " + (words.Length > 1 ? words[1] : "")); return true; }
-            string error = verb switch
+            string error = Blocker(Find(words[1].Split('/')[0]), target) ?? verb switch
             {
                 "click" => Click(target),
                 "type" => Type(target, words.Length > 2 ? words[2] : ""),
@@ -88,6 +104,20 @@ namespace PlayerStandIn
             RunUntilIdle();
             output.Write(Show());
             return true;
+        }
+
+        // As Unity's raycast: a panel drawn above the target's panel whose prefab covers the screen (a modal backdrop) takes the click.
+        static string Blocker(GameObject panel, GameObject target)
+        {
+            bool above = false;
+            foreach (Transform layer in UIRoot.Instance.transform)
+                foreach (Transform other in layer)
+                {
+                    if (other == panel.transform) above = true;
+                    else if (above && other.gameObject.activeSelf && PrefabStandIn.CoversScreen(other.name))
+                        return "blocked by " + other.name + ": " + target.name;
+                }
+            return null;
         }
 
         static string Click(GameObject target)

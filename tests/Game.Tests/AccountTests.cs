@@ -506,7 +506,7 @@ namespace Game.Tests
 			game.Do("click UiMyInviteFriend/mList/1/BtnSel");
 			game.Do("click UiMyInviteFriend/BtnShare");
 			Assert.Equal("bg_id=2", game.Server.Requests.Last(r => r.Route == "useraddons/my_share_link").Body);
-			Assert.StartsWith("https://game-api.example/static/share/10086_", (string)game.Type("UnityStandIn", "UniClipboard").GetMethod("GetText").Invoke(null, null));
+			Assert.Equal("https://game-api.example/static/share/10086_2.png", (string)game.Type("UnityStandIn", "UniClipboard").GetMethod("GetText").Invoke(null, null));
 			Assert.Contains("TxtTips: 复制成功", Toast(game));
 			game.Do("click UiMyInviteFriend/BtnClose");
 			game.Do("click UiMyView/BtnInviteFriend");

@@ -63,16 +63,17 @@ namespace UnityEngine
 
 		static JObject s_Prefabs;
 
+		static JObject Prefabs => s_Prefabs ??= JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(PrefabStandIn).Assembly.Location) ?? "", "prefabs.json")));
+
 		// What a prefab held beyond a child per field, from prefabs.json beside this assembly, keyed by the class name of the panel or row:
 		// "parents": a path under the object (made as needed) → its children, moved there from the object or made;
 		// "objects": further children holding the components named in "add", with field values in "set" (a class name for a Type);
 		// "lists": list fields with what they held: a child's path, an object as in "objects" (an inactive prefab), null for an empty slot,
 		// any text for a blank sprite; "inactive": children that start hidden; "groups": a path (the object itself if empty) → the
-		// toggles that are one ToggleGroup there.
+		// toggles that are one ToggleGroup there; "covers": the object covers the screen and takes the clicks that reach it.
 		static void Build(Component owner)
 		{
-			s_Prefabs ??= JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(PrefabStandIn).Assembly.Location) ?? "", "prefabs.json")));
-			if (!(s_Prefabs[owner.GetType().Name] is JObject prefab)) return;
+			if (!(Prefabs[owner.GetType().Name] is JObject prefab)) return;
 			Transform root = owner.transform;
 			Assembly game = owner.GetType().Assembly;
 			foreach (JProperty parent in Entries(prefab, "parents"))
@@ -94,6 +95,9 @@ namespace UnityEngine
 				foreach (string path in group.Value) Child(root, path).GetComponent<Toggle>().group = toggleGroup;
 			}
 		}
+
+		/// <summary>Whether the prefab of that name covers the screen with a graphic that takes clicks ("covers": true), as a modal backdrop does.</summary>
+		public static bool CoversScreen(string name) => (bool?)Prefabs[name]?["covers"] == true;
 
 		static IEnumerable<JProperty> Entries(JObject prefab, string key) => prefab[key] is JObject entries ? entries.Properties() : new JProperty[0];
 
@@ -118,9 +122,10 @@ namespace UnityEngine
 		{
 			var go = new GameObject((string)spec["name"]);
 			go.transform.SetParent(root, false);
-			foreach (string name in spec["add"] ?? new JArray()) go.AddComponent(TypeNamed(name, game));
+			var added = new List<Component>();
+			foreach (string name in spec["add"] ?? new JArray()) added.Add(go.AddComponent(TypeNamed(name, game)));
 			foreach (JProperty value in Entries(spec, "set"))
-				foreach (Component c in go.GetComponents<Component>())
+				foreach (Component c in added)
 				{
 					FieldInfo f = c.GetType().GetField(value.Name);
 					if (f != null) f.SetValue(c, f.FieldType == typeof(Type) ? TypeNamed((string)value.Value, game) : value.Value.ToObject(f.FieldType));
