@@ -12,14 +12,14 @@ namespace Game.Tests
 	/// </summary>
 	public class AccountTests
 	{
-		/// <summary>Logs in as a guest, skips the tutorial and collects the offline income; before runs first (reply changes).</summary>
+		/// <summary>Logs in as a guest, collects the offline income and skips the tutorial; before runs first (reply changes).</summary>
 		static GameSession Main(Action<GameSession> before = null)
 		{
 			var game = new GameSession();
 			before?.Invoke(game);
 			game.LoginAsGuest();
-			game.Do("click UiNewGuide/BtnJump");
 			game.Do("click UiOnLineBack/BtnGet");
+			game.Do("click UiNewGuide/BtnJump");
 			return game;
 		}
 

@@ -155,7 +155,7 @@ namespace Game.Tests
 		{
 			using var game = Staples(g => Change(g.Server, "staple/user_staple_v3", d => d["data"]["is_show"] = 1));
 			Assert.Contains("三个同级原料可合成一个高一级原料", Panel(game, "UiNotice"));
-			game.Do("click UiNotice/BtnConfirm");
+			game.Do("click UiNotice/BtnOK");
 			game.Do("click UiWarehouse/BtnClose");
 			game.Do("click UiNewGameMain/BtnWerehouse");
 			game.Do("toggle UiWarehouse/TogRare");

@@ -8,10 +8,11 @@ namespace Game.Tests
 {
     public class MainScreenTests
     {
-        /// <summary>Logs in as a guest after changing the server's index/index data; prosperity above 100 ends the tutorial.</summary>
+        /// <summary>Logs in as a guest, with no offline income, after changing the server's index/index data; prosperity above 100 ends the tutorial.</summary>
         static GameSession Login(Action<JObject> home = null, string dataDir = null)
         {
             var game = new GameSession(dataDir);
+            game.Server.Overrides["index/offline_update"] = "{\"code\":1,\"data\":{}}";
             if (home != null)
             {
                 var reply = JObject.Parse(game.Server.Reply("index/index", ""));
@@ -277,7 +278,8 @@ namespace Game.Tests
         [Fact]
         public void OfflineIncomeCollectedByAdIsDoubledAndReported()
         {
-            using var game = Login();
+            using var game = new GameSession();
+            game.LoginAsGuest();
             Assert.Contains("TxtCoin: 3600", game.Screen);
             game.Do("click UiOnLineBack/BtnGetDouble");
             Assert.Contains("ads_id", Body(game, "index/watch_ads"));

@@ -267,6 +267,7 @@ namespace Game.Tests
         {
             using var game = new GameSession();
             game.LoginAsGuest();
+            game.Do("click UiOnLineBack/BtnGet");
             game.Do("click UiNewGuide/BtnJump");
             game.Fail("user/get_info", -201, "登录已失效");
             game.Do("toggle UiBottomToggles/TogMy");
