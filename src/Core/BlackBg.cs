@@ -3,8 +3,9 @@ using QFramework;
 using QFramework.Example;
 
 /// <summary>
-/// Dialogs opened one over another on a dim backdrop (UiBlackBg): Push opens the backdrop and the
-/// dialog, Pop hides the dialog on top and puts the backdrop under the next, or hides it once no dialog is left.
+/// Dialogs opened one over another on a dim backdrop (UiBlackBg) that lies right under the dialog on top:
+/// Push opens the backdrop and the dialog, Pop hides the dialog on top, and the backdrop as well once no
+/// dialog is left.
 /// </summary>
 public static class BlackBg
 {
@@ -16,6 +17,16 @@ public static class BlackBg
 		T panel = UIKit.OpenPanel<T>(level, data);
 		sStack.Remove(panel);
 		sStack.Add(panel);
+		Under(panel);
+	}
+
+	// The backdrop sits right under the dialog on top, on that dialog's layer.
+	private static void Under(UIPanel top)
+	{
+		UiBlackBg bg = UIKit.GetPanel<UiBlackBg>();
+		bg.transform.SetParent(top.transform.parent, false);
+		bg.transform.SetAsLastSibling();
+		top.transform.SetAsLastSibling();
 	}
 
 	public static void Pop()
@@ -38,9 +49,7 @@ public static class BlackBg
 		}
 		else if (sStack[sStack.Count - 1] != null)
 		{
-			// The backdrop goes back under the dialog now on top.
-			UIKit.GetPanel<UiBlackBg>()?.transform.SetAsLastSibling();
-			sStack[sStack.Count - 1].transform.SetAsLastSibling();
+			Under(sStack[sStack.Count - 1]);
 		}
 	}
 

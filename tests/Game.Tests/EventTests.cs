@@ -150,8 +150,9 @@ namespace Game.Tests
                 Assert.Contains("== UiExlporeViewExplain" + page, game.Screen);
                 game.Do("click UiExlporeViewExplain" + page + "/BtnOK");
             }
-            Assert.DoesNotContain("UiExlporeViewExplain", game.Screen);
-            Assert.Contains("== UiExlporeView", game.Screen);
+            Assert.DoesNotContain("== UiExlporeView", game.Screen);
+            game.Do("click UiGameEffect/UiItemGameTanXian/BtnClick");
+            Assert.Contains("[BtnStart]\n", game.Screen.Replace("\r", ""));
         }
 
         [Fact]

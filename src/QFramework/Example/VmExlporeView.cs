@@ -30,6 +30,8 @@ namespace QFramework.Example
 			};
 			BtnHelp.DelOnBtn = () =>
 			{
+				// As the explain pages do: the next page replaces this view.
+				BlackBg.Pop();
 				BlackBg.Push<UiExlporeViewExplainOne>(UILevel.Common);
 				BtnHelp.SetEnable();
 			};
