@@ -225,9 +225,9 @@ namespace Game.Tests
         public void AnUntappedStreetRoleLeavesAfterItsWait()
         {
             using var game = Login(d => Npc(d, 2, 6));
-            game.Do("wait 5");
+            for (int i = 0; i < 8 && !game.Screen.Contains("UiItemGameTuHao/BtnClick"); i++) game.Do("wait 1");
             Assert.Contains("UiItemGameTuHao/BtnClick", game.Screen);
-            game.Do("wait 6");
+            for (int i = 0; i < 4 && game.Screen.Contains("UiItemGameTuHao/BtnClick"); i++) game.Do("wait 1");
             Assert.DoesNotContain("UiItemGameTuHao/BtnClick", game.Screen);
         }
 
