@@ -47,14 +47,7 @@ namespace Game.Tests
 			game.Server.Overrides[route] = reply.ToString(Formatting.None);
 		}
 
-		/// <summary>The lines of one open panel on the screen (the last one of that name).</summary>
-		static string Panel(GameSession game, string name)
-		{
-			string[] parts = game.Screen.Replace("\r", "").Split("== ");
-			return parts.LastOrDefault(p => p.StartsWith(name + "\n")) ?? "";
-		}
-
-		static bool Open(GameSession game, string name) => Panel(game, name) != "";
+		static bool Open(GameSession game, string name) => game.Panel(name) != "";
 
 		static List<string> Routes(GameSession game) => game.Server.Requests.Select(r => r.Route).ToList();
 
@@ -62,7 +55,7 @@ namespace Game.Tests
 		static JObject Body(GameSession game, string route) =>
 			JObject.Parse(game.Server.Requests.Last(r => r.Route == route).Body);
 
-		static string Toast(GameSession game) => Panel(game, "UiToast");
+		static string Toast(GameSession game) => game.Panel("UiToast");
 
 		static IEnumerable<string> DeviceCalls(GameSession game) =>
 			((System.Collections.IEnumerable)game.Type("UnityStandIn", "UnityEngine.AndroidJavaObject").GetField("Calls").GetValue(null))
@@ -75,7 +68,7 @@ namespace Game.Tests
 		{
 			using var game = My();
 			Assert.Contains("user/get_info", Routes(game));
-			string view = Panel(game, "UiMyView");
+			string view = game.Panel("UiMyView");
 			Assert.Contains("TxtName: 街角小老板", view);
 			Assert.Contains("TxtId: ID:628401", view);
 			Assert.Contains("TxtMyCash: ¥ 12.5", view);
@@ -86,7 +79,7 @@ namespace Game.Tests
 		{
 			using var game = My();
 			game.Do("click UiMyView/BtnSetting");
-			Assert.Contains("TxtMobile: 13800001234", Panel(game, "UiMySetting"));
+			Assert.Contains("TxtMobile: 13800001234", game.Panel("UiMySetting"));
 			game.Do("click UiMySetting/BtnLogout");
 			Assert.True(Open(game, "UiLogin"));
 			Assert.False(Open(game, "UiNewGameMain"));
@@ -100,7 +93,7 @@ namespace Game.Tests
 			using var game = My();
 			game.Do("click UiMyView/BtnSetting");
 			game.Do("click UiMySetting/BtnCancel");
-			Assert.Contains("确认注销账号", Panel(game, "UiNotice"));
+			Assert.Contains("确认注销账号", game.Panel("UiNotice"));
 			Assert.DoesNotContain("user/unsubscribe", Routes(game));
 			game.Do("click UiNotice/BtnOK");
 			Assert.Contains("user/unsubscribe", Routes(game));
@@ -117,7 +110,7 @@ namespace Game.Tests
 			game.Do("click UiMySetting/BtnCancel");
 			game.Do("click UiNotice/BtnOK");
 			Assert.Contains("TxtTips: 有未完成的提现", Toast(game));
-			Assert.Contains("[BtnCancel]\n", Panel(game, "UiMySetting"));
+			Assert.Contains("[BtnCancel]\n", game.Panel("UiMySetting"));
 			Assert.False(Open(game, "UiLogin"));
 		}
 
@@ -127,7 +120,7 @@ namespace Game.Tests
 			using var game = My();
 			game.Do("click UiMyView/BtnSetting");
 			game.Do("click UiMySetting/BtnService");
-			Assert.Contains("TxtTitle: 服务协议\n  TxtPage: " + game.Server.BaseUrl + "index/index/text?sign=agreement", Panel(game, "UiWebPage"));
+			Assert.Contains("TxtTitle: 服务协议\n  TxtPage: " + game.Server.BaseUrl + "index/index/text?sign=agreement", game.Panel("UiWebPage"));
 		}
 
 		[Fact]
@@ -135,7 +128,7 @@ namespace Game.Tests
 		{
 			using var game = My();
 			game.Do("click UiMyView/BtnEarnings");
-			string page = Panel(game, "UiMyEarnings");
+			string page = game.Panel("UiMyEarnings");
 			Assert.Contains("TxtAmount: 36.8元", page);
 			Assert.Contains("TxtMyMoney: 12.5元", page);
 		}
@@ -148,7 +141,7 @@ namespace Game.Tests
 			using var game = My();
 			game.Do("click UiMyView/BtnSetting");
 			game.Do("click UiMySetting/BtnSocial");
-			Assert.Contains("InputWechatField = \"jiejiao_boss\"", Panel(game, "UiSocialMes"));
+			Assert.Contains("InputWechatField = \"jiejiao_boss\"", game.Panel("UiSocialMes"));
 			game.Do("type UiSocialMes/InputQQField 12345");
 			game.Do("click UiSocialMes/BtnSave");
 			var body = Body(game, "user/social_contact");
@@ -179,14 +172,14 @@ namespace Game.Tests
 		{
 			using var game = Main(g => Change(g, "index/index", d => d["data"]["street"]["prosperity"] = 150));
 			game.Do("click UiNewGameMain/BtnSignin");
-			string page = Panel(game, "UiMySignin");
+			string page = game.Panel("UiMySignin");
 			Assert.Contains("TxtDays: 已连续签到3天", page);
 			Assert.Contains("mList/1/TxtSignTask: 连续签到3天", page);
 			Assert.Contains("[mList/0/BtnAccept] (disabled)", page);
 			Assert.DoesNotContain("mList/2/BtnAccept", page);
 			game.Do("click UiMySignin/mList/1/BtnAccept");
 			Assert.Equal(2, (int)Body(game, "signin/signin_receive")["id"]);
-			Assert.Contains("[mList/1/BtnAccept] (disabled)", Panel(game, "UiMySignin"));
+			Assert.Contains("[mList/1/BtnAccept] (disabled)", game.Panel("UiMySignin"));
 		}
 
 		[Fact]
@@ -197,7 +190,7 @@ namespace Game.Tests
 			game.Do("click UiNewGameMain/BtnSignin");
 			game.Do("click UiMySignin/mList/1/BtnAccept");
 			Assert.Contains("TxtTips: 请先观看视频", Toast(game));
-			Assert.Contains("[mList/1/BtnAccept]\n", Panel(game, "UiMySignin"));
+			Assert.Contains("[mList/1/BtnAccept]\n", game.Panel("UiMySignin"));
 		}
 
 		[Fact]
@@ -205,7 +198,7 @@ namespace Game.Tests
 		{
 			using var game = Main();
 			Assert.True(Open(game, "UiNewGameMain"));
-			Assert.DoesNotContain("BtnSignin", Panel(game, "UiNewGameMain"));
+			Assert.DoesNotContain("BtnSignin", game.Panel("UiNewGameMain"));
 		}
 
 		// ---- wallet and withdraw
@@ -214,13 +207,13 @@ namespace Game.Tests
 		public void TheWalletShowsTheBalanceAndTheOptionsAndWithdrawsTheSmallestDirectly()
 		{
 			using var game = Wallet();
-			string wallet = Panel(game, "UiMyWallet");
+			string wallet = game.Panel("UiMyWallet");
 			Assert.Contains("TxtMyMoney: <size=80>12.5<size=60>元</size></size>", wallet);
 			Assert.Contains("mList/3/TxtMoney: 50元", wallet);
 			game.Do("click UiMyWallet/BtnWithdraw");
 			Assert.False(Open(game, "UiNotice"));
 			Assert.Equal(1, (int)Body(game, "pay/pay_user_wx_account_v2")["id"]);
-			string result = Panel(game, "UiMyWathdraw");
+			string result = game.Panel("UiMyWathdraw");
 			Assert.Contains("TxtStatus: 提现申请已提交", result);
 			Assert.Contains("TxtWithdrawNum: ¥ 4.85", result);
 			Assert.Contains("TxtFeeNum: ¥ 0.15", result);
@@ -235,7 +228,7 @@ namespace Game.Tests
 			using var game = Wallet();
 			game.Do("click UiMyWallet/mList/1/BtnSel");
 			game.Do("click UiMyWallet/BtnWithdraw");
-			Assert.Contains("TxtTip: 确认提现到微信5元", Panel(game, "UiNotice"));
+			Assert.Contains("TxtTip: 确认提现到微信5元", game.Panel("UiNotice"));
 			Assert.DoesNotContain("pay/pay_user_wx_account_v2", Routes(game));
 			game.Do("click UiNotice/BtnOK");
 			Assert.Equal(2, (int)Body(game, "pay/pay_user_wx_account_v2")["id"]);
@@ -249,7 +242,7 @@ namespace Game.Tests
 			game.Do("click UiMyWallet/mList/3/BtnSel");
 			game.Do("click UiMyWallet/BtnWithdraw");
 			Assert.Contains("TxtTips: 当前余额不足", Toast(game));
-			Assert.Contains("[BtnWithdraw]\n", Panel(game, "UiMyWallet"));
+			Assert.Contains("[BtnWithdraw]\n", game.Panel("UiMyWallet"));
 			Assert.DoesNotContain(Routes(game), r => r.StartsWith("pay/"));
 		}
 
@@ -261,7 +254,7 @@ namespace Game.Tests
 			game.Do("click UiMyWallet/BtnWithdraw");
 			Assert.Contains("TxtTips: 今日已提现", Toast(game));
 			Assert.False(Open(game, "UiMyWathdraw"));
-			Assert.Contains("[BtnWithdraw]\n", Panel(game, "UiMyWallet"));
+			Assert.Contains("[BtnWithdraw]\n", game.Panel("UiMyWallet"));
 		}
 
 		[Fact]
@@ -283,7 +276,7 @@ namespace Game.Tests
 			using var game = Wallet(m => { m["data"]["authentication"] = 0; m["data"]["user_money"] = 100; });
 			game.Do("click UiMyWallet/mList/2/BtnSel");
 			game.Do("click UiMyWallet/BtnWithdraw");
-			Assert.Contains("请填写真实姓名", Panel(game, "UiMyAuthen"));
+			Assert.Contains("请填写真实姓名", game.Panel("UiMyAuthen"));
 			Assert.DoesNotContain(Routes(game), r => r.StartsWith("pay/"));
 			game.Do("type UiMyAuthen/InputNameField 张三");
 			game.Do("type UiMyAuthen/InputIDNumField 110101199001011234");
@@ -323,7 +316,7 @@ namespace Game.Tests
 		{
 			using var game = Wallet();
 			game.Do("toggle UiMyWallet/TogAli");
-			Assert.Contains("<TogWechat> off", Panel(game, "UiMyWallet"));
+			Assert.Contains("<TogWechat> off", game.Panel("UiMyWallet"));
 			game.Do("click UiMyWallet/BtnWithdraw");
 			Assert.True(Open(game, "UiMyAliMes"));
 			game.Do("type UiMyAliMes/InputNameField 张三");
@@ -331,7 +324,7 @@ namespace Game.Tests
 			game.Do("type UiMyAliMes/InputIDNumField 110101199001011234");
 			game.Do("click UiMyAliMes/BtnSave");
 			game.Do("click UiMyWallet/BtnWithdraw");
-			Assert.Contains("TxtTip: 确认提现到支付宝0.3元", Panel(game, "UiNotice"));
+			Assert.Contains("TxtTip: 确认提现到支付宝0.3元", game.Panel("UiNotice"));
 			game.Do("click UiNotice/BtnOK");
 			var body = Body(game, "pay/pay_user_alipay_account");
 			Assert.Equal("1", (string)body["id"]);
@@ -374,13 +367,13 @@ namespace Game.Tests
 			using var game = Wallet();
 			game.Do("toggle UiMyWallet/TogJewels");
 			game.Do("click UiMyWallet/mList/1/BtnSel");
-			Assert.Contains("TxtNumJewel: 500钻石", Panel(game, "UiMyWallet"));
+			Assert.Contains("TxtNumJewel: 500钻石", game.Panel("UiMyWallet"));
 			game.Do("click UiMyWallet/BtnWithdraw");
-			Assert.Contains("TxtTip: 确认兑换500钻石", Panel(game, "UiNotice"));
+			Assert.Contains("TxtTip: 确认兑换500钻石", game.Panel("UiNotice"));
 			game.Do("click UiNotice/BtnOK");
 			Assert.Equal("2", (string)Body(game, "pay/pay_exchange")["id"]);
 			Assert.Contains("TxtTips: 兑换成功", Toast(game));
-			Assert.Contains("TxtMyMoney: <size=80>7.5<size=60>元</size></size>", Panel(game, "UiMyWallet"));
+			Assert.Contains("TxtMyMoney: <size=80>7.5<size=60>元</size></size>", game.Panel("UiMyWallet"));
 		}
 
 		[Fact]
@@ -391,7 +384,7 @@ namespace Game.Tests
 			game.Do("click UiMyWallet/BtnWithdraw");
 			game.Do("click UiNotice/BtnClose");
 			Assert.False(Open(game, "UiNotice"));
-			Assert.Contains("[BtnWithdraw]\n", Panel(game, "UiMyWallet"));
+			Assert.Contains("[BtnWithdraw]\n", game.Panel("UiMyWallet"));
 			Assert.DoesNotContain(Routes(game), r => r.StartsWith("pay/"));
 		}
 
@@ -402,13 +395,13 @@ namespace Game.Tests
 		{
 			using var game = Wallet();
 			game.Do("click UiMyWallet/BtnDetails");
-			string page = Panel(game, "UiBalanceDetail");
+			string page = game.Panel("UiBalanceDetail");
 			Assert.Contains("TxtTitle: 余额明细", page);
 			Assert.Contains("LogDataMgr/0/TxtRemark: 好友进贡转入", page);
 			Assert.Equal("1", (string)Body(game, "money/get_money_detail")["page"]);
 			game.Do("click UiBalanceDetail/LogDataMgr/BtnLoadMore");
 			Assert.Equal("2", (string)Body(game, "money/get_money_detail")["page"]);
-			Assert.Contains("LogDataMgr/5/", Panel(game, "UiBalanceDetail"));
+			Assert.Contains("LogDataMgr/5/", game.Panel("UiBalanceDetail"));
 			game.Do("click UiBalanceDetail/LogDataMgr/BtnLoadMore");
 			Assert.Equal(2, Routes(game).Count(r => r == "money/get_money_detail"));
 		}
@@ -420,15 +413,15 @@ namespace Game.Tests
 		{
 			using var game = My();
 			game.Do("click UiMyView/BtnLevel");
-			string page = Panel(game, "UiMyLevel");
+			string page = game.Panel("UiMyLevel");
 			Assert.Contains("TxtMyLevel: 当前等级：3", page);
 			Assert.Contains("[LvDataMgr/0/BtnGetReward] (disabled)", page);
 			Assert.Contains("[LvDataMgr/3/BtnGetReward] (disabled)", page);
 			game.Do("click UiMyLevel/LvDataMgr/2/BtnGetReward");
 			Assert.Equal("3", (string)Body(game, "useraddons/level_reward")["level"]);
 			Assert.Contains("TxtTips: 领取成功", Toast(game));
-			Assert.Contains("[LvDataMgr/2/BtnGetReward] (disabled)", Panel(game, "UiMyLevel"));
-			Assert.Contains("TxtJewel: 650", Panel(game, "UiNewGameMain"));
+			Assert.Contains("[LvDataMgr/2/BtnGetReward] (disabled)", game.Panel("UiMyLevel"));
+			Assert.Contains("TxtJewel: 650", game.Panel("UiNewGameMain"));
 		}
 
 		[Fact]
@@ -439,7 +432,7 @@ namespace Game.Tests
 			game.Do("click UiMyView/BtnLevel");
 			game.Do("click UiMyLevel/LvDataMgr/2/BtnGetReward");
 			Assert.Contains("TxtTips: 领取失败", Toast(game));
-			Assert.Contains("[LvDataMgr/2/BtnGetReward]\n", Panel(game, "UiMyLevel"));
+			Assert.Contains("[LvDataMgr/2/BtnGetReward]\n", game.Panel("UiMyLevel"));
 		}
 
 		// ---- inviter, invite code, invite friends
@@ -454,9 +447,9 @@ namespace Game.Tests
 			Assert.Equal("8A21", (string)Body(game, "user/user_bind_list")["invite_code"]);
 			Assert.Contains("TxtTips: 绑定成功", Toast(game));
 			Assert.False(Open(game, "UiMyBind"));
-			Assert.DoesNotContain("BtnBind", Panel(game, "UiMyView"));
+			Assert.DoesNotContain("BtnBind", game.Panel("UiMyView"));
 			game.Do("click UiMyView/BtnInviter");
-			string info = Panel(game, "UiInviterInfo");
+			string info = game.Panel("UiInviterInfo");
 			Assert.Contains("TxtName: 巷口面馆", info);
 			Assert.Contains("TxtWechat: xiangkou_noodle", info);
 		}
@@ -481,8 +474,8 @@ namespace Game.Tests
 			game.Do("type UiMyBind/InputCode 999");
 			game.Do("click UiMyBind/BtnBind");
 			Assert.Contains("TxtTips: 邀请码不存在", Toast(game));
-			Assert.Contains("[BtnBind]\n", Panel(game, "UiMyBind"));
-			Assert.Contains("[BtnBind]", Panel(game, "UiMyView"));
+			Assert.Contains("[BtnBind]\n", game.Panel("UiMyBind"));
+			Assert.Contains("[BtnBind]", game.Panel("UiMyView"));
 		}
 
 		[Fact]
@@ -491,7 +484,7 @@ namespace Game.Tests
 			using var game = My();
 			game.Do("click UiMyView/BtnInviteCode");
 			Assert.Contains("tribute/invite", Routes(game));
-			Assert.Contains("TxtCode: 517263", Panel(game, "UiMyInvitecode"));
+			Assert.Contains("TxtCode: 517263", game.Panel("UiMyInvitecode"));
 			game.Do("click UiMyInvitecode/BtnCopyCode");
 			Assert.Contains("TxtTips: 复制成功", Toast(game));
 		}
@@ -501,8 +494,8 @@ namespace Game.Tests
 		{
 			using var game = My();
 			game.Do("click UiMyView/BtnInviteFriend");
-			Assert.Contains("TxtInviteCode: 邀请码：628401", Panel(game, "UiMyInviteFriend"));
-			Assert.Contains("[mList/2/BtnSel]", Panel(game, "UiMyInviteFriend"));
+			Assert.Contains("TxtInviteCode: 邀请码：628401", game.Panel("UiMyInviteFriend"));
+			Assert.Contains("[mList/2/BtnSel]", game.Panel("UiMyInviteFriend"));
 			game.Do("click UiMyInviteFriend/mList/1/BtnSel");
 			game.Do("click UiMyInviteFriend/BtnShare");
 			Assert.Equal("bg_id=2", game.Server.Requests.Last(r => r.Route == "useraddons/my_share_link").Body);
@@ -521,14 +514,14 @@ namespace Game.Tests
 		{
 			using var game = My();
 			game.Do("click UiMyView/BtnHelp");
-			Assert.Contains("hotList/0/TxtQues: 如何提现到微信？", Panel(game, "UiMyHelpCenter"));
-			Assert.Contains("otherList/0/TxtQues: 怎样开店？", Panel(game, "UiMyHelpCenter"));
+			Assert.Contains("hotList/0/TxtQues: 如何提现到微信？", game.Panel("UiMyHelpCenter"));
+			Assert.Contains("otherList/0/TxtQues: 怎样开店？", game.Panel("UiMyHelpCenter"));
 			game.Do("toggle UiMyHelpCenter/Tog3");
 			game.Do("toggle UiMyHelpCenter/Tog1");
-			Assert.Contains("otherList/0/TxtQues: 提现需要实名吗？", Panel(game, "UiMyHelpCenter"));
-			Assert.Contains("<Tog3> off", Panel(game, "UiMyHelpCenter"));
+			Assert.Contains("otherList/0/TxtQues: 提现需要实名吗？", game.Panel("UiMyHelpCenter"));
+			Assert.Contains("<Tog3> off", game.Panel("UiMyHelpCenter"));
 			game.Do("click UiMyHelpCenter/otherList/0/BtnClick");
-			Assert.Contains("TxtTitle: 帮助中心\n  TxtPage: https://game-api.example/index/help/detail?id=301", Panel(game, "UiWebPage"));
+			Assert.Contains("TxtTitle: 帮助中心\n  TxtPage: https://game-api.example/index/help/detail?id=301", game.Panel("UiWebPage"));
 		}
 
 		[Fact]
@@ -559,7 +552,7 @@ namespace Game.Tests
 		{
 			using var game = Main(g => Change(g, "index/index", d => d["data"]["street"]["prosperity"] = prosperity));
 			game.Do("click UiNewGameMain/" + button);
-			Assert.Contains("TxtTitle: " + title + "\n  TxtPage: " + game.Server.BaseUrl + page, Panel(game, "UiWebPage"));
+			Assert.Contains("TxtTitle: " + title + "\n  TxtPage: " + game.Server.BaseUrl + page, game.Panel("UiWebPage"));
 		}
 
 		[Fact]
@@ -569,7 +562,7 @@ namespace Game.Tests
 			game.Do("toggle UiBottomToggles/TogDiamond");
 			game.Do("click UiDiamondsGet/mList/2/BtnGo");
 			Assert.Equal(2, Routes(game).Count(r => r == "task/my_achievement"));
-			Assert.Contains("试玩小游戏", Panel(game, "UiDlgGameTry"));
+			Assert.Contains("试玩小游戏", game.Panel("UiDlgGameTry"));
 			game.Do("click UiDlgGameTry/BtnClose");
 			Assert.False(Open(game, "UiDlgGameTry"));
 		}

@@ -38,13 +38,6 @@ namespace Game.Tests
 			server.Overrides[route] = reply.ToString(Formatting.None);
 		}
 
-		/// <summary>The lines of one open panel on the screen (the last one of that name).</summary>
-		static string Panel(GameSession game, string name)
-		{
-			string[] parts = game.Screen.Split("== ");
-			return parts.LastOrDefault(p => p.StartsWith(name + "\n") || p.StartsWith(name + "\r\n")) ?? "";
-		}
-
 		static List<string> Routes(GameSession game) => game.Server.Requests.Select(r => r.Route).ToList();
 
 		/// <summary>The body of the last request to a route, as JSON.</summary>
@@ -58,13 +51,13 @@ namespace Game.Tests
 		{
 			using var game = Main();
 			game.Do("toggle UiBottomToggles/TogShop");
-			Assert.Contains("ScrollView/0/TxtName: 烤红薯", Panel(game, "UiDemoShopView"));
+			Assert.Contains("ScrollView/0/TxtName: 烤红薯", game.Panel("UiDemoShopView"));
 			game.Do("click UiDemoShopView/ScrollView/0/BtnBuy");
-			Assert.Contains("TxtBuyTip: 花费：20钻石", Panel(game, "UiShopBuy"));
+			Assert.Contains("TxtBuyTip: 花费：20钻石", game.Panel("UiShopBuy"));
 			game.Do("click UiShopBuy/BtnBuy");
 			Assert.Equal("101", (string)Body(game, "shop/buy_foods")["good_id"]);
-			Assert.Contains("TxtJewel: 480", Panel(game, "UiNewGameMain"));
-			Assert.Contains("TxtTips: 购买成功", Panel(game, "UiToast"));
+			Assert.Contains("TxtJewel: 480", game.Panel("UiNewGameMain"));
+			Assert.Contains("TxtTips: 购买成功", game.Panel("UiToast"));
 		}
 
 		[Fact]
@@ -86,7 +79,7 @@ namespace Game.Tests
 			game.Do("toggle UiBottomToggles/TogShop");
 			game.Do("click UiDemoShopView/ScrollView/2/BtnBuy");
 			game.Do("click UiShopBuy/BtnBuy");
-			Assert.Contains("TxtTips: 钻石不足", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 钻石不足", game.Panel("UiToast"));
 			Assert.DoesNotContain("shop/buy_foods", Routes(game));
 		}
 
@@ -98,8 +91,8 @@ namespace Game.Tests
 			game.Do("toggle UiBottomToggles/TogShop");
 			game.Do("click UiDemoShopView/ScrollView/0/BtnBuy");
 			game.Do("click UiShopBuy/BtnBuy");
-			Assert.Contains("TxtTips: 库存不足", Panel(game, "UiToast"));
-			Assert.Contains("TxtJewel: 20", Panel(game, "UiNewGameMain"));
+			Assert.Contains("TxtTips: 库存不足", game.Panel("UiToast"));
+			Assert.Contains("TxtJewel: 20", game.Panel("UiNewGameMain"));
 		}
 
 		[Fact]
@@ -111,7 +104,7 @@ namespace Game.Tests
 			game.Do("toggle UiFriendship2/TogPage");
 			game.Do("click UiFriendship2/GoVisit/BtnExchange");
 			game.Do("click UiFriCoinShop/ScrollView/0/BtnClick");
-			Assert.Contains("TxtTips: 友谊金币不足", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 友谊金币不足", game.Panel("UiToast"));
 
 			game.Do("click UiFriCoinShop/BtnClose");
 			game.Server.Overrides.TryRemove("friend/index", out _);
@@ -119,10 +112,10 @@ namespace Game.Tests
 			game.Do("toggle UiFriendship2/TogPage");
 			game.Do("click UiFriendship2/GoVisit/BtnExchange");
 			game.Do("click UiFriCoinShop/ScrollView/0/BtnClick");
-			Assert.Contains("TxtBuyTip: 花费：100友谊金币", Panel(game, "UiShopBuy"));
+			Assert.Contains("TxtBuyTip: 花费：100友谊金币", game.Panel("UiShopBuy"));
 			game.Do("click UiShopBuy/BtnBuy");
 			Assert.Contains("integral/give_goods", Routes(game));
-			Assert.Contains("TxtTips: 兑换成功", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 兑换成功", game.Panel("UiToast"));
 		}
 
 		// ---- warehouse, compose, trade
@@ -140,10 +133,10 @@ namespace Game.Tests
 		{
 			using var game = Main();
 			game.Do("click UiNewGameMain/BtnWerehouse");
-			Assert.Contains("mList/0/TxtNum: 3个", Panel(game, "UiWarehouse"));
+			Assert.Contains("mList/0/TxtNum: 3个", game.Panel("UiWarehouse"));
 			Assert.Contains("staple/foodslist_v2", Routes(game));
 			game.Do("toggle UiWarehouse/TogRare");
-			string warehouse = Panel(game, "UiWarehouse");
+			string warehouse = game.Panel("UiWarehouse");
 			// Fragments come before the staples.
 			Assert.Contains("mStapleList/0/TxtLevel: 佛跳墙残页", warehouse);
 			Assert.Contains("mStapleList/2/TxtLevel: 1级", warehouse);
@@ -154,12 +147,12 @@ namespace Game.Tests
 		public void TheStapleNoticeShowsUntilItIsConfirmedOnce()
 		{
 			using var game = Staples(g => Change(g.Server, "staple/user_staple_v3", d => d["data"]["is_show"] = 1));
-			Assert.Contains("三个同级原料可合成一个高一级原料", Panel(game, "UiNotice"));
+			Assert.Contains("三个同级原料可合成一个高一级原料", game.Panel("UiNotice"));
 			game.Do("click UiNotice/BtnOK");
 			game.Do("click UiWarehouse/BtnClose");
 			game.Do("click UiNewGameMain/BtnWerehouse");
 			game.Do("toggle UiWarehouse/TogRare");
-			Assert.DoesNotContain("三个同级原料", Panel(game, "UiNotice"));
+			Assert.DoesNotContain("三个同级原料", game.Panel("UiNotice"));
 		}
 
 		[Fact]
@@ -168,8 +161,8 @@ namespace Game.Tests
 			using var game = Staples();
 			game.Do("click UiWarehouse/mStapleList/0/BtnComp");
 			Assert.Equal("9001", (string)Body(game, "staple/fragment_compose")["fragment_id"]);
-			Assert.Contains("TxtCookTip: 恭喜获得一份佛跳墙", Panel(game, "UiCookTip"));
-			Assert.Contains("mStapleList/0/TxtNameAndNum: 1个", Panel(game, "UiWarehouse"));
+			Assert.Contains("TxtCookTip: 恭喜获得一份佛跳墙", game.Panel("UiCookTip"));
+			Assert.Contains("mStapleList/0/TxtNameAndNum: 1个", game.Panel("UiWarehouse"));
 		}
 
 		[Theory]
@@ -180,7 +173,7 @@ namespace Game.Tests
 		{
 			using var game = Staples();
 			game.Do("click UiWarehouse/" + button);
-			Assert.Contains("TxtTips: " + toast, Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: " + toast, game.Panel("UiToast"));
 			Assert.DoesNotContain(Routes(game), r => r == "staple/fragment_compose" || r == "staple/staple_seller");
 		}
 
@@ -189,10 +182,10 @@ namespace Game.Tests
 		{
 			using var game = Staples();
 			game.Do("click UiWarehouse/mStapleList/2/BtnComp");
-			Assert.Contains("TxtTips: 3个1级合成1个2级（可售20钻石）", Panel(game, "UiCompStaple"));
+			Assert.Contains("TxtTips: 3个1级合成1个2级（可售20钻石）", game.Panel("UiCompStaple"));
 			game.Do("click UiCompStaple/BtnConfirm");
 			Assert.Equal(1, (int)Body(game, "staple/staple_compose")["staple_id"]);
-			Assert.Contains("TxtTips: 获得1个2级面粉", Panel(game, "UiCompStapleTip"));
+			Assert.Contains("TxtTips: 获得1个2级面粉", game.Panel("UiCompStapleTip"));
 		}
 
 		[Fact]
@@ -202,10 +195,10 @@ namespace Game.Tests
 			game.Server.Overrides["staple/staple_compose"] = "{\"code\":2,\"msg\":\"合成失败\"}";
 			game.Do("click UiWarehouse/mStapleList/2/BtnComp");
 			game.Do("click UiCompStaple/BtnConfirm");
-			string tip = Panel(game, "UiCompStapleTip");
+			string tip = game.Panel("UiCompStapleTip");
 			Assert.Contains("TxtTitle: 合成失败", tip);
 			Assert.Contains("TxtTips: 损失1个1级面粉", tip);
-			Assert.Contains("mStapleList/2/TxtNameAndNum: 4个", Panel(game, "UiWarehouse"));
+			Assert.Contains("mStapleList/2/TxtNameAndNum: 4个", game.Panel("UiWarehouse"));
 		}
 
 		[Fact]
@@ -214,10 +207,10 @@ namespace Game.Tests
 			using var game = Staples();
 			game.Do("click UiWarehouse/mStapleList/3/BtnComp");
 			game.Do("click UiCompStaple/BtnEffect");
-			Assert.Contains("即将消耗2个水饺", Panel(game, "UiCompStapleEff"));
+			Assert.Contains("即将消耗2个水饺", game.Panel("UiCompStapleEff"));
 			game.Do("click UiCompStapleEff/BtnConfirm");
 			Assert.Equal(2, (int)Body(game, "staple/staple_compose_v2")["staple_id"]);
-			Assert.Contains("TxtTips: 获得1个3级五花肉", Panel(game, "UiCompStapleTip"));
+			Assert.Contains("TxtTips: 获得1个3级五花肉", game.Panel("UiCompStapleTip"));
 		}
 
 		[Fact]
@@ -227,7 +220,7 @@ namespace Game.Tests
 			game.Do("click UiWarehouse/mStapleList/3/BtnComp");
 			game.Do("click UiCompStaple/BtnEffect");
 			game.Do("click UiCompStapleEff/BtnConfirm");
-			Assert.Contains("TxtTips: 特效水饺数量不足", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 特效水饺数量不足", game.Panel("UiToast"));
 			Assert.DoesNotContain("staple/staple_compose_v2", Routes(game));
 		}
 
@@ -236,13 +229,13 @@ namespace Game.Tests
 		{
 			using var game = Staples();
 			game.Do("click UiWarehouse/mStapleList/3/BtnTrade");
-			Assert.Contains("TxtDiaNum: 10钻石", Panel(game, "UiCompTrade"));
+			Assert.Contains("TxtDiaNum: 10钻石", game.Panel("UiCompTrade"));
 			game.Do("click UiCompTrade/BtnAdd");
 			game.Do("click UiCompTrade/BtnOK");
 			JObject body = Body(game, "staple/staple_seller");
 			Assert.Equal(2, (int)body["staple_id"]);
 			Assert.Equal(12, (int)body["price"]);
-			Assert.Contains("恭喜！上架成功！", Panel(game, "UiCompTradeTip"));
+			Assert.Contains("恭喜！上架成功！", game.Panel("UiCompTradeTip"));
 		}
 
 		[Theory]
@@ -253,8 +246,8 @@ namespace Game.Tests
 			using var game = Staples();
 			game.Do("click UiWarehouse/mStapleList/3/BtnTrade");
 			for (int i = 0; i < clicks; i++) game.Do("click UiCompTrade/" + button);
-			Assert.Contains("TxtTips: " + toast, Panel(game, "UiToast"));
-			Assert.Contains("TxtDiaNum: " + price, Panel(game, "UiCompTrade"));
+			Assert.Contains("TxtTips: " + toast, game.Panel("UiToast"));
+			Assert.Contains("TxtDiaNum: " + price, game.Panel("UiCompTrade"));
 		}
 
 		[Fact]
@@ -264,7 +257,7 @@ namespace Game.Tests
 			game.Fail("staple/staple_seller", 0, "上架失败");
 			game.Do("click UiWarehouse/mStapleList/3/BtnTrade");
 			game.Do("click UiCompTrade/BtnOK");
-			Assert.Contains("TxtTips: 上架失败", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 上架失败", game.Panel("UiToast"));
 			Assert.DoesNotContain("上架成功", game.Screen);
 		}
 
@@ -274,11 +267,11 @@ namespace Game.Tests
 			using var game = Main();
 			game.Do("click UiNewGameMain/BtnWerehouse");
 			game.Do("click UiWarehouse/mList/0/BtnDecomp");
-			Assert.Contains("TxtTips: 分解1个烤红薯可获得面粉", Panel(game, "UiCompose"));
+			Assert.Contains("TxtTips: 分解1个烤红薯可获得面粉", game.Panel("UiCompose"));
 			game.Do("click UiCompose/BtnConfirm");
 			Assert.Equal(101, (int)Body(game, "staple/break_down")["foods_id"]);
-			Assert.Contains("mList/0/TxtNum: 2个", Panel(game, "UiWarehouse"));
-			Assert.Contains("恭喜！分解成功！", Panel(game, "UiCompTip"));
+			Assert.Contains("mList/0/TxtNum: 2个", game.Panel("UiWarehouse"));
+			Assert.Contains("恭喜！分解成功！", game.Panel("UiCompTip"));
 		}
 
 		// ---- snack and staple draw
@@ -288,11 +281,11 @@ namespace Game.Tests
 		{
 			using var game = Main(prosperity: 250);
 			game.Do("click UiNewGameMain/BtnConsume");
-			Assert.Contains("TxtTitle: 抽取小吃", Panel(game, "UiSnackDraw"));
+			Assert.Contains("TxtTitle: 抽取小吃", game.Panel("UiSnackDraw"));
 			game.Do("click UiSnackDraw/BtnCompound");
 			game.Do("wait 6");
 			Assert.Contains("shop/lottery_result_v2", Routes(game));
-			string result = Panel(game, "UiSnackDrawGet");
+			string result = game.Panel("UiSnackDrawGet");
 			Assert.Contains("TxtGetType: 恭喜获得1份糖葫芦", result);
 			Assert.Contains("TxtBtn: 去售卖", result);
 		}
@@ -308,7 +301,7 @@ namespace Game.Tests
 			game.Do("click UiNewGameMain/BtnConsume");
 			game.Do("click UiSnackDraw/BtnCompound");
 			game.Do("wait 6");
-			Assert.Contains("TxtGetType: 0.5元现金", Panel(game, "UiSnackDrawGet"));
+			Assert.Contains("TxtGetType: 0.5元现金", game.Panel("UiSnackDrawGet"));
 			game.Do("click UiSnackDrawGet/BtnGet");
 			Assert.Contains("== UiMyWallet", game.Screen);
 			Assert.Contains("money/get_my_money", Routes(game));
@@ -324,9 +317,9 @@ namespace Game.Tests
 			game.Do("click UiSnackDrawGet/BtnGet");
 			game.Do("click UiDlgWatchAdsForUnlockSale/BtnWatch");
 			Assert.Contains("index/update_seller", Routes(game));
-			Assert.Contains("售卖功能已解锁", Panel(game, "UiDlgGo2Sale"));
+			Assert.Contains("售卖功能已解锁", game.Panel("UiDlgGo2Sale"));
 			game.Do("click UiDlgGo2Sale/BtnOK");
-			Assert.Contains("mOderList/0/TxtTitle: 新手小吃礼包", Panel(game, "UiSellView"));
+			Assert.Contains("mOderList/0/TxtTitle: 新手小吃礼包", game.Panel("UiSellView"));
 		}
 
 		[Fact]
@@ -335,11 +328,11 @@ namespace Game.Tests
 			using var game = Main(prosperity: 250);
 			game.Do("click UiNewGameMain/BtnConsume");
 			game.Do("click UiSnackDraw/BtnSwitch");
-			Assert.Contains("TxtTitle: 抽取原料", Panel(game, "UiSnackDraw"));
+			Assert.Contains("TxtTitle: 抽取原料", game.Panel("UiSnackDraw"));
 			game.Do("click UiSnackDraw/BtnCompound");
 			game.Do("wait 6");
 			Assert.Contains("staple/staple_result", Routes(game));
-			string result = Panel(game, "UiSnackDrawGet");
+			string result = game.Panel("UiSnackDrawGet");
 			Assert.Contains("TxtGetType: 恭喜获得1份五花肉", result);
 			Assert.Contains("TxtBtn: 去合成", result);
 		}
@@ -350,12 +343,12 @@ namespace Game.Tests
 			using var game = Main(prosperity: 250, before: g => Change(g.Server, "staple/staple_lottery_v2", d => d["data"]["is_spec_result"] = true));
 			game.Do("click UiNewGameMain/BtnConsume");
 			game.Do("click UiSnackDraw/BtnSwitch");
-			Assert.DoesNotContain("BtnCompound", Panel(game, "UiSnackDraw"));
+			Assert.DoesNotContain("BtnCompound", game.Panel("UiSnackDraw"));
 			game.Do("click UiSnackDraw/mList/1/BtnSel");
-			Assert.Contains("TxtTitle: 确定", Panel(game, "UiSnackDrawGet"));
+			Assert.Contains("TxtTitle: 确定", game.Panel("UiSnackDrawGet"));
 			game.Do("click UiSnackDrawGet/BtnGet");
 			Assert.Equal(2, (int)Body(game, "staple/staple_result_spec")["staple_id"]);
-			Assert.Contains("TxtTitle: 恭喜获得", Panel(game, "UiSnackDrawGet"));
+			Assert.Contains("TxtTitle: 恭喜获得", game.Panel("UiSnackDrawGet"));
 		}
 
 		[Fact]
@@ -363,8 +356,8 @@ namespace Game.Tests
 		{
 			using var game = Main(prosperity: 150);
 			game.Do("click UiNewGameMain/BtnConsume");
-			Assert.Contains("繁荣度到达<color=#ff0000FF>200</color>", Panel(game, "UiDlgTipsOnProspectAdd"));
-			Assert.Contains("TxtProsperity: 151", Panel(game, "UiNewGameMain"));
+			Assert.Contains("繁荣度到达<color=#ff0000FF>200</color>", game.Panel("UiDlgTipsOnProspectAdd"));
+			Assert.Contains("TxtProsperity: 151", game.Panel("UiNewGameMain"));
 		}
 
 		// ---- wheels
@@ -374,19 +367,19 @@ namespace Game.Tests
 		{
 			using var game = Main(prosperity: 150);
 			game.Do("click UiNewGameMain/BtnLuckyWheel");
-			Assert.Contains("TxtNum: 剩余次数：3", Panel(game, "UiLuckyWheelView"));
+			Assert.Contains("TxtNum: 剩余次数：3", game.Panel("UiLuckyWheelView"));
 			for (int i = 0; i < 3; i++)
 			{
 				game.Do("click UiLuckyWheelView/BtnStart");
 				game.Do("wait 6");
 			}
 			Assert.Equal(3, Routes(game).Count(r => r == "lottery/get_result"));
-			Assert.Contains("TxtNum: 剩余次数：0", Panel(game, "UiLuckyWheelView"));
+			Assert.Contains("TxtNum: 剩余次数：0", game.Panel("UiLuckyWheelView"));
 			game.Do("click UiLuckyWheelView/BtnStart");
-			Assert.Contains("是否观看视频增加2次转盘机会？", Panel(game, "UiLuckyWheelTip"));
+			Assert.Contains("是否观看视频增加2次转盘机会？", game.Panel("UiLuckyWheelTip"));
 			game.Do("click UiLuckyWheelTip/BtnOK");
 			Assert.Equal("draw_addtimes", (string)Body(game, "report/adsup_v2")["ads_type"]);
-			Assert.Contains("TxtNum: 剩余次数：3", Panel(game, "UiLuckyWheelView"));
+			Assert.Contains("TxtNum: 剩余次数：3", game.Panel("UiLuckyWheelView"));
 		}
 
 		[Fact]
@@ -395,17 +388,17 @@ namespace Game.Tests
 			using var game = Main();
 			game.Do("toggle UiBottomToggles/TogDiamond");
 			game.Do("click UiDiamondsGet/mList/2/BtnGo");
-			Assert.Contains("TxtPoint: 当前积分：150", Panel(game, "UiLuckyWheelJewel"));
+			Assert.Contains("TxtPoint: 当前积分：150", game.Panel("UiLuckyWheelJewel"));
 			game.Do("click UiLuckyWheelJewel/BtnStart");
 			game.Do("click UiDlgTipsOnDraw/BtnGet");
 			game.Do("wait 6");
 			Assert.Contains("diamondlottery/get_reward", Routes(game));
-			Assert.Contains("TxtPoint: 当前积分：50", Panel(game, "UiLuckyWheelJewel"));
-			Assert.Contains("TxtJewel: 520", Panel(game, "UiNewGameMain"));
+			Assert.Contains("TxtPoint: 当前积分：50", game.Panel("UiLuckyWheelJewel"));
+			Assert.Contains("TxtJewel: 520", game.Panel("UiNewGameMain"));
 
 			game.Do("click UiLuckyWheelJewel/BtnStart");
 			game.Do("click UiDlgTipsOnDraw/BtnGet");
-			Assert.Contains("TxtTips: 积分不足", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 积分不足", game.Panel("UiToast"));
 			Assert.Single(Routes(game), r => r == "diamondlottery/get_reward");
 		}
 
@@ -418,10 +411,10 @@ namespace Game.Tests
 			game.Do("toggle UiBottomToggles/TogDiamond");
 			var routes = Routes(game);
 			Assert.True(routes.IndexOf("report/diamondsup") < routes.IndexOf("task/my_achievement"));
-			string tasks = Panel(game, "UiDiamondsGet");
+			string tasks = game.Panel("UiDiamondsGet");
 			Assert.Contains("mList/0/TxtProgress: 2/5", tasks);
 			Assert.DoesNotContain("试玩小游戏", tasks);
-			Assert.Contains("TxtJewel: 500", Panel(game, "UiNewGameMain"));
+			Assert.Contains("TxtJewel: 500", game.Panel("UiNewGameMain"));
 		}
 
 		[Fact]
@@ -432,13 +425,13 @@ namespace Game.Tests
 			game.Do("click UiDiamondsGet/mList/0/BtnWatch");
 			Assert.Equal("1", (string)Body(game, "task/watch_ads")["task_id"]);
 			Assert.Equal("ad_task_1", (string)Body(game, "task/watch_ads")["ads_id"]);
-			Assert.Contains("mList/0/TxtProgress: 3/5", Panel(game, "UiDiamondsGet"));
-			Assert.DoesNotContain("BtnWatch] (disabled)", Panel(game, "UiDiamondsGet"));
+			Assert.Contains("mList/0/TxtProgress: 3/5", game.Panel("UiDiamondsGet"));
+			Assert.DoesNotContain("BtnWatch] (disabled)", game.Panel("UiDiamondsGet"));
 
 			game.Do("click UiDiamondsGet/mList/1/BtnGet");
 			Assert.Equal("2", (string)Body(game, "task/receive")["task_id"]);
-			Assert.Contains("[mList/1/BtnIsReceive]", Panel(game, "UiDiamondsGet"));
-			Assert.Contains("TxtTips: 领取成功", Panel(game, "UiToast"));
+			Assert.Contains("[mList/1/BtnIsReceive]", game.Panel("UiDiamondsGet"));
+			Assert.Contains("TxtTips: 领取成功", game.Panel("UiToast"));
 		}
 
 		[Fact]
@@ -456,7 +449,7 @@ namespace Game.Tests
 		{
 			using var game = Main();
 			game.Do("click UiNewGameMain/BtnDiamondDetail");
-			string log = Panel(game, "UiBalanceDetail");
+			string log = game.Panel("UiBalanceDetail");
 			Assert.Contains("TxtTitle: 钻石明细", log);
 			Assert.Contains("LogDataMgr/0/TxtRemark: 等级奖励", log);
 			Assert.Contains("[BtnGive]", log);
@@ -471,16 +464,16 @@ namespace Game.Tests
 			using var game = Main();
 			game.Do("click UiNewGameMain/BtnDiamondDetail");
 			game.Do("click UiBalanceDetail/BtnGive");
-			Assert.Contains("TxtCoinNum: 拥有钻石数量：20", Panel(game, "UiDiamondGive"));
+			Assert.Contains("TxtCoinNum: 拥有钻石数量：20", game.Panel("UiDiamondGive"));
 			game.Do("type UiDiamondGive/InputId 12345");
-			Assert.Contains("TxtUserName: 夜市阿美", Panel(game, "UiDiamondGive"));
+			Assert.Contains("TxtUserName: 夜市阿美", game.Panel("UiDiamondGive"));
 			game.Do("type UiDiamondGive/InputNum 5");
 			game.Do("click UiDiamondGive/BtnOK");
 			JObject body = Body(game, "shop/give_diamond");
 			Assert.Equal("12345", (string)body["invite_id"]);
 			Assert.Equal("5", (string)body["give_diamond"]);
-			Assert.Contains("TxtTips: 转赠成功", Panel(game, "UiToast"));
-			Assert.Contains("TxtJewel: 400", Panel(game, "UiNewGameMain"));
+			Assert.Contains("TxtTips: 转赠成功", game.Panel("UiToast"));
+			Assert.Contains("TxtJewel: 400", game.Panel("UiNewGameMain"));
 		}
 
 		[Theory]
@@ -496,7 +489,7 @@ namespace Game.Tests
 			if (id != "") game.Do("type UiDiamondGive/InputId " + id);
 			if (amount != "") game.Do("type UiDiamondGive/InputNum " + amount);
 			game.Do("click UiDiamondGive/BtnOK");
-			Assert.Contains("TxtTips: " + toast, Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: " + toast, game.Panel("UiToast"));
 			Assert.DoesNotContain("shop/give_diamond", Routes(game));
 		}
 
@@ -510,9 +503,9 @@ namespace Game.Tests
 			game.Do("type UiDiamondGive/InputId 12345");
 			game.Do("type UiDiamondGive/InputNum 5");
 			game.Do("click UiDiamondGive/BtnOK");
-			Assert.Contains("TxtTips: 好友不存在", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 好友不存在", game.Panel("UiToast"));
 			Assert.Contains("== UiDiamondGive", game.Screen);
-			Assert.Contains("TxtJewel: 20", Panel(game, "UiNewGameMain"));
+			Assert.Contains("TxtJewel: 20", game.Panel("UiNewGameMain"));
 		}
 
 		// ---- rank, prosperity
@@ -523,15 +516,15 @@ namespace Game.Tests
 			using var game = Main(prosperity: 150);
 			game.Do("click UiNewGameMain/BtnRank");
 			Assert.Equal("1", (string)Body(game, "index/rank")["type"]);
-			Assert.Contains("RankList/0/TxtVol: 9.8万", Panel(game, "UiRankView"));
+			Assert.Contains("RankList/0/TxtVol: 9.8万", game.Panel("UiRankView"));
 			game.Do("toggle UiRankView/TogPrimo");
 			Assert.Equal("0", (string)Body(game, "index/rank")["type"]);
-			string rank = Panel(game, "UiRankView");
+			string rank = game.Panel("UiRankView");
 			Assert.Contains("RankList/0/TxtVol: 128.5元", rank);
 			Assert.Contains("TxtUserScoreOrCash: 累计收益", rank);
 			game.Do("click UiRankView/RankList/BtnLoadMore");
 			Assert.Equal("2", (string)Body(game, "index/rank")["page"]);
-			Assert.Contains("RankList/5/TxtName: 摊主阿明", Panel(game, "UiRankView"));
+			Assert.Contains("RankList/5/TxtName: 摊主阿明", game.Panel("UiRankView"));
 		}
 
 		[Fact]
@@ -539,16 +532,16 @@ namespace Game.Tests
 		{
 			using var game = Main();
 			game.Do("click UiNewGameMain/BtnAddProsperous");
-			Assert.Contains("mList/1/TxtCD: 已维护", Panel(game, "UiProsperousAdd"));
+			Assert.Contains("mList/1/TxtCD: 已维护", game.Panel("UiProsperousAdd"));
 			game.Do("click UiProsperousAdd/mList/0/BtnCD");
 			game.Do("click UiProsperousAdd/mList/2/BtnCD");
-			Assert.Contains("TxtTips: 请等待打扫卫生完成", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 请等待打扫卫生完成", game.Panel("UiToast"));
 			game.Do("wait 35");
 			game.Do("click UiProsperousAdd/mList/0/BtnGet");
 			JObject body = Body(game, "prosperitytask/watch_ads");
 			Assert.Equal("1", (string)body["task_id"]);
-			Assert.Contains("TxtTips: 恭喜获得繁荣度+20", Panel(game, "UiProsperousAddSuccedTip"));
-			Assert.Contains("mList/0/TxtCD: 去完成", Panel(game, "UiProsperousAdd"));
+			Assert.Contains("TxtTips: 恭喜获得繁荣度+20", game.Panel("UiProsperousAddSuccedTip"));
+			Assert.Contains("mList/0/TxtCD: 去完成", game.Panel("UiProsperousAdd"));
 		}
 
 		[Fact]
@@ -556,7 +549,7 @@ namespace Game.Tests
 		{
 			using var game = Main();
 			game.Do("click UiNewGameMain/BtnPrograssRule");
-			Assert.Contains("TxtContent: 繁荣度越高，摊位收益越多。", Panel(game, "UiProsperousRule"));
+			Assert.Contains("TxtContent: 繁荣度越高，摊位收益越多。", game.Panel("UiProsperousRule"));
 		}
 
 		// ---- sell
@@ -572,7 +565,7 @@ namespace Game.Tests
 			JObject body = Body(game, "shop/buy_order");
 			Assert.Equal(1, (int)body["order_id"]);
 			Assert.Equal("张三", (string)body["real_name"]);
-			string tip = Panel(game, "UiSellSuccedTip");
+			string tip = game.Panel("UiSellSuccedTip");
 			Assert.Contains("TxtDone: 出售成功，收益已到账", tip);
 			Assert.DoesNotContain("TxtWait", tip);
 		}
@@ -587,7 +580,7 @@ namespace Game.Tests
 			game.Do("type UiSellAuthen/InputNameField 张三");
 			game.Do("click UiSellAuthen/BtnApply");
 			Assert.DoesNotContain("== UiSellSuccedTip", game.Screen);
-			Assert.Contains("TxtTip: 请用微信扫码进行微信授权", Panel(game, "UiSellAuthen"));
+			Assert.Contains("TxtTip: 请用微信扫码进行微信授权", game.Panel("UiSellAuthen"));
 		}
 
 		[Fact]
@@ -598,9 +591,9 @@ namespace Game.Tests
 			game.Do("toggle UiSellView/TogRare");
 			Assert.Contains("staple/seller_order", Routes(game));
 			game.Do("click UiSellView/mListRare/1/BtnSell");
-			Assert.Contains("TxtTips: 特效小吃无法售卖", Panel(game, "UiToast"));
+			Assert.Contains("TxtTips: 特效小吃无法售卖", game.Panel("UiToast"));
 			game.Do("click UiSellView/mListRare/0/BtnSell");
-			Assert.Contains("确定出售佛跳墙？", Panel(game, "UiSellTip"));
+			Assert.Contains("确定出售佛跳墙？", game.Panel("UiSellTip"));
 		}
 
 		[Fact]
@@ -610,9 +603,9 @@ namespace Game.Tests
 			game.Do("click UiNewGameMain/BtnSell");
 			game.Do("click UiSellView/BtnSellDetail");
 			Assert.Contains("shop/sell_log_v2", Routes(game));
-			Assert.Contains("/1/TxtStatus: 审核中", Panel(game, "UiSellView"));
+			Assert.Contains("/1/TxtStatus: 审核中", game.Panel("UiSellView"));
 			game.Do("click UiSellView/BtnOder");
-			Assert.DoesNotContain("TxtStatus", Panel(game, "UiSellView"));
+			Assert.DoesNotContain("TxtStatus", game.Panel("UiSellView"));
 		}
 	}
 }

@@ -34,10 +34,6 @@ namespace Game.Tests
             return game;
         }
 
-        /// <summary>The lines of one open panel.</summary>
-        static string Panel(GameSession game, string name) =>
-            string.Join("\n", game.Screen.Split("== ").Where(p => p.StartsWith(name + "\n") || p.StartsWith(name + "\r")));
-
         static string Body(GameSession game, string route) => game.Server.Requests.LastOrDefault(r => r.Route == route).Body;
 
         [Fact]
@@ -45,7 +41,7 @@ namespace Game.Tests
         {
             using var game = Street(Explorer);
             game.Do("click UiGameEffect/UiItemGameTanXian/BtnClick");
-            Assert.Contains("TxtNum: 今日剩余探险次数：2/3", Panel(game, "UiExlporeView"));
+            Assert.Contains("TxtNum: 今日剩余探险次数：2/3", game.Panel("UiExlporeView"));
             Assert.Contains(game.Server.Requests, r => r.Route == "explore/index");
         }
 
@@ -55,17 +51,17 @@ namespace Game.Tests
             using var game = Street(Explorer, "coin", "diamond");
             game.Do("click UiGameEffect/UiItemGameTanXian/BtnClick");
             game.Do("click UiExlporeView/BtnStart");
-            Assert.Contains("[BtnGetReward] (disabled)", Panel(game, "UiExlporeDrawView"));
+            Assert.Contains("[BtnGetReward] (disabled)", game.Panel("UiExlporeDrawView"));
             game.Do("click UiExlporeDrawView/mList/2/BtnOpen");
             game.Do("wait 2");
-            string draw = Panel(game, "UiExlporeDrawView");
+            string draw = game.Panel("UiExlporeDrawView");
             Assert.Contains("TxtLevel: 第2/2关", draw);
             Assert.Contains("TxtCoinNum: 200", draw);
             Assert.Contains(game.Server.Requests, r => r.Route == "report/exploreup");
 
             game.Do("click UiExlporeDrawView/mList/0/BtnOpen");
             game.Do("wait 2");
-            string reward = Panel(game, "UiExlporeGetReward");
+            string reward = game.Panel("UiExlporeGetReward");
             Assert.Contains("TxtRewardCoinNum: x200", reward);
             Assert.Contains("TxtRewardDiamondNum: x5", reward);
             game.Do("click UiExlporeGetReward/BtnGet");
@@ -78,7 +74,7 @@ namespace Game.Tests
             game.Fail("explore/index");
             game.Do("wait 3");
             game.Do("click UiGameEffect/UiItemGameTanXian/BtnClick");
-            Assert.Contains("[BtnStart] (disabled)", Panel(game, "UiExlporeView"));
+            Assert.Contains("[BtnStart] (disabled)", game.Panel("UiExlporeView"));
         }
 
         [Fact]
@@ -88,7 +84,7 @@ namespace Game.Tests
             game.Fail("explore/index", 0, "今日探险次数已用完");
             game.Do("click UiGameEffect/UiItemGameTanXian/BtnClick");
             Assert.Contains("TxtTips: 今日探险次数已用完", game.Screen);
-            Assert.Contains("[BtnStart] (disabled)", Panel(game, "UiExlporeView"));
+            Assert.Contains("[BtnStart] (disabled)", game.Panel("UiExlporeView"));
         }
 
         [Fact]
@@ -99,11 +95,11 @@ namespace Game.Tests
             game.Do("click UiExlporeView/BtnStart");
             game.Do("click UiExlporeDrawView/mList/0/BtnOpen");
             game.Do("wait 2");
-            Assert.Contains("[BtnWatch]", Panel(game, "UiExlporeExit"));
+            Assert.Contains("[BtnWatch]", game.Panel("UiExlporeExit"));
             game.Do("click UiExlporeExit/BtnWatch");
             Assert.Contains("\"watch_ads\":1", Body(game, "explore/relieve"));
             Assert.DoesNotContain("UiExlporeExit", game.Screen);
-            Assert.Contains("TxtLevel: 第2/2关", Panel(game, "UiExlporeDrawView"));
+            Assert.Contains("TxtLevel: 第2/2关", game.Panel("UiExlporeDrawView"));
         }
 
         [Fact]
@@ -116,7 +112,7 @@ namespace Game.Tests
             game.Do("wait 2");
             game.Do("click UiExlporeDrawView/mList/0/BtnOpen");
             game.Do("wait 2");
-            Assert.Contains("TxtRewardCoinNum: x200", Panel(game, "UiExlporeExit"));
+            Assert.Contains("TxtRewardCoinNum: x200", game.Panel("UiExlporeExit"));
             game.Do("click UiExlporeExit/BtnGiveUp");
             Assert.DoesNotContain("UiExlporeDrawView", game.Screen);
             Assert.DoesNotContain("UiItemGameTanXian", game.Screen);
@@ -134,7 +130,7 @@ namespace Game.Tests
             game.Do("click UiExlporeView/BtnStart");
             game.Do("click UiExlporeDrawView/mList/1/BtnOpen");
             game.Do("wait 2");
-            string draw = Panel(game, "UiExlporeDrawView");
+            string draw = game.Panel("UiExlporeDrawView");
             Assert.Contains(total, draw);
             Assert.Contains("TxtCoinNum: 0", draw);
         }
@@ -161,8 +157,8 @@ namespace Game.Tests
             using var game = Street(Explorer);
             game.Fail("explore/index", 0, "探险未开放");
             game.Do("click UiGameEffect/UiItemGameTanXian/BtnClick");
-            Assert.Contains("TxtTips: 探险未开放", Panel(game, "UiToast"));
-            Assert.DoesNotContain("TxtNum:", Panel(game, "UiExlporeView"));
+            Assert.Contains("TxtTips: 探险未开放", game.Panel("UiToast"));
+            Assert.DoesNotContain("TxtNum:", game.Panel("UiExlporeView"));
         }
 
         [Fact]
@@ -171,15 +167,15 @@ namespace Game.Tests
             using var game = Street(Courier);
             game.Do("click UiGameEffect/UiItemGameKuaiDi/BtnClick");
             game.Do("click UiEMSView/BtnOne");
-            Assert.Contains("TxtOne: 金币+", Panel(game, "UiEMSView"));
+            Assert.Contains("TxtOne: 金币+", game.Panel("UiEMSView"));
             game.Do("click UiEMSView/BtnTwo");
-            Assert.Contains("TxtTips: 观看视频可再开一个宝箱", Panel(game, "UiToast"));
-            Assert.DoesNotContain("TxtTwo:", Panel(game, "UiEMSView"));
+            Assert.Contains("TxtTips: 观看视频可再开一个宝箱", game.Panel("UiToast"));
+            Assert.DoesNotContain("TxtTwo:", game.Panel("UiEMSView"));
 
             game.Do("click UiEMSView/BtnWatch");
             Assert.Contains(game.Server.Requests, r => r.Route == "report/get_express_out");
             game.Do("click UiEMSView/BtnTwo");
-            Assert.Contains("TxtTwo: ", Panel(game, "UiEMSView"));
+            Assert.Contains("TxtTwo: ", game.Panel("UiEMSView"));
             game.Do("click UiEMSView/BtnGet");
             Assert.Contains("\"role_id\":1", Body(game, "booth/get_reward"));
             Assert.Contains("TxtCoin: 4900", game.Screen);
@@ -195,8 +191,8 @@ namespace Game.Tests
             game.Do("click UiGameEffect/UiItemGameKuaiDi/BtnClick");
             game.Do("click UiEMSView/BtnOne");
             game.Do("click UiEMSView/BtnGet");
-            Assert.Contains("TxtTips: 领取失败", Panel(game, "UiToast"));
-            Assert.Contains("[BtnGet]", Panel(game, "UiEMSView"));
+            Assert.Contains("TxtTips: 领取失败", game.Panel("UiToast"));
+            Assert.Contains("[BtnGet]", game.Panel("UiEMSView"));
             Assert.Contains("TxtCoin: 4600", game.Screen);
             Assert.Contains("UiItemGameKuaiDi", game.Screen);
         }
@@ -213,9 +209,9 @@ namespace Game.Tests
 
             game.Do("click UiTakeOutTip/BtnWatch");
             Assert.Contains("\"role_id\":2", Body(game, "report/get_waimai_reward"));
-            Assert.Contains("TxtGetNum: 金币+", Panel(game, "UiTakeoutGet"));
+            Assert.Contains("TxtGetNum: 金币+", game.Panel("UiTakeoutGet"));
             game.Do("click UiTakeoutGet/BtnGet");
-            Assert.DoesNotContain("TxtCoin: 4600", Panel(game, "UiNewGameMain"));
+            Assert.DoesNotContain("TxtCoin: 4600", game.Panel("UiNewGameMain"));
             Assert.DoesNotContain("UiItemWaiMai", game.Screen);
         }
 
@@ -224,7 +220,7 @@ namespace Game.Tests
         {
             using var game = Street(Scholar);
             game.Do("click UiGameEffect/UiItemGameXueZhe/BtnClick");
-            string view = Panel(game, "UiQuestionView");
+            string view = game.Panel("UiQuestionView");
             Assert.Contains("TxtQuestion: 煎饼果子起源于哪座城市？", view);
             Assert.Contains("mList/0/TxtQuestion: 天津", view);
             game.Do("click UiQuestionView/mList/0");
@@ -240,7 +236,7 @@ namespace Game.Tests
             using var game = Street(Scholar);
             game.Do("click UiGameEffect/UiItemGameXueZhe/BtnClick");
             game.Do("click UiQuestionView/mList/1");
-            Assert.Contains("TxtTips: 回答错误", Panel(game, "UiToast"));
+            Assert.Contains("TxtTips: 回答错误", game.Panel("UiToast"));
             Assert.DoesNotContain(game.Server.Requests, r => r.Route == "booth/get_reward");
             Assert.DoesNotContain("UiQuestionView", game.Screen);
             Assert.DoesNotContain("UiItemGameXueZhe", game.Screen);
@@ -253,9 +249,9 @@ namespace Game.Tests
             game.Do("click UiGameEffect/UiItemGameTuHao/BtnClick");
             game.Do("click UiMillionaire/BtnWatch");
             Assert.Contains("\"role_id\":3", Body(game, "report/get_rich_reward"));
-            Assert.Contains("TxtGetNum: 钻石+", Panel(game, "UiMillionaireGet"));
+            Assert.Contains("TxtGetNum: 钻石+", game.Panel("UiMillionaireGet"));
             game.Do("click UiMillionaireGet/BtnGet");
-            Assert.DoesNotContain("TxtJewel: 20", Panel(game, "UiNewGameMain"));
+            Assert.DoesNotContain("TxtJewel: 20", game.Panel("UiNewGameMain"));
             Assert.DoesNotContain("UiMillionaireGet", game.Screen);
             Assert.DoesNotContain("UiItemGameTuHao", game.Screen);
         }

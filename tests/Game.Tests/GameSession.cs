@@ -65,6 +65,10 @@ namespace Game.Tests
             return Screen = output.ToString();
         }
 
+        /// <summary>The lines of one open panel on the screen (the last one of that name), or "" when it is not open.</summary>
+        public string Panel(string name) =>
+            Screen.Replace("\r", "").Split("== ").LastOrDefault(p => p.StartsWith(name + "\n")) ?? "";
+
         /// <summary>Reads a chain of static then instance members, e.g. Get("DataMng", "mUserData", "Coin").</summary>
         public object Get(string typeName, params string[] members)
         {

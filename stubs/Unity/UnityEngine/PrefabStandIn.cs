@@ -136,7 +136,7 @@ namespace UnityEngine
 		static object Item(JToken item, Type element, Transform root, Assembly game)
 		{
 			if (item.Type == JTokenType.Null) return null;
-			if (element == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+			if (element == typeof(Sprite)) return Sprite.Create(Texture2D.Blank, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
 			GameObject go;
 			if (item is JObject spec)
 			{
