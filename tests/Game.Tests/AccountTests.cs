@@ -34,18 +34,11 @@ namespace Game.Tests
 		/// <summary>The personal centre, then the wallet.</summary>
 		static GameSession Wallet(Action<JObject> money = null)
 		{
-			var game = My(g => { if (money != null) Change(g, "money/get_my_money", money); });
+			var game = My(g => { if (money != null) g.Change("money/get_my_money", money); });
 			game.Do("click UiMyView/BtnWallet");
 			return game;
 		}
 
-		/// <summary>Makes the server answer a route with its reply file changed.</summary>
-		static void Change(GameSession game, string route, Action<JObject> change)
-		{
-			var reply = JObject.Parse(game.Server.Reply(route, "{}"));
-			change(reply);
-			game.Server.Overrides[route] = reply.ToString(Formatting.None);
-		}
 
 		static bool Open(GameSession game, string name) => game.Panel(name) != "";
 
@@ -170,7 +163,7 @@ namespace Game.Tests
 		[Fact]
 		public void SignInListsTheStreakRewardsAndClaimsAReachedDay()
 		{
-			using var game = Main(g => Change(g, "index/index", d => d["data"]["street"]["prosperity"] = 150));
+			using var game = Main(g => g.Change("index/index", d => d["data"]["street"]["prosperity"] = 150));
 			game.Do("click UiNewGameMain/BtnSignin");
 			string page = game.Panel("UiMySignin");
 			Assert.Contains("TxtDays: 已连续签到3天", page);
@@ -185,7 +178,7 @@ namespace Game.Tests
 		[Fact]
 		public void AFailingSignInClaimShowsItsMessageAndTheDayStaysClaimable()
 		{
-			using var game = Main(g => Change(g, "index/index", d => d["data"]["street"]["prosperity"] = 150));
+			using var game = Main(g => g.Change("index/index", d => d["data"]["street"]["prosperity"] = 150));
 			game.Fail("signin/signin_receive", 0, "请先观看视频");
 			game.Do("click UiNewGameMain/BtnSignin");
 			game.Do("click UiMySignin/mList/1/BtnAccept");
@@ -539,7 +532,7 @@ namespace Game.Tests
 		[Fact]
 		public void ANoticeAlreadyReadIsNotShown()
 		{
-			using var game = Main(g => Change(g, "systems/notice", d => d["data"]["list"][0]["is_read"] = 1));
+			using var game = Main(g => g.Change("systems/notice", d => d["data"]["list"][0]["is_read"] = 1));
 			using var again = new GameSession(game.DataDir, game.Server);
 			Assert.Contains("systems/notice", Routes(again));
 			Assert.False(Open(again, "UiAnnounce"));
@@ -550,7 +543,7 @@ namespace Game.Tests
 		[InlineData(150, "BtnLimitActivitie", "限时活动", "index/activity/index?token=10086")]
 		public void TheMainScreenPagesOpenInTheWebPagePanel(int prosperity, string button, string title, string page)
 		{
-			using var game = Main(g => Change(g, "index/index", d => d["data"]["street"]["prosperity"] = prosperity));
+			using var game = Main(g => g.Change("index/index", d => d["data"]["street"]["prosperity"] = prosperity));
 			game.Do("click UiNewGameMain/" + button);
 			Assert.Contains("TxtTitle: " + title + "\n  TxtPage: " + game.Server.BaseUrl + page, game.Panel("UiWebPage"));
 		}
@@ -558,7 +551,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheGroupGameTaskOpensTheGameTryDialog()
 		{
-			using var game = Main(g => Change(g, "task/my_achievement", d => d["data"]["list"][2]["task_type"] = "group_game"));
+			using var game = Main(g => g.Change("task/my_achievement", d => d["data"]["list"][2]["task_type"] = "group_game"));
 			game.Do("toggle UiBottomToggles/TogDiamond");
 			game.Do("click UiDiamondsGet/mList/2/BtnGo");
 			Assert.Equal(2, Routes(game).Count(r => r == "task/my_achievement"));

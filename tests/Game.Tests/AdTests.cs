@@ -9,16 +9,6 @@ namespace Game.Tests
 {
     public class AdTests
     {
-        /// <summary>Changes the server's reply of a route before the game asks for it.</summary>
-        static void Answer(GameSession game, string route, Action<JObject> change) => Answer(game.Server, route, change);
-
-        static void Answer(GameServer server, string route, Action<JObject> change)
-        {
-            var reply = JObject.Parse(server.Reply(route, ""));
-            change(reply);
-            server.Overrides[route] = reply.ToString();
-        }
-
         /// <summary>The body of the last request of a route.</summary>
         static JObject Body(GameSession game, string route) =>
             JObject.Parse(game.Server.Requests.Last(r => r.Route == route).Body);
@@ -98,7 +88,7 @@ namespace Game.Tests
         public void AProsperityTaskShowsAMustCloseVideoByTheBoxWeight(int weight, bool shown)
         {
             using var server = GameServer.Start();
-            Answer(server, "index/initParams", r => r["data"]["WeightShowMustClose"] = new JArray(weight));
+            GameSession.Change(server, "index/initParams", r => r["data"]["WeightShowMustClose"] = new JArray(weight));
             using var game = new GameSession(null, server);
             game.LoginAsGuest();
             game.Do("click UiOnLineBack/BtnGet");
@@ -154,8 +144,8 @@ namespace Game.Tests
         public void AFlaggedRewardReplyStopsTheNextAd()
         {
             using var game = new GameSession();
-            Answer(game, "index/index", r => r["data"]["user_data"]["device_spite_msg"] = "设备异常");
-            Answer(game, "index/watch_ads", r => r["data"]["is_spite"] = 1);
+            game.Change("index/index", r => r["data"]["user_data"]["device_spite_msg"] = "设备异常");
+            game.Change("index/watch_ads", r => r["data"]["is_spite"] = 1);
             game.LoginAsGuest();
             game.Do("click UiOnLineBack/BtnGetDouble");
             game.Do("click UiNewGuide/BtnJump");
@@ -171,8 +161,8 @@ namespace Game.Tests
         public void AdControlOfARewardReplyPicksTheNextAdsNetwork()
         {
             using var game = new GameSession();
-            Answer(game, "index/index", r => r["data"]["street"]["prosperity"] = 150);
-            Answer(game, "index/watch_ads", r =>
+            game.Change("index/index", r => r["data"]["street"]["prosperity"] = 150);
+            game.Change("index/watch_ads", r =>
             {
                 r["data"]["ads_play"]["ads_is_enable_control"] = true;
                 r["data"]["ads_play"]["rotation"] = new JArray(1);

@@ -17,7 +17,7 @@ namespace Game.Tests
 		static GameSession Main(int prosperity = 0, bool seller = false, Action<GameSession> before = null, GameServer server = null)
 		{
 			var game = new GameSession(server: server);
-			Change(game.Server, "index/index", d =>
+			game.Change("index/index", d =>
 			{
 				d["data"]["street"]["prosperity"] = prosperity;
 				d["data"]["possession"]["is_seller"] = seller;
@@ -30,13 +30,6 @@ namespace Game.Tests
 			return game;
 		}
 
-		/// <summary>Makes the server answer a route with its reply file changed.</summary>
-		static void Change(GameServer server, string route, Action<JObject> change)
-		{
-			var reply = JObject.Parse(server.Reply(route, "{}"));
-			change(reply);
-			server.Overrides[route] = reply.ToString(Formatting.None);
-		}
 
 		static List<string> Routes(GameSession game) => game.Server.Requests.Select(r => r.Route).ToList();
 
@@ -65,7 +58,7 @@ namespace Game.Tests
 		{
 			// The start parameters come before the session's first screen.
 			using var server = GameServer.Start();
-			Change(server, "index/initParams", d => d["data"]["is_apple_login"] = true);
+			GameSession.Change(server, "index/initParams", d => d["data"]["is_apple_login"] = true);
 			using var game = Main(server: server);
 			game.Do("toggle UiBottomToggles/TogShop");
 			Assert.Contains("shop/check_shop", Routes(game));
@@ -99,7 +92,7 @@ namespace Game.Tests
 		public void FriendCoinsBuyAShopItemOnlyWhenEnoughAreHeld()
 		{
 			using var game = Main();
-			Change(game.Server, "friend/index", r => r["data"]["user_fcoin"] = 50);
+			game.Change("friend/index", r => r["data"]["user_fcoin"] = 50);
 			game.Do("toggle UiBottomToggles/TogFriend");
 			game.Do("toggle UiFriendship2/TogPage");
 			game.Do("click UiFriendship2/GoVisit/BtnExchange");
@@ -146,7 +139,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheStapleNoticeShowsUntilItIsConfirmedOnce()
 		{
-			using var game = Staples(g => Change(g.Server, "staple/user_staple_v3", d => d["data"]["is_show"] = 1));
+			using var game = Staples(g => g.Change("staple/user_staple_v3", d => d["data"]["is_show"] = 1));
 			Assert.Contains("三个同级原料可合成一个高一级原料", game.Panel("UiNotice"));
 			game.Do("click UiNotice/BtnOK");
 			game.Do("click UiWarehouse/BtnClose");
@@ -216,7 +209,7 @@ namespace Game.Tests
 		[Fact]
 		public void EffectComposeNeedsEnoughSpecialDumplings()
 		{
-			using var game = Staples(g => Change(g.Server, "staple/user_staple_v3", d => d["data"]["user_spec_num"] = 1));
+			using var game = Staples(g => g.Change("staple/user_staple_v3", d => d["data"]["user_spec_num"] = 1));
 			game.Do("click UiWarehouse/mStapleList/3/BtnComp");
 			game.Do("click UiCompStaple/BtnEffect");
 			game.Do("click UiCompStapleEff/BtnConfirm");
@@ -293,7 +286,7 @@ namespace Game.Tests
 		[Fact]
 		public void APaperMoneyPrizeLeadsToTheWallet()
 		{
-			using var game = Main(prosperity: 250, before: g => Change(g.Server, "shop/lottery_result_v2", d =>
+			using var game = Main(prosperity: 250, before: g => g.Change("shop/lottery_result_v2", d =>
 			{
 				d["data"]["food_info"]["is_paper"] = true;
 				d["data"]["food_info"]["paper_money"] = "0.5";
@@ -340,7 +333,7 @@ namespace Game.Tests
 		[Fact]
 		public void APickOneStapleDrawTakesTheChosenStaple()
 		{
-			using var game = Main(prosperity: 250, before: g => Change(g.Server, "staple/staple_lottery_v2", d => d["data"]["is_spec_result"] = true));
+			using var game = Main(prosperity: 250, before: g => g.Change("staple/staple_lottery_v2", d => d["data"]["is_spec_result"] = true));
 			game.Do("click UiNewGameMain/BtnConsume");
 			game.Do("click UiSnackDraw/BtnSwitch");
 			Assert.DoesNotContain("BtnCompound", game.Panel("UiSnackDraw"));
@@ -437,7 +430,7 @@ namespace Game.Tests
 		[Fact]
 		public void AGameTaskGoesToTheDevicesGameCenter()
 		{
-			using var game = Main(before: g => Change(g.Server, "task/my_achievement", d => d["data"]["list"][3]["is_dlg"] = false));
+			using var game = Main(before: g => g.Change("task/my_achievement", d => d["data"]["list"][3]["is_dlg"] = false));
 			game.Do("toggle UiBottomToggles/TogDiamond");
 			game.Do("click UiDiamondsGet/mList/3/BtnGo");
 			var calls = (System.Collections.IEnumerable)game.Type("UnityStandIn", "UnityEngine.AndroidJavaObject").GetField("Calls").GetValue(null);

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Loader;
 using System.Threading;
 using GameServerStandIn;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -99,6 +100,16 @@ namespace Game.Tests
         /// <summary>Makes the server answer a route with a failing code and message.</summary>
         public void Fail(string route, int code = 0, string msg = "failed") =>
             Server.Overrides[route] = "{\"code\":" + code + ",\"msg\":\"" + msg + "\"}";
+
+        /// <summary>Makes the server answer a route with its reply file changed.</summary>
+        public void Change(string route, Action<JObject> change) => Change(Server, route, change);
+
+        public static void Change(GameServer server, string route, Action<JObject> change)
+        {
+            var reply = JObject.Parse(server.Reply(route, ""));
+            change(reply);
+            server.Overrides[route] = reply.ToString();
+        }
 
         public void Dispose()
         {

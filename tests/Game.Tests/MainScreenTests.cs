@@ -8,17 +8,13 @@ namespace Game.Tests
 {
     public class MainScreenTests
     {
-        /// <summary>Logs in as a guest, with no offline income, after changing the server's index/index data; prosperity above 100 ends the tutorial.</summary>
-        static GameSession Login(Action<JObject> home = null, string dataDir = null)
+        /// <summary>Logs in as a guest, with no offline income, after changing the server's index/index and init data; prosperity above 100 ends the tutorial.</summary>
+        static GameSession Login(Action<JObject> home = null, string dataDir = null, Action<JObject> init = null)
         {
             var game = new GameSession(dataDir);
             game.Server.Overrides["index/offline_update"] = "{\"code\":1,\"data\":{}}";
-            if (home != null)
-            {
-                var reply = JObject.Parse(game.Server.Reply("index/index", ""));
-                home((JObject)reply["data"]);
-                game.Server.Overrides["index/index"] = reply.ToString();
-            }
+            if (home != null) game.Change("index/index", r => home((JObject)r["data"]));
+            if (init != null) game.Change("index/initParams", r => init((JObject)r["data"]));
             game.LoginAsGuest();
             return game;
         }
@@ -45,6 +41,23 @@ namespace Game.Tests
             using var game = Login(d => Prosperity(d, start));
             game.Do("click UiNewGameMain/BtnConsume");
             Assert.Contains("== " + panel, game.Screen);
+        }
+
+        [Fact]
+        public void TheProsperityMilestoneTipClosesEachTimeItShows()
+        {
+            using var game = Login(d => Prosperity(d, 120));
+            foreach (string close in new[] { "BtnClose", "BtnOK", "BtnOK" })
+            {
+                for (int i = 0; i < 30 && game.Panel("UiDlgTipsOnProspectAdd") == ""; i++)
+                {
+                    game.Do("click UiNewGameMain/BtnConsume");
+                    if (game.Panel("UiDlgWatchAdsForUnlockSale") != "") game.Do("click UiDlgWatchAdsForUnlockSale/BtnClose");
+                }
+                Assert.DoesNotContain("(disabled)", game.Panel("UiDlgTipsOnProspectAdd"));
+                game.Do("click UiDlgTipsOnProspectAdd/" + close);
+            }
+            Assert.Equal("", game.Panel("UiDlgTipsOnProspectAdd"));
         }
 
         [Fact]
@@ -188,11 +201,14 @@ namespace Game.Tests
         [Fact]
         public void ABoothAndACustomerTalkOnTheStreetAndATapOnTheBoardOffersAnAd()
         {
-            using var game = Login();
+            using var game = Login(init: d => d["boothtalk_space"] = "12-12");
             var init = JObject.Parse(game.Server.Reply("index/initParams", ""))["data"];
             game.Do("click UiNewGuide/BtnRent");
             game.Do("click UiBoothGet/BtnOk");
-            Assert.Contains(Said(game, "Shop0/TanFan/TxtTanFan", 15), init["booth_level"][0]["talk_list"].Values<string>());
+            string board = "Shop0/TanFan/GoBoard/TxtTanFan";
+            Assert.Contains(Said(game, board, 15), init["booth_level"][0]["talk_list"].Values<string>());
+            for (int i = 0; i < 4 && game.Screen.Contains(board); i++) game.Do("wait 1");
+            Assert.DoesNotContain(board, game.Screen);
             Assert.Contains(Said(game, "UiItemGameTalkOnAi/TxtTips", 20), init["customertalk"].Values<string>());
             game.Do("click UiGameEffect/Shop0/TanFan/BtnClick");
             Assert.Contains("== UiDlgWatchAdsForAi", game.Screen);

@@ -35,16 +35,6 @@ namespace Game.Tests
             return game;
         }
 
-        /// <summary>Makes the server answer a route with its usual reply changed by edit.</summary>
-        static void Patch(GameSession game, string route, Action<JObject> edit) => Patch(game.Server, route, edit);
-
-        static void Patch(GameServer server, string route, Action<JObject> edit)
-        {
-            var reply = JObject.Parse(server.Reply(route, ""));
-            edit(reply);
-            server.Overrides[route] = reply.ToString();
-        }
-
         static string[] Asked(GameSession game, string route) =>
             game.Server.Requests.Where(r => r.Route == route).Select(r => r.Body).ToArray();
 
@@ -78,7 +68,7 @@ namespace Game.Tests
         [Fact]
         public void WithoutTheVisitPageTheOlderTributeScreenOpens()
         {
-            using var game = OpenFriends(g => Patch(g, "index/index", r => r["data"]["is_show_visit"] = 0));
+            using var game = OpenFriends(g => g.Change("index/index", r => r["data"]["is_show_visit"] = 0));
             Assert.Null(Panel(game.Screen, Page));
             string page = Panel(game.Screen, "UiFriendship");
             Assert.Contains("TxtFriendNum: 我的好友：6人", page);
@@ -132,7 +122,7 @@ namespace Game.Tests
         {
             // The start reads the parameters, so they are set before the game boots.
             using var server = GameServer.Start();
-            Patch(server, "index/initParams", r => r["data"]["operate_time"] = 30);
+            GameSession.Change(server, "index/initParams", r => r["data"]["operate_time"] = 30);
             using var game = OpenFriends(server: server);
             game.Do("toggle UiBottomToggles/TogHome");
             game.Do("toggle UiBottomToggles/TogFriend");
@@ -269,7 +259,7 @@ namespace Game.Tests
         [Fact]
         public void AnOpenedChannelShowsItsEarningsAndDetail()
         {
-            using var game = OpenFriends(g => Patch(g, "tribute/index", r => r["data"]["channel"]["is_channel"] = 3));
+            using var game = OpenFriends(g => g.Change("tribute/index", r => r["data"]["channel"]["is_channel"] = 3));
             string page = Panel(game.Screen, Page);
             Assert.DoesNotContain("/BtnUpChanel]", page);
             Assert.Contains("TxtAllChannelEarning: 3.6元", page);
@@ -356,7 +346,7 @@ namespace Game.Tests
         [Fact]
         public void WithoutBeerAVisitIsPaidByAnAd()
         {
-            using var game = OpenVisits(g => Patch(g, "friend/index", r => r["data"]["free_watch_num"] = 0));
+            using var game = OpenVisits(g => g.Change("friend/index", r => r["data"]["free_watch_num"] = 0));
             game.Do("click " + FriList + "0/BtnVisit");
             Assert.Contains("TxtBtn: <sprite=0>拜访", Panel(game.Screen, "UiFriVisitInfo"));
             game.Do("click UiFriVisitInfo/BtnVisit");
@@ -459,7 +449,7 @@ namespace Game.Tests
         [Fact]
         public void EachPageShowsAloneAndKeepsItsCellsWithoutAChannelAndWithFiveFriends()
         {
-            using var game = OpenVisits(g => Patch(g, "tribute/index", r => r["data"]["is_show_channel"] = false));
+            using var game = OpenVisits(g => g.Change("tribute/index", r => r["data"]["is_show_channel"] = false));
             foreach (string id in new[] { "500001", "500002" })
             {
                 game.Do("click " + FriList + "AddCell/BtnFriListAdd");

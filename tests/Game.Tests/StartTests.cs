@@ -8,14 +8,6 @@ namespace Game.Tests
 {
     public class StartTests
     {
-        /// <summary>Puts an edited copy of a route's reply file in place of the file.</summary>
-        static void Edit(GameServer server, string route, System.Action<JObject> edit)
-        {
-            JObject reply = JObject.Parse(server.Reply(route, ""));
-            edit(reply);
-            server.Overrides[route] = reply.ToString();
-        }
-
         /// <summary>The value of the preload bar (UiLoadingRes, hidden once the main screen is open).</summary>
         static float PreloadBar(GameSession game)
         {
@@ -46,7 +38,7 @@ namespace Game.Tests
         public void ANewerServerVersionShowsTheMustUpdateScreenWhoseButtonUpdatesTheApp()
         {
             using var server = GameServer.Start();
-            Edit(server, "index/initParams", r => r["data"]["version"] = "1.0.1");
+            GameSession.Change(server, "index/initParams", r => r["data"]["version"] = "1.0.1");
             using var game = new GameSession(server: server);
             Assert.Contains("发现新版本，请更新后继续游戏", game.Screen);
             Assert.DoesNotContain("== UiLogin", game.Screen);
@@ -60,7 +52,7 @@ namespace Game.Tests
         {
             using var server = GameServer.Start();
             // A missing part counts 0: the same version.
-            Edit(server, "index/initParams", r => r["data"]["version"] = "1.0");
+            GameSession.Change(server, "index/initParams", r => r["data"]["version"] = "1.0");
             using var game = new GameSession(server: server);
             Assert.DoesNotContain("== UiNotice", game.Screen);
             Assert.Contains("== UiLogin", game.Screen);
@@ -141,7 +133,7 @@ namespace Game.Tests
         {
             using var game = new GameSession();
             game.LoginAsGuest();
-            Edit(game.Server, "index/initParams", r => r["data"]["token_is_valid"] = 0);
+            game.Change("index/initParams", r => r["data"]["token_is_valid"] = 0);
             using var again = new GameSession(game.DataDir, game.Server);
             Assert.Contains("== UiLogin", again.Screen);
             Assert.DoesNotContain("== UiNewGameMain", again.Screen);
@@ -228,7 +220,7 @@ namespace Game.Tests
         public void TheMainScreenShowsTheValuesOfIndexIndex()
         {
             using var game = new GameSession();
-            Edit(game.Server, "index/index", r =>
+            game.Change("index/index", r =>
             {
                 r["data"]["possession"]["coin"] = 2500;
                 r["data"]["possession"]["diamond"] = 33;

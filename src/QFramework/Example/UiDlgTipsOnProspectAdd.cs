@@ -21,10 +21,12 @@ namespace QFramework.Example
         public VmDlgTipsOnProspectAdd()
         {
             BtnClose.DelOnBtn = () => {
+                BtnClose.SetEnable(true);
                 BlackBg.Pop();
             };
 
             BtnOK.DelOnBtn = () => {
+                BtnOK.SetEnable(true);
                 BlackBg.Pop();
             };
         }

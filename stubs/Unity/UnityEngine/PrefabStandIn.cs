@@ -56,6 +56,7 @@ namespace UnityEngine
 						Component c = child.AddComponent(ft);
 						f.SetValue(owner, c);
 						Fill(c, depth + 1);
+						Build(c);
 					}
 				}
 			}
@@ -65,7 +66,7 @@ namespace UnityEngine
 
 		static JObject Prefabs => s_Prefabs ??= JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(PrefabStandIn).Assembly.Location) ?? "", "prefabs.json")));
 
-		// What a prefab held beyond a child per field, from prefabs.json beside this assembly, keyed by the class name of the panel or row:
+		// What a prefab held beyond a child per field, from prefabs.json beside this assembly, keyed by the class name of the panel, row or component a field holds:
 		// "parents": a path under the object (made as needed) → its children, moved there from the object or made;
 		// "objects": further children holding the components named in "add", with field values in "set" (a class name for a Type);
 		// "lists": list fields with what they held: a child's path, an object as in "objects" (an inactive prefab), null for an empty slot,
