@@ -20,14 +20,15 @@ namespace Game.Tests
         static GameSession Street(int role, params string[] deals)
         {
             var game = new GameSession();
-            var home = JObject.Parse(game.Server.Reply("index/index", ""));
-            var npc = home["data"]["npc_npc"];
-            foreach (var r in npc["role_list"]) r["chance"] = (int)r["role"] == role ? 1 : 0;
-            npc["cooling_sec_min"] = npc["cooling_sec_max"] = 3;
-            var levels = home["data"]["explore_data"]["list"];
-            for (int i = 0; i < deals.Length; i++)
-                foreach (var row in levels[i]["list"]) row["lv"] = (string)row["type"] == deals[i] ? 1 : 0;
-            game.Server.Overrides["index/index"] = home.ToString();
+            game.Change("index/index", home =>
+            {
+                var npc = home["data"]["npc_npc"];
+                foreach (var r in npc["role_list"]) r["chance"] = (int)r["role"] == role ? 1 : 0;
+                npc["cooling_sec_min"] = npc["cooling_sec_max"] = 3;
+                var levels = home["data"]["explore_data"]["list"];
+                for (int i = 0; i < deals.Length; i++)
+                    foreach (var row in levels[i]["list"]) row["lv"] = (string)row["type"] == deals[i] ? 1 : 0;
+            });
             game.LoginAsGuest();
             game.Do("click UiOnLineBack/BtnGet");
             game.Do("wait 3");
