@@ -555,7 +555,7 @@ public class DataBonusFriend
 
     public void AddMsg(List<ItemBonusFriend> list)
     {
-        list.InsertRange(list.Count - 2, list);
+        this.list.InsertRange(System.Math.Max(this.list.Count - 2, 0), list);
     }
 }
 

@@ -597,7 +597,8 @@ public class WebUtil:Singleton<WebUtil>
             return nulls;  
         }
         Debug.Log(result);        
-        var dat=JsonUtility.FromJson<T>(result);
+        T dat;
+        try { dat=JsonUtility.FromJson<T>(result); } catch (Exception) { dat=null; }
         if (dat.IsNull()){
             var nulls = new T();
             nulls.code = 0;

@@ -6,6 +6,7 @@ public class ButtonScal : Button
 {
     public override void OnPointerDown(PointerEventData eventData)
     {
+        base.OnPointerDown(eventData);
         transform.SetLocalScaleX(0.95f);
         transform.SetLocalScaleY(0.95f);
         transform.SetLocalScaleZ(0.95f);
@@ -13,6 +14,7 @@ public class ButtonScal : Button
 
     public override void OnPointerUp(PointerEventData eventData)
     {
+        base.OnPointerUp(eventData);
         transform.SetLocalScaleX(1f);
         transform.SetLocalScaleY(1f);
         transform.SetLocalScaleZ(1f);

@@ -545,9 +545,9 @@ public class ItemDairy
             }
             // Adds half of power_consume_speed before dividing so the percent rounds to nearest
             // instead of down; the half uses integer division. The cast to int then truncates.
-            // MilkProductSec 3600 with power_consume_speed 7200 gives (3600+3600)/7200 = 1.0,
-            // shown as "体力1%".
-            var k = (float)(MilkProductSec + (power_consume_speed / 2)) / (power_consume_speed);
+            // MilkProductSec 3600 with power_consume_speed 7200 gives (360000+3600)/7200 = 50.5,
+            // shown as "体力50%".
+            var k = (float)(MilkProductSec * 100 + (power_consume_speed / 2)) / (power_consume_speed);
             return $"体力{(int)k}%";
         }
     }

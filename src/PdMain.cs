@@ -116,6 +116,7 @@ public class PdMain : MyProcedure
                     // Both shops already open, so the tutorial is marked done and saved instead of
                     // replaying step 1.
                     DataMng.mUserData.StepCurNovice = Int32.MaxValue;
+                    VmCenter.GetVm<VmBottomToggles>().ShowBtnMask.Value = false;
                     DataMng.SaveData();
                 }
                 else

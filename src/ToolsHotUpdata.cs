@@ -32,8 +32,7 @@ public class ToolsHotUpdata : Singleton<ToolsHotUpdata>
     /// <returns></returns>
     public static async Task<string> LoadText(string url)
     {
-        // The url argument is not used.
-        string textUrl = Path.Combine("http://192.168.1.163", "AssetBundles.zip");
+        string textUrl = url;
         UnityWebRequest mUnityWebRequest = UnityWebRequest.Post(textUrl, "");
         await mUnityWebRequest.SendWebRequest();
         return mUnityWebRequest.downloadHandler.text;
@@ -66,10 +65,8 @@ public class ToolsHotUpdata : Singleton<ToolsHotUpdata>
                 
                 // Waits one frame before the synchronous unpack.
                 await new WaitForEndOfFrame();
-                // Empty ZipID unpacks straight into persistentDataPath; the result is ignored and
-                // true returned.
-                SaveZip("", url, mWebRequest2.downloadHandler.data, null);
-                return true;
+                // Empty ZipID unpacks straight into persistentDataPath; a failed unpack returns false.
+                return SaveZip("", url, mWebRequest2.downloadHandler.data, null);
             }
         }
 
@@ -131,6 +128,7 @@ public class ToolsHotUpdata : Singleton<ToolsHotUpdata>
                         Directory.CreateDirectory(fileName);
                         continue;
                     }
+                    Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                     fileStream = File.Create(fileName);
                     int num = 2048;
                     byte[] array = new byte[num];

@@ -194,8 +194,8 @@ public class UiCenter : Singleton<UiCenter>
             if (info.code!=1) return;
             DataMng.DataShop.NeedUpdate = false;
             DataMng.mShopInfo = info;
-            VmCenter.GetVm<VmShopExternView>().UpdateVm(DataMng.mShopInfo);
         }
+        VmCenter.GetVm<VmShopExternView>().UpdateVm(DataMng.mShopInfo);
     }
 
     public void ShowStapleView()
@@ -236,6 +236,7 @@ public class UiCenter : Singleton<UiCenter>
             {
                 DataMng.DicInfoShopStapleList.Add(key,info);
             }
+            else return;
         }
         else
         {

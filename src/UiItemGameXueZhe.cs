@@ -28,6 +28,7 @@ using DG.Tweening;
 
 		protected override void OnDestroy()
 		{
+			base.OnDestroy();
 			TypeEventSystem.UnRegister<EventEndQuestion>(OnEventEndQuestion);
 		}
 		

@@ -17,11 +17,11 @@ public class VmItemStand : VmBase
         base.SetItem(val);
         ItemStand vibi = val as ItemStand;
         TxtPrice.Value = vibi.Cost.ToString();
-        // ShowBuild is only ever set true here, so a reused row keeps showing it after a level
-        // above zero.
+        // The build marker shows for a stand of level zero only.
         if(vibi.Lv == 0)
         {
             ShowBuild.Value = true;
         }
+        else ShowBuild.Value = false;
     }
 }

@@ -75,8 +75,8 @@ public class WebCenter : Singleton<WebCenter>
     {
         int client_type = 0;
         string paramJson = string.Format("{{\"apple_id\":\"{0}\",\"client_type\":{1}," +
-            "\"head_img\":\"\",\"user_nickname\":\"\",\"phone_model\":\"{2}\",\"sys_version\":\"{3}\"}}",
-            apple_id, client_type, SystemInfo.deviceModel, SystemInfo.operatingSystem);
+            "\"head_img\":\"\",\"user_nickname\":\"{4}\",\"phone_model\":\"{2}\",\"sys_version\":\"{3}\"}}",
+            apple_id, client_type, SystemInfo.deviceModel, SystemInfo.operatingSystem, user_nickname);
 
         InfoWechatRegister register = await WebUtil.Instance.RequestPost<InfoWechatRegister>("user/user_apple_login", paramJson);
         if (1 == register.code)
@@ -98,7 +98,7 @@ public class WebCenter : Singleton<WebCenter>
     async public static void ReqSmsRegister(string mobile,string code="",string type="",VmBtn btn = null)
     {
         int client_type = 0;
-        string paramJson = string.Format("{{\"mobile\":{0},\"code\":{1},\"type\":{2},\"client_type\":{3}," +
+        string paramJson = string.Format("{{\"mobile\":\"{0}\",\"code\":\"{1}\",\"type\":\"{2}\",\"client_type\":{3}," +
             "\"head_img\":\"{4}\",\"user_nickname\":\"{5}\",\"phone_model\":\"{6}\",\"sys_version\":\"{7}\"}}",
             mobile,code, type, client_type, "", "", SystemInfo.deviceModel, SystemInfo.operatingSystem);
         Debug.Log(paramJson);
@@ -206,7 +206,7 @@ public class WebCenter : Singleton<WebCenter>
     /// <param name="mobile"></param>
     async public static void ReqBindPhone(string  mobile,string  code, VmBtn btn = null)
     {
-        string paramJson = "{\"mobile\":" + mobile + ",\"code\":" + code + "}";
+        string paramJson = "{\"mobile\":\"" + mobile + "\",\"code\":\"" + code + "\"}";
         Debug.Log(paramJson);
         InfoBase bind = await WebUtil.Instance.RequestPost<InfoBase>("user/bind_mobile", paramJson);
         Debug.Log(bind);

@@ -75,7 +75,7 @@ namespace SuperScrollView
                 }
                 return;
             }
-            // Advanced before the request; on failure the page counter stays advanced.
+            // Advanced before the request; a failed request steps it back.
             vm.page1++;
             string url = "tribute/log";
             string parameters = $"page={vm.page1}&pagesize={vm.size}&pnum={0}";
@@ -96,6 +96,7 @@ namespace SuperScrollView
                     mItemDataList.Add(invite.data.list[i]);
                 }
             }
+            else vm.page1--;
             // Reset total count
             mTotalDataCount = mItemDataList.Count;
             //Invoke OnLoadMoreFinished after loading done

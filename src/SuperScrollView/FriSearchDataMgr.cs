@@ -109,7 +109,7 @@ namespace SuperScrollView
                 }
                 return;
             }
-            // The page advances before the request, even if the request then fails.
+            // The page advances before the request; a failed request steps it back.
             vm.page1++;
             string param = "{\"like_name\":" + JsonConvert.ToString(vm.TxtSearch.Value) + ",\"page\":" + vm.page1 + ",\"pagesize\":" + vm.size + "}";
             string url = "tribute/search_firend";
@@ -126,6 +126,7 @@ namespace SuperScrollView
                     mItemDataList.Add(invite.data.list[i]);
                 }
             }
+            else vm.page1--;
             // Reset total count
             mTotalDataCount = mItemDataList.Count;
             //Invoke OnLoadMoreFinished after loading done

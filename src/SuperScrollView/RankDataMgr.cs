@@ -145,8 +145,7 @@ namespace SuperScrollView
 			switch (vm.type.Value)
 			{
 				case 0:
-					// This sets different header text for tab 0 than DoRefreshDataSource does.
-					vm.TxtUserScoreOrCash.Value = "繁荣度";
+					vm.TxtUserScoreOrCash.Value = "累计金币收益";
 					skinfos = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page1, vm.size, 0,
 						vm.type.Value == 0 ? 1 : 0);
 					Debug.LogError (skinfos);

@@ -24,12 +24,12 @@ namespace SuperScrollView
 
 		public override async void DoRefreshDataSource ()
 		{
-			// The list is cleared but vm.page is not reset, so a refresh asks for the page after
-			// the last one loaded.
+			// The list is cleared and vm.page goes back to the first page.
 			mItemDataList.Clear ();
 			int oldDataCount = mItemDataList.Count;
 
 			VmSellView vm = VmCenter.GetVm<VmSellView> ();
+			vm.InitPageValue ();
 			string skinfos = string.Format ("page={0}&pagesize={1}&pnum={2}", vm.page, vm.size, 0);
 			Debug.LogError (skinfos);
 			string url = "shop/sell_log_v2";

@@ -598,6 +598,12 @@ namespace Game.Tests
 			Assert.Contains("/1/TxtStatus: 审核中", game.Panel("UiSellView"));
 			game.Do("click UiSellView/BtnOder");
 			Assert.DoesNotContain("TxtStatus", game.Panel("UiSellView"));
+			// Closed while the log shows, the screen opens again with its orders; the log starts again at page 1.
+			game.Do("click UiSellView/BtnSellDetail");
+			game.Do("click UiSellView/BtnClose");
+			game.Do("click UiNewGameMain/BtnSell");
+			game.Do("click UiSellView/BtnSellDetail");
+			Assert.Equal("1", (string)Body(game, "shop/sell_log_v2")["page"]);
 		}
 	}
 }

@@ -95,6 +95,7 @@ namespace Game.Tests
             Assert.Contains("<TogAgree> off", game.Screen);
             game.Do("click UiLogin/BtnTourist");
             Assert.Contains("== UiUserAgree", game.Screen);
+            Assert.DoesNotContain("(disabled)", game.Panel("UiUserAgree"));
             Assert.Equal(0, Count(game, "user/user_apple_login"));
         }
 
@@ -175,9 +176,9 @@ namespace Game.Tests
             game.Do("wait 60");
             Assert.Contains("TxtVerifyCode: 获取验证码", game.Screen);
             Assert.DoesNotContain("[BtnVerifyCode] (disabled)", game.Screen);
-            game.Do("type UiLoginPhone/InputCode 1234");
+            game.Do("type UiLoginPhone/InputCode 0123");
             game.Do("click UiLoginPhone/BtnConfirmLogin");
-            Assert.StartsWith("{\"mobile\":13800000000,\"code\":1234,\"type\":0,\"client_type\":0", Body(game, "user/user_mobile_login"));
+            Assert.StartsWith("{\"mobile\":\"13800000000\",\"code\":\"0123\",\"type\":\"0\",\"client_type\":0", Body(game, "user/user_mobile_login"));
             Assert.Contains("== UiNewGameMain", game.Screen);
             Assert.DoesNotContain("== UiLoginPhone", game.Screen);
         }
@@ -212,6 +213,10 @@ namespace Game.Tests
             Assert.Contains("TxtTips: 发送过于频繁", game.Screen);
             Assert.Contains("TxtVerifyCode: 获取验证码", game.Screen);
             Assert.Contains("[BtnVerifyCode]\n", game.Screen.Replace("\r", ""));
+            // A reply that is no JSON (an error page) fails the same way.
+            game.Server.Overrides["getverifycode/get_code_v2"] = "<html>502 Bad Gateway</html>";
+            game.Do("click UiLoginPhone/BtnVerifyCode");
+            Assert.Contains("[BtnVerifyCode]\n", game.Screen.Replace("\r", ""));
         }
 
         // ---- loading ----
@@ -237,6 +242,7 @@ namespace Game.Tests
             Assert.Contains("TxtDoubleTime: 00:59:", game.Screen);
             Assert.Contains("2/6", game.Screen);
             Assert.Contains("== UiBottomToggles", game.Screen);
+            Assert.DoesNotContain("(disabled)", game.Panel("UiBottomToggles"));
             Assert.DoesNotContain("== UiLoading", game.Screen);
             Assert.True(PreloadBar(game) >= 0.7f);
         }
