@@ -369,6 +369,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AnExchangeWithNoOptionToSelectIsRefused()
+		{
+			using var game = Wallet(m => m["data"]["withdraw_option"] = new JArray());
+			game.Do("toggle UiMyWallet/TogJewels");
+			game.Do("click UiMyWallet/BtnWithdraw");
+			Assert.Contains("TxtTips: 请稍后再试", Toast(game));
+			Assert.Contains("[BtnWithdraw]\n", game.Panel("UiMyWallet"));
+			Assert.DoesNotContain(Routes(game), r => r.StartsWith("pay/"));
+		}
+
+		[Fact]
 		public void ClosingTheConfirmSendsNothing()
 		{
 			using var game = Wallet();

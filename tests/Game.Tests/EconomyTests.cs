@@ -181,6 +181,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AStapleWithNoFragmentsComposesAsAStaple()
+		{
+			using var game = Staples(g => g.Change("staple/user_staple_v3", d => d["data"]["list"][0]["fragment_num"] = 0));
+			game.Do("click UiWarehouse/mStapleList/2/BtnComp");
+			Assert.Contains("TxtTips: 3个1级合成1个2级（可售20钻石）", game.Panel("UiCompStaple"));
+			Assert.DoesNotContain("staple/fragment_compose", Routes(game));
+		}
+
+		[Fact]
 		public void AFailedComposeShowsTheLoss()
 		{
 			using var game = Staples();

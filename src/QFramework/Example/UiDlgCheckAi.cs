@@ -32,9 +32,9 @@ namespace QFramework.Example
             // and handle aligned while dragging.
             Slider.onValueChanged.AddListener((float val) =>
             {
-                // The handle's world x is written as the piece's local x, so both must share a
-                // parent space for them to line up.
-                ImgPuzzle.LocalPositionX(Slider.handleRect.GetPosition().x);
+                // The handle's world position is taken into the piece's parent space, so the two
+                // line up whatever that parent's place and scale.
+                ImgPuzzle.LocalPositionX(ImgPuzzle.transform.parent.InverseTransformPoint(Slider.handleRect.GetPosition()).x);
             });
         }
 

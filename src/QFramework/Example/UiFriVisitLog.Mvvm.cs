@@ -37,12 +37,12 @@ namespace QFramework.Example
                 
             };
             
-            // The second tab only acts when the first tab is the current one, so it switches only
-            // from tab 1.
+            // The second tab acts unless it is already the current one, so it switches from tab 1
+            // or from no tab yet.
             Tog2.DelOnTog = (bool IsOn) => {
                 if (IsOn)
                 {
-                    if (type.Value == 1)
+                    if (type.Value != Tog2.Index)
                     {
                         type.Value = Tog2.Index;
                         UiCenter.Instance.ShowFriVisitLog(2);

@@ -38,11 +38,13 @@ namespace QFramework.Example
 		}
 		
 		/// <summary>
-		/// When the animation completes, the text tween is stopped and the object is restored.
+		/// When the animation completes, the text tween is stopped, the text goes back to its start
+		/// and the object is restored.
 		/// </summary>
 		void OnAnimationEventHandler(string type, EventObject obj)
 		{
 			mText.transform.DOKill();
+			mText.transform.localPosition = Pos;
 			Restore();
 		}
 	}

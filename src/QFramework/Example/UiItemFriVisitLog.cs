@@ -49,8 +49,8 @@ namespace QFramework.Example
             TxtUserName.text = details.user_nickname;
             TxtCoinNum.text = details.change_fcoin;
             BtnAdd.gameObject.SetActive(true);
-            // AddListener runs on every SetItemData, so a recycled row keeps the listeners from
-            // earlier entries as well as the new one.
+            // A recycled row drops the listener of its earlier entry before taking the new one.
+            BtnAdd.onClick.RemoveAllListeners();
             BtnAdd.onClick.AddListener(() =>
             {
                 UnityEngine.Debug.Log("Add Fri id: " + details.invite_code);

@@ -64,14 +64,14 @@ namespace QFramework.Example
                     Debug.Log("合成");
                     BtnComp.Interactable.Value = true;
 
-                    // Branch order matters: any nonnegative fragment count that is below
+                    // Branch order matters: a fragment entry (fragment_num > 0) below
                     // compose_num stops at the toast. The staple_num check runs only for a
-                    // negative fragment_num.
-                    if (item.fragment_num >= item.compose_num)
+                    // staple, whose fragment_num is zero or negative.
+                    if (item.fragment_num > 0 && item.fragment_num >= item.compose_num)
                     {
                         QFramework.Singleton<UiCenter>.Instance.ComposeCook(this);
                     }
-                    else if (item.fragment_num >= 0)
+                    else if (item.fragment_num > 0)
                     {
                         QFramework.Singleton<UiCenter>.Instance.ShowToast($"需要{item.compose_num}个才能合成");
                     }

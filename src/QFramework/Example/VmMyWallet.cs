@@ -70,7 +70,7 @@ namespace QFramework.Example
                 // side effect; the log line and all branches below read CurItem, so this call must
                 // stay first.
                 MoneyIndex = CurMoneyIndex();
-                Debug.Log($"立即提现 MoneyIndex:{MoneyIndex}, MoneyId:{CurItem.MoneyId.Value}");
+                Debug.Log($"立即提现 MoneyIndex:{MoneyIndex}, MoneyId:{CurItem?.MoneyId.Value}");
                 // Exactly one toggle is expected to be on; if none is on, the press does nothing
                 // and the button's interactable state is left untouched.
                 if (TogWechat.IsOn.Value)
@@ -82,8 +82,14 @@ namespace QFramework.Example
                 }
                 else if (TogJewels.IsOn.Value)
                 {
-                    // CurMoneyIndex returns -1 when nothing is selected, and indexing
-                    // withdraw_option with -1 throws; this branch has no WithdrawCheck guard.
+                    // With nothing selected there is no option to exchange, as WithdrawCheck
+                    // finds for the other ways.
+                    if (MoneyIndex == -1)
+                    {
+                        Singleton<UiCenter>.Instance.ShowToast("请稍后再试");
+                        BtnWithdraw.Interactable.Value = true;
+                        return;
+                    }
                     ItemOption option = DataMng.mInfoGetMoney.data.withdraw_option[CurMoneyIndex()];
                     // Gem count is the option's money times diamonds_proportion, truncated toward
                     // zero; for example 0.3 × 100 gives 30 and 1.5 × 33 gives 49.
@@ -101,15 +107,18 @@ namespace QFramework.Example
                 }
 
             };
-            // Updates the gem preview and the button label only when switching on; the Wechat and
-            // Ali toggles reset the preview to the bare unit text.
+            // Updates the gem preview (when an option is selected) and the button label only when
+            // switching on; the Wechat and Ali toggles reset the preview to the bare unit text.
             TogJewels.DelOnTog = (IsOn) =>
             {
                 Debug.Log("TogJewels" + TogJewels.IsOn.Value);
                 if (IsOn)
                 {
-                    ItemOption option = DataMng.mInfoGetMoney.data.withdraw_option[CurMoneyIndex()];
-                    TxtNumJewel.Value = $"{(int)(option.money * DataMng.mInfoGetMoney.data.diamonds_proportion)}钻石";
+                    if (CurMoneyIndex() != -1)
+                    {
+                        ItemOption option = DataMng.mInfoGetMoney.data.withdraw_option[CurMoneyIndex()];
+                        TxtNumJewel.Value = $"{(int)(option.money * DataMng.mInfoGetMoney.data.diamonds_proportion)}钻石";
+                    }
                     TxtBtn.Value = "兑换";
                 }
             };

@@ -37,7 +37,7 @@ namespace QFramework.Example
             BlackBg.Push<UiShopBuySucceed>(UILevel.PopUI, null, UILevel.PopUI);
             TxtBuyName.Value = item.name ?? "";
             TxtBuyTip.Value = "恭喜您已购买了1份" + item.name;
-            IconBuy.Value = item.name ?? "";
+            IconBuy.Value = item.thumb ?? "";
         }
     }
 
