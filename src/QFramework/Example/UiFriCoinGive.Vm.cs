@@ -53,9 +53,9 @@ namespace QFramework.Example
 				}
 				Debug.Log("转赠ID："+ TxtInputId.Value);
 
-				// Unanchored, so any input containing a digit passes; whole numbers are enforced
-				// by the decimal-point check below.
-				Regex regex = new Regex(@"[\d]+[\.0|\.00]?");
+				// Digits, with decimals allowed here; whole numbers are enforced by the
+				// decimal-point check below.
+				Regex regex = new Regex(@"^[\d]+(\.\d+)?$");
 
 				if(StringExtention.IsNullOrEmpty(TxtInputNum.Value))
 				{
@@ -85,8 +85,8 @@ namespace QFramework.Example
 				if(StringExtention.IsNullOrEmpty(value))
 					return;
 				// Re-entering the last looked-up ID only shows the existing info again, with no
-				// new query.
-				if(value == tempId) {
+				// new query, once that lookup found a user.
+				if(value == tempId && !StringExtention.IsNullOrEmpty(UserName.Value)) {
 					IsShowInfo.Value = true;
 					return;
 				}

@@ -95,8 +95,8 @@ namespace QFramework.Example
                     return;
                 }
                 // Editing the ID again with the same value shows the earlier lookup without asking
-                // the server again.
-                if (value == tempId)
+                // the server again, once that lookup found a user.
+                if (value == tempId && !StringExtention.IsNullOrEmpty(UserName.Value))
                 {
                     IsShowInfo.Value = true;
                     return;
@@ -115,8 +115,8 @@ namespace QFramework.Example
                 HeadUrl.Value = "";
                 UserName.Value = "";
                 IsShowInfo.Value = false;
-                // The ID is remembered before the reply arrives, so a repeat of it is treated as
-                // already looked up.
+                // The ID is remembered before the reply arrives; a repeat of it is treated as
+                // already looked up once the reply has found the user.
                 tempId = value;
                 Debug.Log("Input ID: " + value);
                 WebCenter.Instance.ReqFriVisitQuery(value, 2);

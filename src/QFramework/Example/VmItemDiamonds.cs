@@ -316,6 +316,7 @@ namespace QFramework.Example
 					else if (itemDiamond.finish_num >=itemDiamond.complete_num && itemDiamond.is_receive == 0)
 					{
 						BtnGet.Interactable.Value = true;
+						ShowBtnIsReceive.Value = false;
 					}
 					else
 					{
