@@ -549,8 +549,8 @@ namespace Game.Tests
 		}
 
 		[Theory]
-		[InlineData(0, "BtnGift", "神秘礼品", "index/activity/gift?token=10086")]
-		[InlineData(150, "BtnLimitActivitie", "限时活动", "index/activity/index?token=10086")]
+		[InlineData(0, "BtnGift", "神秘礼品", "index/activity/gift?token=tok-guest-10086")]
+		[InlineData(150, "BtnLimitActivitie", "限时活动", "index/activity/index?token=tok-guest-10086")]
 		public void TheMainScreenPagesOpenInTheWebPagePanel(int prosperity, string button, string title, string page)
 		{
 			using var game = Main(g => g.Change("index/index", d => d["data"]["street"]["prosperity"] = prosperity));

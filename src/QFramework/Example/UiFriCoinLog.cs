@@ -75,6 +75,11 @@ namespace QFramework.Example
                 .To(vm => vm.TogExchange.OnTog);
             bindingSet.Bind(TogExchange).For(v => v.isOn, v => v.onValueChanged).To(vm => vm.TogExchange.Interactable.Value).TwoWay();
 
+            // TogData is bound to Tog1.OnTog twice, so each change of TogData invokes Tog1's
+            // handler twice.
+            bindingSet.Bind(TogData)
+                .For(v => v.onValueChanged)
+                .To(vm => vm.Tog1.OnTog);
             bindingSet.Bind(TogData).For(v => v.isOn, v => v.onValueChanged).To(vm => vm.Tog1.Interactable.Value).TwoWay();
 
             bindingSet.Bind(TogFri)

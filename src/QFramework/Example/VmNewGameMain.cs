@@ -119,14 +119,13 @@ private bool HasTipsOnAddSpeed = false; //在倍速状态下说一次倍速过�
 
         public VmNewGameMain()
         {
-            // The gift page and the limited-event page both put the user ID in the query string as
-            // the token.
+            // The gift page and the limited-event page both put the login token in the query string.
             BtnGift.DelOnBtn = () =>
                                {
                                    Debug.Log("神秘礼品");
                                    IsShowGift.Value = false;
                                	//设置嵌入页面
-                               	Navigation.Push<UiWebPage>(UILevel.PopUI, new UiWebPageData() { urlOrHtml = 0, title = "神秘礼品", strUrl = WebUtil.domain + "index/activity/gift?token=" + DataMng.UserID });
+                               	Navigation.Push<UiWebPage>(UILevel.PopUI, new UiWebPageData() { urlOrHtml = 0, title = "神秘礼品", strUrl = WebUtil.domain + "index/activity/gift?token=" + WebUtil.user_token });
                                };
 
 			BtnRank.DelOnBtn = () =>
@@ -415,7 +414,7 @@ private bool HasTipsOnAddSpeed = false; //在倍速状态下说一次倍速过�
 				                                                      {
 					                                                      urlOrHtml = 0,
 					                                                      title = String.IsNullOrEmpty(DataMng.Ins.HomeIndex.data.user_data.activity_title)?"限时活动":DataMng.Ins.HomeIndex.data.user_data.activity_title,
-					                                                      strUrl = WebUtil.domain + "index/activity/index?token=" + DataMng.UserID
+					                                                      strUrl = WebUtil.domain + "index/activity/index?token=" + WebUtil.user_token
 				                                                      });
 			                             };
 			
