@@ -114,9 +114,10 @@ namespace QFramework.Example
                 Debug.Log("TogJewels" + TogJewels.IsOn.Value);
                 if (IsOn)
                 {
-                    if (CurMoneyIndex() != -1)
+                    int index = CurMoneyIndex();
+                    if (index != -1)
                     {
-                        ItemOption option = DataMng.mInfoGetMoney.data.withdraw_option[CurMoneyIndex()];
+                        ItemOption option = DataMng.mInfoGetMoney.data.withdraw_option[index];
                         TxtNumJewel.Value = $"{(int)(option.money * DataMng.mInfoGetMoney.data.diamonds_proportion)}钻石";
                     }
                     TxtBtn.Value = "兑换";
