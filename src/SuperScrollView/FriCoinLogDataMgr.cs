@@ -92,7 +92,7 @@ namespace SuperScrollView
         private async Task Load()
         {
             var vm = VmCenter.GetVm<VmFriCoinLog>();
-            var page = await Fetch(ExternMethod.GetJsonArgs($"page={Page(vm)}&pagesize={vm.size}&pnum={0}"));
+            var page = await Fetch(ExternMethod.GetJsonArgs($"page={Page(vm)}&pagesize={vm.size}&pnum=0"));
             if (page == null) return;
             MaxPage(vm) = page.Value.Value;
             foreach (ItemBase item in page.Value.Key)
