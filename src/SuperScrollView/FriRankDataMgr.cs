@@ -91,7 +91,7 @@ namespace SuperScrollView
         async System.Threading.Tasks.Task ReqFriendTributeList(int count, QFramework.Example.VmFriendShipRank vm)
         {
             string url = "tribute/rank";
-            string parameters = $"page={vm.page}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"page={vm.page}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
             var rank = await QFramework.Singleton<WebUtil>.Instance.RequestPost<FriendTributeRank>(url, ExternMethod.GetJsonArgs(parameters));
             if (rank.success)
@@ -124,7 +124,7 @@ namespace SuperScrollView
         async System.Threading.Tasks.Task ReqFriendCoinList(int count, QFramework.Example.VmFriendShipRank vm)
         {
             string url = "friend/friend_rank";
-            string parameters = $"page={vm.page}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"page={vm.page}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
             var rank = await QFramework.Singleton<WebUtil>.Instance.RequestPost<FriendTributeRank>(url, ExternMethod.GetJsonArgs(parameters));
             if (rank.success)
