@@ -31,23 +31,23 @@ namespace SuperScrollView
             string url = "tribute/user_tribute_rank";
             // The days filter and page both come from the view model, so callers set TxtTip and
             // page3 before refreshing; page3 is not reset here.
-            string parameters = $"days={vm.TxtTip.Value}&page={vm.page3}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"days={vm.TxtTip.Value}&page={vm.page3}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
 
-            var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
-            if (invite.success)
+            var log = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
+            if (log.success)
             {
                 // The whole response is kept on DataMng for other views; only a successful
                 // response replaces it.
-                DataMng.mInfoFriTributeLog = invite;
-                vm.MaxPage3 = invite.data.allpage;
-                for (int i = 0; i < invite.data.list.Count; ++i)
+                DataMng.mInfoFriTributeLog = log;
+                vm.MaxPage3 = log.data.allpage;
+                for (int i = 0; i < log.data.list.Count; ++i)
                 {
                     int itemIdx = i + startCount;
-                    invite.data.list[i].mId = itemIdx;
-                    invite.data.list[i].mChecked = false;
-                    invite.data.list[i].mIsExpand = false;
-                    mItemDataList.Add(invite.data.list[i]);
+                    log.data.list[i].mId = itemIdx;
+                    log.data.list[i].mChecked = false;
+                    log.data.list[i].mIsExpand = false;
+                    mItemDataList.Add(log.data.list[i]);
                 }
             }
 
@@ -80,22 +80,22 @@ namespace SuperScrollView
             // higher.
             vm.page3++;
             string url = "tribute/user_tribute_rank";
-            string parameters = $"days={vm.TxtTip.Value}&page={vm.page3}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"days={vm.TxtTip.Value}&page={vm.page3}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
 
-            var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
-            if (invite.success)
+            var log = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
+            if (log.success)
             {
-                vm.MaxPage3 = invite.data.allpage;
-                for (int i = 0; i < invite.data.list.Count; ++i)
+                vm.MaxPage3 = log.data.allpage;
+                for (int i = 0; i < log.data.list.Count; ++i)
                 {
                     // Ids continue from the current count, e.g. 20 items loaded plus a second
                     // entry gives id 21.
                     int itemIdx = i + startCount;
-                    invite.data.list[i].mId = itemIdx;
-                    invite.data.list[i].mChecked = false;
-                    invite.data.list[i].mIsExpand = false;
-                    mItemDataList.Add(invite.data.list[i]);
+                    log.data.list[i].mId = itemIdx;
+                    log.data.list[i].mChecked = false;
+                    log.data.list[i].mIsExpand = false;
+                    mItemDataList.Add(log.data.list[i]);
                 }
             }
             // Reset total count
