@@ -32,22 +32,22 @@ namespace SuperScrollView
 
             string url = "tribute/log";
             // page1 is sent as is; refresh does not reset it to the first page.
-            string parameters = $"page={vm.page1}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"page={vm.page1}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
 
-            var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<FriendTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
-            if (invite.success)
+            var log = await QFramework.Singleton<WebUtil>.Instance.RequestPost<FriendTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
+            if (log.success)
             {
                 // Only a successful response replaces the cached log on DataMng.
-                DataMng.mFriendTributeLog = invite;
-                vm.MaxPage1 = invite.data.allpage;
-                for (int i = 0; i < invite.data.list.Count; ++i)
+                DataMng.mFriendTributeLog = log;
+                vm.MaxPage1 = log.data.allpage;
+                for (int i = 0; i < log.data.list.Count; ++i)
                 {
                     int itemIdx = i + startCount;
-                    invite.data.list[i].mId = itemIdx;
-                    invite.data.list[i].mChecked = false;
-                    invite.data.list[i].mIsExpand = false;
-                    mItemDataList.Add(invite.data.list[i]);
+                    log.data.list[i].mId = itemIdx;
+                    log.data.list[i].mChecked = false;
+                    log.data.list[i].mIsExpand = false;
+                    mItemDataList.Add(log.data.list[i]);
                 }
             }
 
@@ -78,22 +78,22 @@ namespace SuperScrollView
             // Advanced before the request; a failed request steps it back.
             vm.page1++;
             string url = "tribute/log";
-            string parameters = $"page={vm.page1}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"page={vm.page1}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
 
-            var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<FriendTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
-            if (invite.success)
+            var log = await QFramework.Singleton<WebUtil>.Instance.RequestPost<FriendTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
+            if (log.success)
             {
-                vm.MaxPage1 = invite.data.allpage;
-                for (int i = 0; i < invite.data.list.Count; ++i)
+                vm.MaxPage1 = log.data.allpage;
+                for (int i = 0; i < log.data.list.Count; ++i)
                 {
                     // Ids continue after the items already in the list, keeping them equal to list
                     // positions.
                     int itemIdx = i + startCount;
-                    invite.data.list[i].mId = itemIdx;
-                    invite.data.list[i].mChecked = false;
-                    invite.data.list[i].mIsExpand = false;
-                    mItemDataList.Add(invite.data.list[i]);
+                    log.data.list[i].mId = itemIdx;
+                    log.data.list[i].mChecked = false;
+                    log.data.list[i].mIsExpand = false;
+                    mItemDataList.Add(log.data.list[i]);
                 }
             }
             else vm.page1--;
