@@ -31,23 +31,23 @@ namespace SuperScrollView
             var vm = QFramework.Example.VmCenter.GetVm<QFramework.Example.VmFriendShipLog>();
 
             string url = "tribute/loglist";
-            string parameters = $"page={vm.page2}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"page={vm.page2}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
 
-            var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
-            if (invite.success)
+            var log = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
+            if (log.success)
             {
                 // This writes the same DataMng field as the tribute rank list, so whichever list
                 // loaded last holds the cache.
-                DataMng.mInfoFriTributeLog = invite;
-                vm.MaxPage2 = invite.data.allpage;
-                for (int i = 0; i < invite.data.list.Count; ++i)
+                DataMng.mInfoFriTributeLog = log;
+                vm.MaxPage2 = log.data.allpage;
+                for (int i = 0; i < log.data.list.Count; ++i)
                 {
                     int itemIdx = i + startCount;
-                    invite.data.list[i].mId = itemIdx;
-                    invite.data.list[i].mChecked = false;
-                    invite.data.list[i].mIsExpand = false;
-                    mItemDataList.Add(invite.data.list[i]);
+                    log.data.list[i].mId = itemIdx;
+                    log.data.list[i].mChecked = false;
+                    log.data.list[i].mIsExpand = false;
+                    mItemDataList.Add(log.data.list[i]);
                 }
             }
 
@@ -78,21 +78,21 @@ namespace SuperScrollView
             // Advanced before the request; a failed request still leaves page2 moved on.
             vm.page2++;
             string url = "tribute/loglist";
-            string parameters = $"page={vm.page2}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"page={vm.page2}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
 
-            var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
-            if (invite.success)
+            var log = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriTributeLog>(url, ExternMethod.GetJsonArgs(parameters));
+            if (log.success)
             {
-                vm.MaxPage2 = invite.data.allpage;
-                for (int i = 0; i < invite.data.list.Count; ++i)
+                vm.MaxPage2 = log.data.allpage;
+                for (int i = 0; i < log.data.list.Count; ++i)
                 {
                     // Ids continue from the current count so they stay equal to list positions.
                     int itemIdx = i + startCount;
-                    invite.data.list[i].mId = itemIdx;
-                    invite.data.list[i].mChecked = false;
-                    invite.data.list[i].mIsExpand = false;
-                    mItemDataList.Add(invite.data.list[i]);
+                    log.data.list[i].mId = itemIdx;
+                    log.data.list[i].mChecked = false;
+                    log.data.list[i].mIsExpand = false;
+                    mItemDataList.Add(log.data.list[i]);
                 }
             }
             // Reset total count
