@@ -36,20 +36,20 @@ namespace SuperScrollView
             string url = "friend/visit_log";
             // The type filter is sent with every page, so changing type calls for a refresh that
             // starts from the right page.
-            string parameters = $"type={vm.type.Value}&page={vm.page1}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"type={vm.type.Value}&page={vm.page1}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
 
-            var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriVisitLog>(url, ExternMethod.GetJsonArgs(parameters));
-            if (invite.success)
+            var log = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriVisitLog>(url, ExternMethod.GetJsonArgs(parameters));
+            if (log.success)
             {
-                vm.MaxPage1 = invite.data.allpage;
-                for (int i = 0; i < invite.data.list.Count; ++i)
+                vm.MaxPage1 = log.data.allpage;
+                for (int i = 0; i < log.data.list.Count; ++i)
                 {
                     int itemIdx = i + startCount;
-                    invite.data.list[i].mId = itemIdx;
-                    invite.data.list[i].mChecked = false;
-                    invite.data.list[i].mIsExpand = false;
-                    mItemDataList.Add(invite.data.list[i]);
+                    log.data.list[i].mId = itemIdx;
+                    log.data.list[i].mChecked = false;
+                    log.data.list[i].mIsExpand = false;
+                    mItemDataList.Add(log.data.list[i]);
                 }
             }
 
@@ -79,21 +79,21 @@ namespace SuperScrollView
             // Advanced before the request, so a failure still moves page1 forward.
             vm.page1++;
             string url = "friend/visit_log";
-            string parameters = $"type={vm.type.Value}&page={vm.page1}&pagesize={vm.size}&pnum={0}";
+            string parameters = $"type={vm.type.Value}&page={vm.page1}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(parameters);
 
-            var invite = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriVisitLog>(url, ExternMethod.GetJsonArgs(parameters));
-            if (invite.success)
+            var log = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoFriVisitLog>(url, ExternMethod.GetJsonArgs(parameters));
+            if (log.success)
             {
-                vm.MaxPage1 = invite.data.allpage;
-                for (int i = 0; i < invite.data.list.Count; ++i)
+                vm.MaxPage1 = log.data.allpage;
+                for (int i = 0; i < log.data.list.Count; ++i)
                 {
                     // Ids continue after the existing items.
                     int itemIdx = i + startCount;
-                    invite.data.list[i].mId = itemIdx;
-                    invite.data.list[i].mChecked = false;
-                    invite.data.list[i].mIsExpand = false;
-                    mItemDataList.Add(invite.data.list[i]);
+                    log.data.list[i].mId = itemIdx;
+                    log.data.list[i].mChecked = false;
+                    log.data.list[i].mIsExpand = false;
+                    mItemDataList.Add(log.data.list[i]);
                 }
             }
             // Reset total count
