@@ -29,25 +29,25 @@ namespace SuperScrollView
             int startCount = mItemDataList.Count;
 
             var vm = QFramework.Example.VmCenter.GetVm<QFramework.Example.VmDetails>();
-            string param = $"page={vm.page}&pagesize={vm.size}&pnum={0}";
+            string param = $"page={vm.page}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError("args:" + param);
             // Refresh defaults to the money endpoint for any other type, while load-more starts
             // from an empty endpoint.
-            string type = "money/get_money_detail";
+            string url = "money/get_money_detail";
             // The title is set here as well, so the view shows the right heading whichever mode
             // loads.
             switch (vm.type)
             {
                 case 3:
-                    type = "money/get_money_detail";
+                    url = "money/get_money_detail";
                     vm.TxtTitle.Value = "余额明细";
                     break;
                 case 4:
-                    type = "shop/diamond_log";
+                    url = "shop/diamond_log";
                     vm.TxtTitle.Value = "钻石明细";
                     break;
             }
-            var money = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoMoneyDetails>(type, ExternMethod.GetJsonArgs(param));
+            var money = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoMoneyDetails>(url, ExternMethod.GetJsonArgs(param));
             if (money.success)
             {
                 vm.MaxPage = money.data.allpage;
@@ -89,21 +89,21 @@ namespace SuperScrollView
             }
             // Advanced before the request, even if the request then fails.
             vm.page++;
-            string param = $"page={vm.page}&pagesize={vm.size}&pnum={0}";
+            string param = $"page={vm.page}&pagesize={vm.size}&pnum=0";
             UnityEngine.Debug.LogError(param);
-            string type = "";
+            string url = "";
             switch (vm.type)
             {
                 case 3:
-                    type = "money/get_money_detail";
+                    url = "money/get_money_detail";
                     vm.TxtTitle.Value = "余额明细";
                     break;
                 case 4:
-                    type = "shop/diamond_log";
+                    url = "shop/diamond_log";
                     vm.TxtTitle.Value = "钻石明细";
                     break;
             }
-            var money = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoMoneyDetails>(type, ExternMethod.GetJsonArgs(param));
+            var money = await QFramework.Singleton<WebUtil>.Instance.RequestPost<InfoMoneyDetails>(url, ExternMethod.GetJsonArgs(param));
             if (money.success)
             {
                 vm.MaxPage = money.data.allpage;
