@@ -33,30 +33,30 @@ namespace SuperScrollView
 
 
 			VmRankView vm = VmCenter.GetVm<VmRankView> ();
-			string skinfos = "";
+			string parameters = "";
 			string url = "index/rank";
-			// Any type other than 0 or 1 leaves skinfos empty, and the request is sent with no
+			// Any type other than 0 or 1 leaves parameters empty, and the request is sent with no
 			// paging arguments.
 			switch (vm.type.Value)
 			{
 				case 0:
 					vm.TxtUserScoreOrCash.Value = "累计金币收益";
 					// The type argument is inverted: tab 0 sends type=1 and tab 1 sends type=0.
-					skinfos = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page1, vm.size, 0,
+					parameters = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page1, vm.size, 0,
 						vm.type.Value == 0 ? 1 : 0);
-					Debug.LogError (skinfos);
+					Debug.LogError (parameters);
 					break;
 				case 1:
 					vm.TxtUserScoreOrCash.Value = "累计收益";
-					skinfos = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page2, vm.size, 0,
+					parameters = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page2, vm.size, 0,
 						vm.type.Value == 0 ? 1 : 0);
-					Debug.LogError (skinfos);
+					Debug.LogError (parameters);
 					break;
 				default:
 					break;
 			}
 
-			InfoRank data = await (Singleton<WebUtil>.Instance.RequestPost<InfoRank> (url, ExternMethod.GetJsonArgs (skinfos)));
+			InfoRank data = await (Singleton<WebUtil>.Instance.RequestPost<InfoRank> (url, ExternMethod.GetJsonArgs (parameters)));
 			if (data.success)
 			{
 				// The latest successful ranking response is shared through DataMng for other
@@ -140,27 +140,27 @@ namespace SuperScrollView
 					break;
 			}
 
-			string skinfos = "";
+			string parameters = "";
 			string url = "index/rank";
 			switch (vm.type.Value)
 			{
 				case 0:
 					vm.TxtUserScoreOrCash.Value = "累计金币收益";
-					skinfos = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page1, vm.size, 0,
+					parameters = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page1, vm.size, 0,
 						vm.type.Value == 0 ? 1 : 0);
-					Debug.LogError (skinfos);
+					Debug.LogError (parameters);
 					break;
 				case 1:
 					vm.TxtUserScoreOrCash.Value = "累计收益";
-					skinfos = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page2, vm.size, 0,
+					parameters = string.Format ("page={0}&pagesize={1}&pnum={2}&type={3}", vm.page2, vm.size, 0,
 						vm.type.Value == 0 ? 1 : 0);
-					Debug.LogError (skinfos);
+					Debug.LogError (parameters);
 					break;
 				default:
 					break;
 			}
 
-			InfoRank data = await (Singleton<WebUtil>.Instance.RequestPost<InfoRank> (url, ExternMethod.GetJsonArgs (skinfos)));
+			InfoRank data = await (Singleton<WebUtil>.Instance.RequestPost<InfoRank> (url, ExternMethod.GetJsonArgs (parameters)));
 			if (data.success)
 			{
 				switch (vm.type.Value)
