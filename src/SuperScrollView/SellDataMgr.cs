@@ -30,10 +30,10 @@ namespace SuperScrollView
 
 			VmSellView vm = VmCenter.GetVm<VmSellView> ();
 			vm.InitPageValue ();
-			string skinfos = string.Format ("page={0}&pagesize={1}&pnum={2}", vm.page, vm.size, 0);
-			Debug.LogError (skinfos);
+			string parameters = string.Format ("page={0}&pagesize={1}&pnum={2}", vm.page, vm.size, 0);
+			Debug.LogError (parameters);
 			string url = "shop/sell_log_v2";
-			SellDetail data = await (Singleton<WebUtil>.Instance.RequestPost<SellDetail> (url, ExternMethod.GetJsonArgs (skinfos)));
+			SellDetail data = await (Singleton<WebUtil>.Instance.RequestPost<SellDetail> (url, ExternMethod.GetJsonArgs (parameters)));
 			if (data.success)
 			{
 				vm.MaxPage = data.data.allpage;
@@ -80,10 +80,10 @@ namespace SuperScrollView
 				return;
 			}
 
-			string skinfos = string.Format ("page={0}&pagesize={1}&pnum={2}", vm.page, vm.size, 0);
-			Debug.LogError (skinfos);
+			string parameters = string.Format ("page={0}&pagesize={1}&pnum={2}", vm.page, vm.size, 0);
+			Debug.LogError (parameters);
 			string url = "shop/sell_log_v2";
-			SellDetail data = await (Singleton<WebUtil>.Instance.RequestPost<SellDetail> (url, ExternMethod.GetJsonArgs (skinfos)));
+			SellDetail data = await (Singleton<WebUtil>.Instance.RequestPost<SellDetail> (url, ExternMethod.GetJsonArgs (parameters)));
 			if (data.success)
 			{
 				vm.MaxPage = data.data.allpage;
