@@ -954,11 +954,11 @@ public class DiamondGetData
     public List<ItemDiamond> GetListDlg()
     {
         List<ItemDiamond> listReData = new List<ItemDiamond>();
-        foreach (var VARIABLE in list)
+        foreach (var item in list)
         {
-            if (VARIABLE.is_dlg == true)
+            if (item.is_dlg == true)
             {
-                listReData.Add(VARIABLE);
+                listReData.Add(item);
             }
         }
         return listReData;
@@ -971,11 +971,11 @@ public class DiamondGetData
     public List<ItemDiamond> GetListOut()
     {
         List<ItemDiamond> listReData = new List<ItemDiamond>();
-        foreach (var VARIABLE in list)
+        foreach (var item in list)
         {
-            if (VARIABLE.is_dlg == false)
+            if (item.is_dlg == false)
             {
-                listReData.Add(VARIABLE);
+                listReData.Add(item);
             }
         }
         return listReData;
@@ -2089,13 +2089,13 @@ public class EMS : InfoBase
         // Only the first role with role equal to 0 is used. When none exists the method returns
         // null, so callers must handle a null result.
         var listNPC = MonoSingleton<DataMng>.Instance.HomeIndex.data.npc_npc.role_list;
-        foreach (var VARIABLE in listNPC)
+        foreach (var role in listNPC)
         {
-            if (VARIABLE.role == 0)
+            if (role.role == 0)
             {
                 List<ItemPrizeArr> listPrize = new List<ItemPrizeArr>();
 
-                foreach (var item in VARIABLE.prize_arr)
+                foreach (var item in role.prize_arr)
                 {
                     // On the first roll, prizes whose reward_type is "diamond" are left out of the
                     // pool. Otherwise every prize of the role stays in.
@@ -2116,13 +2116,13 @@ public class EMS : InfoBase
                 // num is a range written as "min-max", for example "10-50". Both parts must be
                 // present, or strs[1] throws. A part that fails to parse becomes 0.
                 string[] strs = itemChoice.num.Split('-');
-                float num;
-                float.TryParse(strs[0], out num);
-                float num2;
-                float.TryParse(strs[1], out num2);
-                // For floats, Random.Range returns a value between num and num2 with both ends
+                float minNum;
+                float.TryParse(strs[0], out minNum);
+                float maxNum;
+                float.TryParse(strs[1], out maxNum);
+                // For floats, Random.Range returns a value between minNum and maxNum with both ends
                 // included. For "10-50" it gives something like 37.42.
-                ems.data.award.num = UnityEngine.Random.Range(num, num2);
+                ems.data.award.num = UnityEngine.Random.Range(minNum, maxNum);
                 // Only coin rewards keep a fractional amount. Every other type is rounded down, so
                 // 37.42 becomes 37.
                 if (ems.data.award.type != "coin")
