@@ -255,12 +255,12 @@ public class InfoHomeIndex : InfoBase{
         {
             if (item.role == role)
             {
-                var k= CLMath.RollOneByArr(item.prize_arr);
+                var prize= CLMath.RollOneByArr(item.prize_arr);
                 EMSType r = new EMSType();
-                r.type = k.reward_type;
+                r.type = prize.reward_type;
                 // num must hold a '-' or num[1] throws. A bound that fails to parse is left at 0,
                 // so "abc-5" behaves like "0-5".
-                string[] num = k.num.Split('-');
+                string[] num = prize.num.Split('-');
                 float minNum;
                 float.TryParse(num[0],out minNum);
                 float maxNum;
@@ -425,11 +425,11 @@ public class ItemUserPower
     /// </summary>
     public void Sub(float PerSec)
     {
-        var k = PerSec / reduce_power_need_sec;
-        power -= k;
+        var drain = PerSec / reduce_power_need_sec;
+        power -= drain;
         // The full drained amount goes into the timer's running total before clamping, so this
         // tally can exceed the power actually lost.
-        MonoSingleton<MyTimer>.Instance.UserPowerForSub += k;
+        MonoSingleton<MyTimer>.Instance.UserPowerForSub += drain;
         // Power never stays negative. It floors at 0 after the subtraction.
         if (power < 0)
         {
@@ -547,8 +547,8 @@ public class ItemDairy
             // instead of down; the half uses integer division. The cast to int then truncates.
             // MilkProductSec 3600 with power_consume_speed 7200 gives (360000+3600)/7200 = 50.5,
             // shown as "体力50%".
-            var k = (float)(MilkProductSec * 100 + (power_consume_speed / 2)) / (power_consume_speed);
-            return $"体力{(int)k}%";
+            var percent = (float)(MilkProductSec * 100 + (power_consume_speed / 2)) / (power_consume_speed);
+            return $"体力{(int)percent}%";
         }
     }
 }
