@@ -800,12 +800,10 @@ public class WebUtil:Singleton<WebUtil>
         // null.
         if (www.isNetworkError || www.isHttpError){
             Debug.Log(www.error);
-            string text = null;
-            return text;
+            return null;
         }
         Debug.Log(www.downloadHandler.text);
-        string temp = www.downloadHandler.text;
-        return temp;
+        return www.downloadHandler.text;
 	}
 
     /// <summary>
