@@ -20,7 +20,7 @@ public class InfoBase
         }
     }
     /// <summary>
-    /// Defaults to true; nothing shown here reads or changes it.
+    /// Defaults to true.
     /// </summary>
     public bool NeedUpdate = true;
 
