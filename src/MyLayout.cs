@@ -14,7 +14,7 @@ public class MyLayout : VerticalLayoutGroup
     {
         if (Once==0)
         {
-            ttt();
+            FitChildHeights();
         }
         else
         {
@@ -22,7 +22,7 @@ public class MyLayout : VerticalLayoutGroup
         }
     }
 
-    private void ttt()
+    private void FitChildHeights()
     {
         RectTransform[] rectTransforms = GetComponentsInChildren<RectTransform>();
         foreach (var rectTransform in rectTransforms)
