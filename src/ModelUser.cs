@@ -106,7 +106,7 @@ public class ModelUser : MonoSingleton<ModelUser>
     public async void AddDoubleTime(VmBtn btn)
     {
         InfoHomeIndex info = await Singleton<WebUtil>.Instance.
-            RequestPost<InfoHomeIndex>("index/add_double_production_time", "");
+            RequestPost<InfoHomeIndex>(WebUtil.IndexAddDoubleProductionTime, "");
         btn.SetEnable(true);
     }
 
@@ -120,7 +120,7 @@ public class ModelUser : MonoSingleton<ModelUser>
         // ExternMethod.GetJsonArgs.
         string strArg = "notice_id=" + noticeid;
         InfoBase info = await Singleton<WebUtil>.Instance.
-            RequestPost<InfoBase>("systems/read_notice", ExternMethod.GetJsonArgs(strArg));
+            RequestPost<InfoBase>(WebUtil.NoticeReaded, ExternMethod.GetJsonArgs(strArg));
         // The button is optional, so it is turned back on only when one was passed.
         if(btn != null)
         {
@@ -140,7 +140,7 @@ public class ModelUser : MonoSingleton<ModelUser>
         // Unlike the notice call, this argument is sent as plain key=value text.
         string strArg = string.Format("bg_id={0}", id);
         InfoShareLink info = await Singleton<WebUtil>.Instance.
-            RequestPost<InfoShareLink>("useraddons/my_share_link", strArg);
+            RequestPost<InfoShareLink>(WebUtil.MyShareLink, strArg);
         btn.SetEnable(true);
         if (info.success)
         {

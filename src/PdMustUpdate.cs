@@ -33,7 +33,7 @@ public class PdMustUpdate : MyProcedure
         MonoSingleton<DataMng>.Instance.mNowVersion = MonoSingleton<BridgeAndroid>.Instance.GetNowVersion();
         string param = "{\"app_system\":\"and" + MonoSingleton<DataMng>.Instance.mNowVersion + "\"}";
         Debug.Log(param);
-        DataMng.mGlobalParams = await ToolsHttp.PostRepeat<InfoInitParams>("index/initParams", param);
+        DataMng.mGlobalParams = await ToolsHttp.PostRepeat<InfoInitParams>(WebUtil.InitParams, param);
         // On failure it retries only NumMax times, then stops with no further state change.
         if (DataMng.mGlobalParams.success)
         {
