@@ -47,38 +47,38 @@ public class PdRiskSelOne : MyProcedure
     /// </summary>
     private async void GetReward()
     {
-        foreach (var VAR in MonoSingleton<DataMng>.Instance.mListItemCard)
+        foreach (var card in MonoSingleton<DataMng>.Instance.mListItemCard)
         {
             // Locks every card so no second pick comes in during the draw.
-            VAR.CanTouch = false;
+            card.CanTouch = false;
         }
 
         Debug.LogError(SerializeHelper.ToJson(ListIndex) + "=" + SerializeHelper.ToJson(ListSel));
         // Levels count from 1, so level 1 reads list[0].
         int indexLv = MonoSingleton<DataMng>.Instance.mExlporeLvCur - 1;
         List<CfgCard> mList = MonoSingleton<DataMng>.Instance.HomeIndex.data.explore_data.list[indexLv].list;
-        int probabily = 0;
+        int weightTotal = 0;
         for (int i = 0; i < mList.Count; i++)
         {
             if (!ListIndex.Contains(i))
             {
                 // lv serves as the weight; weights 3, 1, 6 give a total of 10.
-                probabily += mList[i].lv;
+                weightTotal += mList[i].lv;
             }
         }
 
         // Upper bound is exclusive, so ran is 0 to 9 for total 10; with all rows used the total is
         // 0 and ran is 0 with no pick.
-        int ran = UnityEngine.Random.Range(0, probabily);
-        int tmp = 0;
+        int ran = UnityEngine.Random.Range(0, weightTotal);
+        int weightSum = 0;
         for (int i = 0; i < mList.Count; i++)
         {
             if (!ListIndex.Contains(i))
             {
-                tmp += mList[i].lv;
+                weightSum += mList[i].lv;
                 // Row whose running sum first passes ran: ran 3 with weights 3, 1, 6 picks the
                 // second row.
-                if (ran < tmp)
+                if (ran < weightSum)
                 {
                     ListIndex.Add(i);
                     mItemSel.type = mList[i].type;
