@@ -32,8 +32,7 @@ public class ToolsHotUpdata : Singleton<ToolsHotUpdata>
     /// <returns></returns>
     public static async Task<string> LoadText(string url)
     {
-        string textUrl = url;
-        UnityWebRequest mUnityWebRequest = UnityWebRequest.Post(textUrl, "");
+        UnityWebRequest mUnityWebRequest = UnityWebRequest.Post(url, "");
         await mUnityWebRequest.SendWebRequest();
         return mUnityWebRequest.downloadHandler.text;
     }
@@ -46,7 +45,7 @@ public class ToolsHotUpdata : Singleton<ToolsHotUpdata>
     {
         UnityWebRequest mWebRequest = UnityWebRequest.Get(url);
         // await returns the same request, so both variables hold one object.
-        UnityWebRequest mWebRequest2 = await mWebRequest.SendWebRequest();
+        UnityWebRequest finishedRequest = await mWebRequest.SendWebRequest();
         if (mWebRequest.isDone)
         {
             if (mWebRequest.error != null)
@@ -56,17 +55,17 @@ public class ToolsHotUpdata : Singleton<ToolsHotUpdata>
             else
             {
                 Debug.Log("下载成功");
-                string url2 = Application.persistentDataPath;
-                Debug.Log(url2);
-                if (!Directory.Exists(url2))
+                string dataPath = Application.persistentDataPath;
+                Debug.Log(dataPath);
+                if (!Directory.Exists(dataPath))
                 {
-                    Directory.CreateDirectory(url2);
+                    Directory.CreateDirectory(dataPath);
                 }
                 
                 // Waits one frame before the synchronous unpack.
                 await new WaitForEndOfFrame();
                 // Empty ZipID unpacks straight into persistentDataPath; a failed unpack returns false.
-                return SaveZip("", url, mWebRequest2.downloadHandler.data, null);
+                return SaveZip("", url, finishedRequest.downloadHandler.data, null);
             }
         }
 
@@ -130,18 +129,18 @@ public class ToolsHotUpdata : Singleton<ToolsHotUpdata>
                     }
                     Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                     fileStream = File.Create(fileName);
-                    int num = 2048;
-                    byte[] array = new byte[num];
+                    int count = 2048;
+                    byte[] buffer = new byte[count];
                     while (true)
                     {
                         // Copies 2048 bytes at a time until Read returns 0 at the end of the
                         // entry.
-                        num = zipInputStream.Read(array, 0, array.Length);
-                        if (num <= 0)
+                        count = zipInputStream.Read(buffer, 0, buffer.Length);
+                        if (count <= 0)
                         {
                             break;
                         }
-                        fileStream.Write(array, 0, num);
+                        fileStream.Write(buffer, 0, count);
                     }
                     fileStream.Close();
                     fileStream = null;
