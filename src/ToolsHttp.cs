@@ -18,27 +18,27 @@ public class ToolsHttp
 
     public static async Task<T> PostOnce<T>(string kind,string body="") where T:InfoBase,new()
     {
-        var reuslt= await Post(kind, body);
-        return HandleMsg<T>(reuslt);
+        var result= await Post(kind, body);
+        return HandleMsg<T>(result);
     }
     public static async Task<T> PostRepeat<T>(string kind,string body="") where T:InfoBase,new()
     {
-        string reuslt="";
-        while (reuslt.IsNullOrEmpty())
+        string result="";
+        while (result.IsNullOrEmpty())
         {
-            reuslt= await Post(kind, body);
+            result= await Post(kind, body);
         }
-        return HandleMsg<T>(reuslt);
+        return HandleMsg<T>(result);
     }
 
-    private static T HandleMsg<T>(string resutlt) where T:InfoBase,new()
+    private static T HandleMsg<T>(string result) where T:InfoBase,new()
     {
         T info = new T();
-        if (resutlt.IsNotNullAndEmpty())
+        if (result.IsNotNullAndEmpty())
         {
             try
             {
-                info = JsonUtility.FromJson<T>(resutlt);
+                info = JsonUtility.FromJson<T>(result);
                 if (-201 == info.code)
                 {
                     VmCenter.GetVm<VmMySetting>().BtnLogout.DelOnBtn();
@@ -126,15 +126,15 @@ public class ToolsHttp
     {
         DateTime localTime = DateTime.Now;
 
-       DateTime unixStartTime = localTime.ToUniversalTime();//获取当前UTC时间
-       return (unixStartTime.Ticks-621355968000000000)/10000000;
+       DateTime utcTime = localTime.ToUniversalTime();//获取当前UTC时间
+       return (utcTime.Ticks-621355968000000000)/10000000;
       
     }
     
     private static string GetSignature(in Dictionary<string, string> dic,string body="")
     {
-        var mapTest = new Dictionary<string, string>();
-        mapTest.AddRange(dic);
+        var allParams = new Dictionary<string, string>();
+        allParams.AddRange(dic);
         if (body.IsNotNullAndEmpty())
         {
             var strings = body.Split('&');
@@ -143,17 +143,17 @@ public class ToolsHttp
                 var array = str.Split('=');
                 if (array.Length==2)
                 {
-                    mapTest.Add(array[0],array[1]);
+                    allParams.Add(array[0],array[1]);
                 }
             }
         }
-        List<KeyValuePair<string, string>> myList = new List<KeyValuePair<string, string>>(mapTest);
-        myList.Sort((s1, s2) =>
+        List<KeyValuePair<string, string>> sortedParams = new List<KeyValuePair<string, string>>(allParams);
+        sortedParams.Sort((s1, s2) =>
         {
             return s1.Key.CompareTo(s2.Key);
         });
         var sb = new StringBuilder();
-        foreach (var kv in myList)//转换成 a=1&b=2
+        foreach (var kv in sortedParams)//转换成 a=1&b=2
         {
             sb.Append(kv.Key + "=" + kv.Value + "&");
         }
@@ -189,15 +189,15 @@ public class ToolsHttp
     public static string RijndaelDecrypt(string pString, string pKey)
     {
         byte[] keys = System.Text.Encoding.UTF8.GetBytes(pKey);
-        byte[] toEncryptArray = System.Convert.FromBase64String(pString);
+        byte[] encryptedBytes = System.Convert.FromBase64String(pString);
 
-        System.Security.Cryptography.SymmetricAlgorithm rDel = new System.Security.Cryptography.RijndaelManaged();
-        rDel.Key = keys;
-        rDel.Mode = System.Security.Cryptography.CipherMode.ECB;
-        rDel.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+        System.Security.Cryptography.SymmetricAlgorithm rijndael = new System.Security.Cryptography.RijndaelManaged();
+        rijndael.Key = keys;
+        rijndael.Mode = System.Security.Cryptography.CipherMode.ECB;
+        rijndael.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
 
-        System.Security.Cryptography.ICryptoTransform cTransform = rDel.CreateDecryptor();
-        byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+        System.Security.Cryptography.ICryptoTransform decryptor = rijndael.CreateDecryptor();
+        byte[] resultArray = decryptor.TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length);
 
         return System.Text.Encoding.UTF8.GetString(resultArray);
     }
