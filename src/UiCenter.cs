@@ -293,14 +293,12 @@ public class UiCenter : Singleton<UiCenter>
     
     public async void GetTakeOutData(Button btn=null)
     {
-        int id = DataMng.NPC.id;
-        ParamTiny param = new ParamTiny() {role_id = id};
+        ParamTiny param = new ParamTiny() {role_id = DataMng.NPC.id};
         TakeOut info = await WebUtil.ReqPost<TakeOut>("role/open_take_away",param.ToJson());
         if (btn != null) btn.interactable = true;
         if (info.code == 1)
         {
             DataMng.mTakeOut = info;
-            string num = DataMng.mTakeOut.data.award.num.ToString();
             switch (DataMng.mTakeOut.data.award.type)
             {
                 case "coin": 
@@ -357,7 +355,7 @@ public class UiCenter : Singleton<UiCenter>
 
     public async void GetRankData()
     {
-        string jsonArgs = $"limit={99}";
+        string jsonArgs = "limit=99";
         InfoRank rank = await WebUtil.ReqPost<InfoRank>("index/rank", ExternMethod.GetJsonArgs(jsonArgs));
         if (rank.code == 1)
         {
@@ -777,8 +775,7 @@ public class UiCenter : Singleton<UiCenter>
         DataMng.mUserData.NumNpc[2]--;
         float num = DataMng.Instance.HomeIndex.GetNpcReward(2).num;
         VmCenter.GetVm<VmMillionaireGet>().ShowMillionaireGet(num, "diamond");
-        int id = DataMng.NPC.id;
-        ParamTiny param = new ParamTiny() {role_id = id, ads_id = ads_id};
+        ParamTiny param = new ParamTiny() {role_id = DataMng.NPC.id, ads_id = ads_id};
         InfoTiny info = await WebUtil.ReqPost<InfoTiny>("report/get_rich_reward", param.ToJson());
         btn.SetEnable(true);
         if (info.success)
@@ -799,8 +796,7 @@ public class UiCenter : Singleton<UiCenter>
         float num = DataMng.Instance.HomeIndex.GetNpcReward(1).num;
         VmCenter.GetVm<VmTakeoutGet>().ShowTakeoutGet(num, "");
         Debug.LogError("GetFuHao");
-        int id = DataMng.NPC.id;
-        ParamTiny param = new ParamTiny() {role_id = id, ads_id = ads_id};
+        ParamTiny param = new ParamTiny() {role_id = DataMng.NPC.id, ads_id = ads_id};
         InfoTiny info = await WebUtil.ReqPost<InfoTiny>("report/get_waimai_reward", param.ToJson());
         btn.SetEnable(true);
         if (info.success)
@@ -815,8 +811,7 @@ public class UiCenter : Singleton<UiCenter>
     public async void GetForRewardData(int roleId, string ads_id, IBtn btn)
     {
         Debug.LogError("GetForRewardData");
-        int id = DataMng.NPC.id;
-        ParamTiny param = new ParamTiny() {role_id = id, ads_id = ads_id};
+        ParamTiny param = new ParamTiny() {role_id = DataMng.NPC.id, ads_id = ads_id};
         GetForReward info = await WebUtil.ReqPost<GetForReward>("booth/get_reward", param.ToJson());
         btn.SetEnable(true);
         if (btn.IsNotNull()) btn.SetEnable(true);
@@ -897,9 +892,8 @@ public class UiCenter : Singleton<UiCenter>
     /// </summary>
     public void GetEMSData(int index, IBtn btn,bool first,CallBack callback=null)
     {
-        int id = DataMng.NPC.id;
         ParamTiny param = new ParamTiny();
-        param.role_id = id;
+        param.role_id = DataMng.NPC.id;
         btn.SetEnable(true);
         // The box result comes from local EMS data; no request is made. index 1 to 3 selects which
         // slot is revealed, and any other value only refreshes the view.
