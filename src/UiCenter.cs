@@ -1599,8 +1599,8 @@ public class UiCenter : Singleton<UiCenter>
             }
             // The balance clause is added only when some money was moved, for example ", 12 ..."
             // when all_money is 12.
-            string jsonAppned = info.data.all_money > 0? $"，{info.data.all_money}已转入余额。" :"";
-            Instance.ShowToast($"累计收取{info.data.add_tribute}{jsonAppned}");
+            string balanceNote = info.data.all_money > 0? $"，{info.data.all_money}已转入余额。" :"";
+            Instance.ShowToast($"累计收取{info.data.add_tribute}{balanceNote}");
             btn.SetEnable(true);
         }
         else btn.SetEnable(true);
@@ -1649,23 +1649,23 @@ public class UiCenter : Singleton<UiCenter>
         // Rebuilds four closed cards at step 0 and clears the earlier selections before each draw.
         for (int i = 0; i < 4; i++)
         {
-            ItemExlpore d = new ItemExlpore();
-            d.index = i;
-            d.is_open = 0;
-            d.Step = 0;
-            DataMng.Instance.mListItemCard.Add(d);
+            ItemExlpore card = new ItemExlpore();
+            card.index = i;
+            card.is_open = 0;
+            card.Step = 0;
+            DataMng.Instance.mListItemCard.Add(card);
         }
-        foreach (var t in vm.mList.Value)
+        foreach (var cardVm in vm.mList.Value)
         {
-            t.GoCoinIcon.Value = true;
-            t.GoBombIcon.Value = true;
-            t.GoDiamondIcon.Value = true;
-            t.GoProsperityIcon.Value = true;
-            t.GoBomb.Value = false;
-            t.GoCoin.Value = true;
-            t.GoDiamond.Value = true;
-            t.GoProsperity.Value = true;
-            t.GoBg.Value = true;
+            cardVm.GoCoinIcon.Value = true;
+            cardVm.GoBombIcon.Value = true;
+            cardVm.GoDiamondIcon.Value = true;
+            cardVm.GoProsperityIcon.Value = true;
+            cardVm.GoBomb.Value = false;
+            cardVm.GoCoin.Value = true;
+            cardVm.GoDiamond.Value = true;
+            cardVm.GoProsperity.Value = true;
+            cardVm.GoBg.Value = true;
         }
         vm.mList.SetListItem<ItemExlpore,VmItemExporeCard>(DataMng.Instance.mListItemCard);
         vm.UpdateVm();
@@ -1794,32 +1794,32 @@ public class UiCenter : Singleton<UiCenter>
     public async void ReqBoothUpStar(DataBooth data, VmBtn btn)
     {
         ParamTiny param = new ParamTiny();
-        int lvi = data.level;
-        param.level = lvi + 1;
+        int lvCur = data.level;
+        param.level = lvCur + 1;
         param.booth_id = data.id;
         //升级时更新到receive_income_time上
         DataMng.Instance.ListBooth = DataMng.Instance.mUserInfo.boothList;
-        string jsonAppend = "";
+        string boothString = "";
         // Sends the state of all six booths as "id:level:status|" entries. For example, booth 3 at
         // level 2 with status on gives "3:2:1". The list must hold at least six booths. The booth
         // being upgraded is sent at its current level; the requested level travels separately in
         // param.level.
         for (int i = 0; i < 6; i++)
         {
-            int cIndex = DataMng.Instance.ListBooth[i].id;
-            if (cIndex == data.id)
+            int boothId = DataMng.Instance.ListBooth[i].id;
+            if (boothId == data.id)
             {
-                DataMng.Instance.ListBooth[i].level = lvi;
+                DataMng.Instance.ListBooth[i].level = lvCur;
             }
-            int temLevel = DataMng.Instance.ListBooth[i].level;
+            int boothLevel = DataMng.Instance.ListBooth[i].level;
             int status = DataMng.Instance.ListBooth[i].status ? 1 : 0;
-            jsonAppend += $"{cIndex}:{temLevel}:{status}|";
+            boothString += $"{boothId}:{boothLevel}:{status}|";
         }
 
         // Drops the trailing '|'. The loop always runs six times, so the string is never empty
         // here.
-        jsonAppend = jsonAppend.Remove(jsonAppend.Length-1);
-        param.other_booth = jsonAppend;
+        boothString = boothString.Remove(boothString.Length-1);
+        param.other_booth = boothString;
         param.coin = DataMng.mUserData.Coin;
         param.prosperity = DataMng.mUserData.Prosperity;
         InfoTiny info = await WebUtil.Instance.RequestPost<InfoTiny>("booth/upgrade_booth", param.ToJson());
@@ -1844,19 +1844,19 @@ public class UiCenter : Singleton<UiCenter>
         ParamTiny param = new ParamTiny();
         //升级时更新到receive_income_time上
         DataMng.Instance.ListBooth = DataMng.Instance.mUserInfo.boothList;
-        string jsonAppend = "";
+        string boothString = "";
         // Same six-booth "id:level:status" string as the upgrade request, but without changing any
         // level. It only syncs the current state, and the result is not read.
         for (int i = 0; i < 6; i++)
         {
-            int cIndex  = DataMng.Instance.ListBooth[i].id;
-            int temLevel = DataMng.Instance.ListBooth[i].level;
+            int boothId  = DataMng.Instance.ListBooth[i].id;
+            int boothLevel = DataMng.Instance.ListBooth[i].level;
             int status = DataMng.Instance.ListBooth[i].status ? 1 : 0;
-            jsonAppend += $"{cIndex}:{temLevel}:{status}|";
+            boothString += $"{boothId}:{boothLevel}:{status}|";
         }
 
-        jsonAppend = jsonAppend.Remove(jsonAppend.Length-1);
-        param.other_booth = jsonAppend;
+        boothString = boothString.Remove(boothString.Length-1);
+        param.other_booth = boothString;
         param.coin = DataMng.mUserData.Coin;
         param.prosperity = DataMng.mUserData.Prosperity;
         await WebUtil.Instance.RequestPost<InfoTiny>("booth/upgrade_booth", param.ToJson());
