@@ -676,9 +676,8 @@ public class WebCenter : Singleton<WebCenter>
     /// </summary>
     async public static void ReqMillionaire()
     {
-        int roleId = DataMng.NPC.id;
         ParamTiny param = new ParamTiny();
-        param.role_id = roleId;
+        param.role_id = DataMng.NPC.id;
         Millionaire millionaire = await WebUtil.Instance.RequestPost<Millionaire>("role/rich", param.ToJson());
         if (millionaire.code == 1)
         {
@@ -1000,17 +999,17 @@ public class WebCenter : Singleton<WebCenter>
                 vm.UpdateDoneVm();
                 if (DataMng.Instance.HomeIndex.data.is_show_visit == 0)
                 {
-                    VmFriendship vm2 = VmCenter.GetVm<VmFriendship>();
-                    vm2.BtnUpChanel.Interactable.Value = false;
-                    vm2.IsCanClick.Value = false;
-                    vm2.TxtChannelState.Value = $"申请中";
+                    VmFriendship friendshipVm = VmCenter.GetVm<VmFriendship>();
+                    friendshipVm.BtnUpChanel.Interactable.Value = false;
+                    friendshipVm.IsCanClick.Value = false;
+                    friendshipVm.TxtChannelState.Value = $"申请中";
                 }
                 else
                 {
-                    VmFriendship2 vm2 = VmCenter.GetVm<VmFriendship2>();
-                    vm2.BtnUpChanel.Interactable.Value = false;
-                    vm2.IsCanClick.Value = false;
-                    vm2.TxtChannelState.Value = $"申请中";
+                    VmFriendship2 friendshipVm = VmCenter.GetVm<VmFriendship2>();
+                    friendshipVm.BtnUpChanel.Interactable.Value = false;
+                    friendshipVm.IsCanClick.Value = false;
+                    friendshipVm.TxtChannelState.Value = $"申请中";
                 }
                 break;
             default:
@@ -1140,10 +1139,10 @@ public class WebCenter : Singleton<WebCenter>
                     vm.UserName.Value = msg.data.friend_data.user_nickname;
                     break;
                 case 2:
-                    VmDiamondGive vm2 = VmCenter.GetVm<VmDiamondGive>();
-                    vm2.IsShowInfo.Value = true;
-                    vm2.HeadUrl.Value = msg.data.friend_data.head_img;
-                    vm2.UserName.Value = msg.data.friend_data.user_nickname;
+                    VmDiamondGive diamondGiveVm = VmCenter.GetVm<VmDiamondGive>();
+                    diamondGiveVm.IsShowInfo.Value = true;
+                    diamondGiveVm.HeadUrl.Value = msg.data.friend_data.head_img;
+                    diamondGiveVm.UserName.Value = msg.data.friend_data.user_nickname;
                     break;
             }
         }
