@@ -19,11 +19,11 @@ public class VmItemShopFriend : VmBase
             Debug.Log("Click");
             // mItem is the item given to SetItem, so SetItem must run before the button can be
             // clicked.
-            ModeItemShop vibi = mItem as ModeItemShop;
-            if (vibi.price <= MonoSingleton<DataMng>.Instance.FriCoin)
+            ModeItemShop item = mItem as ModeItemShop;
+            if (item.price <= MonoSingleton<DataMng>.Instance.FriCoin)
             {
                 // The exchange pop-up takes the item itself; coins are not deducted here.
-                VmCenter.GetVm<VmShopBuy>().ShowExchangeCoin(vibi);
+                VmCenter.GetVm<VmShopBuy>().ShowExchangeCoin(item);
             }
             else
             {

@@ -15,10 +15,10 @@ public class VmItemStand : VmBase
     public override void SetItem(ItemBase val)
     {
         base.SetItem(val);
-        ItemStand vibi = val as ItemStand;
-        TxtPrice.Value = vibi.Cost.ToString();
+        ItemStand item = val as ItemStand;
+        TxtPrice.Value = item.Cost.ToString();
         // The build marker shows for a stand of level zero only.
-        if(vibi.Lv == 0)
+        if(item.Lv == 0)
         {
             ShowBuild.Value = true;
         }
