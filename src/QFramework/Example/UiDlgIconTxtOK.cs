@@ -125,17 +125,17 @@ namespace QFramework.Example
         public void ShowUi()
         {
             BlackBg.Push<UiDlgTipGetFriCoin>();
-            float num = DataMng.mFriIndex.data.give_fcoin_configure.free;
+            float amount = DataMng.mFriIndex.data.give_fcoin_configure.free;
             switch (type)
             {
                 case 2:
-                    num = DataMng.mFriIndex.data.give_fcoin_configure.lower_ads;
+                    amount = DataMng.mFriIndex.data.give_fcoin_configure.lower_ads;
                     break;
                 case 3:
-                    num = DataMng.mFriIndex.data.give_fcoin_configure.high_ads;
+                    amount = DataMng.mFriIndex.data.give_fcoin_configure.high_ads;
                     break;
             }
-            TxtTips.Value = string.Format("获得{0}友谊金币", num);
+            TxtTips.Value = string.Format("获得{0}友谊金币", amount);
             // The amount is captured when the dialog is shown, so later config changes do not
             // alter this reward.
             BtnGet.DelOnBtn = () =>
@@ -143,8 +143,8 @@ namespace QFramework.Example
                 BlackBg.Pop();
                 // Credits both the total and today's tally by the same amount, then restarts the
                 // visit countdown.
-                MonoSingleton<DataMng>.Instance.FriCoin += num;
-                MonoSingleton<DataMng>.Instance.TodayCoin += num;
+                MonoSingleton<DataMng>.Instance.FriCoin += amount;
+                MonoSingleton<DataMng>.Instance.TodayCoin += amount;
                 VmCenter.GetVm<VmFriVIsitInfo>().SetCountDown();
                 AdsMgr.Instance.ShowMustClose(10);
             };
