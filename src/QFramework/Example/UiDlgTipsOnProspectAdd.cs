@@ -35,7 +35,7 @@ namespace QFramework.Example
             List<int> list = DataMng.mGlobalParams.data.LisTipsLuckDraw;
             // Prosperity modulo the first step, e.g. 2350 % 1000 = 350; list[0] must be nonzero
             // and the list non-empty.
-            int num = (int)(DataMng.mUserData.Prosperity % list[0]);
+            int remainder = (int)(DataMng.mUserData.Prosperity % list[0]);
             // Clamps the saved index to the last list entry so the loop below stays in range.
             if (list.Count <= MonoSingleton<DataMng>.Instance.mUserInfo.IndexTipsLuckDraw)
             {
@@ -47,11 +47,11 @@ namespace QFramework.Example
             // remainder reaches.
             for (int i = 0; i <= MonoSingleton<DataMng>.Instance.mUserInfo.IndexTipsLuckDraw; i++)
             {
-                if (num >= list[i])
+                if (remainder >= list[i])
                 {
                     BlackBg.Push<UiDlgTipsOnProspectAdd>();
                     // Shows the next multiple of list[0]: 2350 - 350 + 1000 = 3350.
-                    TxtTips.Value = string.Format("繁荣度到达<color=#ff0000FF>{0}</color>\n", DataMng.mUserData.Prosperity - num + list[0]) + "可获得一种小吃";
+                    TxtTips.Value = string.Format("繁荣度到达<color=#ff0000FF>{0}</color>\n", DataMng.mUserData.Prosperity - remainder + list[0]) + "可获得一种小吃";
                     if (0 == i)
                     {
                         break;
