@@ -23,11 +23,11 @@ namespace QFramework.Example
 		public VmString TxtTip = new VmString();
 
 		public Action<string> mEndEdit;
-		string tempId = "";
+		string queriedId = "";
 		/// <summary>
 		/// Digits only, with at least one digit; an empty string fails.
 		/// </summary>
-		Regex r = new Regex(@"^\d+$");
+		Regex idCheck = new Regex(@"^\d+$");
 
 		public VmFriCoinGive(){
 			BtnClose.DelOnBtn = () => {
@@ -55,7 +55,7 @@ namespace QFramework.Example
 
 				// Digits, with decimals allowed here; whole numbers are enforced by the
 				// decimal-point check below.
-				Regex regex = new Regex(@"^[\d]+(\.\d+)?$");
+				Regex amountCheck = new Regex(@"^[\d]+(\.\d+)?$");
 
 				if(StringExtention.IsNullOrEmpty(TxtInputNum.Value))
 				{
@@ -63,7 +63,7 @@ namespace QFramework.Example
 					BtnOK.Interactable.Value = true;
 					return;
 				}
-				if(!regex.Match(TxtInputNum.Value).Success)
+				if(!amountCheck.Match(TxtInputNum.Value).Success)
 				{
 					UiCenter.Instance.ShowToast("数量格式错误，请重新输入");
 					BtnOK.Interactable.Value = true;
@@ -86,11 +86,11 @@ namespace QFramework.Example
 					return;
 				// Re-entering the last looked-up ID only shows the existing info again, with no
 				// new query, once that lookup found a user.
-				if(value == tempId && !StringExtention.IsNullOrEmpty(UserName.Value)) {
+				if(value == queriedId && !StringExtention.IsNullOrEmpty(UserName.Value)) {
 					IsShowInfo.Value = true;
 					return;
 				}
-				if(!r.Match(TxtInputId.Value).Success)
+				if(!idCheck.Match(TxtInputId.Value).Success)
 				{
 					UiCenter.Instance.ShowToast("ID格式错误，请重新输入");
 					BtnOK.Interactable.Value = true;
@@ -101,7 +101,7 @@ namespace QFramework.Example
 				HeadUrl.Value = "";
 				UserName.Value = "";
 				IsShowInfo.Value = false;
-				tempId = value;
+				queriedId = value;
 				Debug.Log("Input ID: " + value);
 				WebCenter.Instance.ReqFriVisitQuery(value, 1);
 			};
@@ -117,7 +117,7 @@ namespace QFramework.Example
 		}
 
 		/// <summary>
-		/// Hiding the info without clearing tempId means re-entering the same ID shows the old
+		/// Hiding the info without clearing queriedId means re-entering the same ID shows the old
 		/// details again with no new query.
 		/// </summary>
 		public void ResetInput(){
