@@ -192,10 +192,10 @@ namespace QFramework.Example
 					break;
 				case 3:
 					ui.Txt01.text="好友";
-					string ss = TxtTip.Value;
+					string date = TxtTip.Value;
 					// TxtTip must hold at least 8 characters in the form yyyyMMdd, for example
 					// "20240105" becomes "2024/01/05"; anything shorter makes Substring throw.
-					ui.Txt02.text =ss.Substring(0,4)+"/"+ss.Substring(4,2)+"/"+ss.Substring(6,2);;
+					ui.Txt02.text =date.Substring(0,4)+"/"+date.Substring(4,2)+"/"+date.Substring(6,2);
 					ui.TxtDate.color=new Color32(175,175,175,255);
 					ui.TxtFri.color =new Color32(74,121,161,255);
 					break;
