@@ -159,7 +159,7 @@ namespace QFramework.Example
 		{
             BtnClose.DelOnBtn = () =>
             {
-                UIKit.ClosePanel<UiFriCoinLog>(); ;
+                UIKit.ClosePanel<UiFriCoinLog>();
             };
             TogIncome.DelOnTog = (bool IsOn) =>
             {
