@@ -61,9 +61,9 @@ namespace QFramework.Example
         
         public CallBack callCountDown;//倒计时回调
         
-         private CallBack callBack;
+         private CallBack visitCall;
          
-         private CallBack contractBack;
+         private CallBack contactCall;
          
          private ItemFriVisit MyItem;
          
@@ -77,12 +77,12 @@ namespace QFramework.Example
             
             BtnContact.DelOnBtn = () =>
             {
-                contractBack?.Invoke();
+                contactCall?.Invoke();
             };
             
             BtnVisit.DelOnBtn = () =>
             {
-                callBack?.Invoke();
+                visitCall?.Invoke();
             };
             
             // Runs once per timer tick. When the count reaches zero it resets StartCountDown and
@@ -116,7 +116,7 @@ namespace QFramework.Example
             // ends.
             MyItem = fri;
             
-            contractBack = () =>
+            contactCall = () =>
             {
                 Debug.Log("去联系");
                 BlackBg.Push<UiInviterInfo>(UILevel.PopUI, null, UILevel.PopUI); 
@@ -135,7 +135,7 @@ namespace QFramework.Example
             TxtPeople.Value = $"<size=60>{fri.lastid_num}</size> <size=36>人</size>";
             
             // While a cooldown is running, the profile text is refreshed but the button stays
-            // disabled and callBack is left unchanged.
+            // disabled and visitCall is left unchanged.
             if (TimeCountDown > 0)
             {
                 StartCountDown.Value = TimeCountDown;
@@ -182,7 +182,7 @@ namespace QFramework.Example
                 TxtBtn.Value = "已拜访";
                 
                 //已完成拜访
-                callBack = () =>
+                visitCall = () =>
                 {
                     UiCenter.Instance.ShowToast("已拜访完成，去拜访其他好友吧！");
                 };
@@ -193,7 +193,7 @@ namespace QFramework.Example
             // above.
             if (DataMng.mFriIndex.data.free_watch_num > 0)
             {
-                callBack = () =>
+                visitCall = () =>
                 {
                     Debug.Log("用啤酒拜访");
                     WebCenter.Instance.ReqFriGoVisit(MyItem,BtnVisit); 
@@ -201,7 +201,7 @@ namespace QFramework.Example
             }
             else
             {
-                callBack = () =>
+                visitCall = () =>
                 {
                     Debug.Log("去拜访");
                     AdsMgr.Instance.PlayAdsReward(BtnVisit, fri.friend_id, id =>
@@ -210,10 +210,10 @@ namespace QFramework.Example
                             
                             // After the ad reward, this friend's local visit_num is decremented
                             // and the friendship list is refreshed before the ads request is sent.
-                            var v = DataMng.mFriIndex.data.friend_list.Find(s=>s.friend_id.Equals(fri.friend_id));
-                            if (v != null)
+                            var entry = DataMng.mFriIndex.data.friend_list.Find(s=>s.friend_id.Equals(fri.friend_id));
+                            if (entry != null)
                             {
-                                v.visit_num--;
+                                entry.visit_num--;
                                 VmCenter.GetVm<VmFriendship2>().UpdateFriVisitVm(DataMng.mFriIndex);
                             
                             }
