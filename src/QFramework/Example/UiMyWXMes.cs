@@ -43,9 +43,8 @@ namespace QFramework.Example
         public void InitVm()
         {
             //如果用户姓名不为空，显示实名，否则显示微信账户的姓名
-            var temp = MonoSingleton<ModelUser>.Instance.UserRealname.IsNotNullAndEmpty() ? MonoSingleton<ModelUser>.Instance.UserRealname
+            TxtName.Value = MonoSingleton<ModelUser>.Instance.UserRealname.IsNotNullAndEmpty() ? MonoSingleton<ModelUser>.Instance.UserRealname
                : DataMng.mInfoGetMoney.data.user_weixin_account.name;
-            TxtName.Value = temp;
             TxtIDNum.Value = DataMng.mInfoGetMoney.data.user_weixin_account.idcard_no;
             // When is_edit is false, the inputs are locked and the save button is hidden, so the
             // values can only be viewed.
@@ -80,7 +79,7 @@ namespace QFramework.Example
             BsMyWXMes.Bind(BtnSave).For(v => v.onClick).To(vm => vm.BtnSave.OnBtn);
             // Hides the whole button object, not just its interactable state, when editing is not
             // allowed.
-            BsMyWXMes.Bind(BtnSave.gameObject).For(v => v.activeSelf).To(vm => vm.IsCanSave.Value); ;
+            BsMyWXMes.Bind(BtnSave.gameObject).For(v => v.activeSelf).To(vm => vm.IsCanSave.Value);
             
             //执行绑定
             BsMyWXMes.Build();	    
