@@ -98,10 +98,10 @@ namespace QFramework.Example
                 {
                     return;
                 }
-                var temp = MonoSingleton<ShopMng>.Instance.mShops[0].TranPricePos.position;
+                var pricePos = MonoSingleton<ShopMng>.Instance.mShops[0].TranPricePos.position;
                 // Converts the world position to screen space, then into the local space of the UI
                 // root background, so the button lines up with the shop.
-                var p = Camera.main.WorldToScreenPoint(temp);
+                var p = Camera.main.WorldToScreenPoint(pricePos);
 				Vector2 localPoint;
 				RectTransformUtility.ScreenPointToLocalPointInRectangle(UIRoot.Instance.Bg,
 					p,
@@ -128,8 +128,8 @@ namespace QFramework.Example
 					return;
 				}
 
-				var temp = MonoSingleton<ShopMng>.Instance.mShops[1].TranPricePos.position;
-				var p = Camera.main.WorldToScreenPoint(temp);
+				var pricePos = MonoSingleton<ShopMng>.Instance.mShops[1].TranPricePos.position;
+				var p = Camera.main.WorldToScreenPoint(pricePos);
 				Vector2 localPoint;
 				RectTransformUtility.ScreenPointToLocalPointInRectangle(UIRoot.Instance.Bg,
 					p,
@@ -163,14 +163,14 @@ namespace QFramework.Example
 
 				// Works in world space, so the panel must share the main game panel's canvas scale
 				// for the offsets to line up.
-				var Temp = UIKit.GetPanel<UiNewGameMain>().BtnConsume.transform.position;
-				var ssize = UIKit.GetPanel<UiNewGameMain>().BtnConsume.GetComponent<RectTransform>().sizeDelta;
-				BtnCoin.transform.position = Temp;
+				var consumePos = UIKit.GetPanel<UiNewGameMain>().BtnConsume.transform.position;
+				var consumeSize = UIKit.GetPanel<UiNewGameMain>().BtnConsume.GetComponent<RectTransform>().sizeDelta;
+				BtnCoin.transform.position = consumePos;
 				// Offset grows with the button size: a 200 by 100 button moves the hand 0.8 right
 				// and 0.2 down.
-				Temp.x += 4f * ssize.x / 1000;
-				Temp.y -= 2f * ssize.y / 1000;
-				Hand.transform.position = Temp;
+				consumePos.x += 4f * consumeSize.x / 1000;
+				consumePos.y -= 2f * consumeSize.y / 1000;
+				Hand.transform.position = consumePos;
 			}
 		}
 
