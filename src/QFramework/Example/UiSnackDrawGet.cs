@@ -51,7 +51,7 @@ namespace QFramework.Example
 			// decides whether it appears.
 			bindingSet.Bind(BtnClose.gameObject).For(v => v.activeSelf).To(vm => vm.ShowBtnClose.Value);
 
-			bindingSet.Bind(TxtTitle).For(v=>v.text).For(v=>v.text).To(vm=>vm.TxtTitle.Value);
+			bindingSet.Bind(TxtTitle).For(v=>v.text).To(vm=>vm.TxtTitle.Value);
 			
 			bindingSet.Build();
 		}
