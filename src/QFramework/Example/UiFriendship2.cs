@@ -144,7 +144,7 @@ namespace QFramework.Example
              bindingSet.Bind(BtnFriListAdd.transform.parent.gameObject).For(v => v.activeSelf).To(vm => vm.IsShowListFriAdd.Value); 
              bindingSet.Bind(BtnAddFri).For(v => v.onClick).To(vm => vm.BtnAddFri.OnBtn); 
              bindingSet.Bind(BtnAddFri.gameObject).For(v => v.activeSelf).To(vm => vm.IsShowFriAdd.Value); 
-             bindingSet.Bind(BtnVisitHelp).For(v => v.onClick).To((Vm)=>(Vm).BtnVisitHelp.OnBtn); 
+             bindingSet.Bind(BtnVisitHelp).For(v => v.onClick).To(vm => vm.BtnVisitHelp.OnBtn); 
              bindingSet.Bind(BtnInviteVisit).For(v => v.onClick).To(vm => vm.BtnInviteVisit.OnBtn); 
              bindingSet.Bind(TxtVisitTip).For(v => v.text).To(vm => vm.TxtVisitTip.Value); 
              bindingSet.Bind(TxtTodayPointAdd).For(v => v.text).To(vm => vm.TxtTodayPointAdd.Value); 
