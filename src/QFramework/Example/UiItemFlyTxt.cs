@@ -41,7 +41,7 @@ namespace QFramework.Example
 		/// When the animation completes, the text tween is stopped, the text goes back to its start
 		/// and the object is restored.
 		/// </summary>
-		void OnAnimationEventHandler(string type, EventObject obj)
+		void OnAnimationEventHandler(string type, EventObject eventObject)
 		{
 			mText.transform.DOKill();
 			mText.transform.localPosition = Pos;
