@@ -212,12 +212,12 @@ namespace QFramework.Example
         /// </summary>
         public void mDelUpdataTips()
         {
-            var it = this.mItem as ItemProsperous;
+            var item = this.mItem as ItemProsperous;
             // Uses <= so the last tick shows 0 remaining; e.g. with space_time 60 the 61st tick
             // (value 61) takes the else branch.
-            if (DataMng.mUserData.TimeProsperous <= it.space_time)
+            if (DataMng.mUserData.TimeProsperous <= item.space_time)
             {
-                TxtCD.Value = CLMath.GetSpanTime((it.space_time - DataMng.mUserData.TimeProsperous));
+                TxtCD.Value = CLMath.GetSpanTime((item.space_time - DataMng.mUserData.TimeProsperous));
                 DataMng.mUserData.TimeProsperous += 1;
             }
             else
@@ -226,7 +226,7 @@ namespace QFramework.Example
                 DataMng.Instance.SetLocalVal(DataMng.UserID + "IsShowRedPoint", "1");
                 MyTimer.Value = 0;
                 // SetItem sees TimeProsperous >= space_time and switches the row to the Get state.
-                SetItem(it);
+                SetItem(item);
             }
         }
     }
