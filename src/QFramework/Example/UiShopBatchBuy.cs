@@ -63,8 +63,8 @@ namespace QFramework.Example
 			bsShopBatchBuy.Bind(TxtTardeTip).For(v => v.text).To(vm =>vm.TxtStapleTip.Value);
 			bsShopBatchBuy.Bind(TxtDiaNum).For(v => v.text).To(vm =>vm.TxtNum.Value);
 			
-			bsShopBatchBuy.Bind(BtnAdd).For(v => v.onClick).To(v => v.BtnAdd.OnBtn);
-			bsShopBatchBuy.Bind(BtnMinus).For(v => v.onClick).To(v => v.BtnMinus.OnBtn);
+			bsShopBatchBuy.Bind(BtnAdd).For(v => v.onClick).To(vm => vm.BtnAdd.OnBtn);
+			bsShopBatchBuy.Bind(BtnMinus).For(v => v.onClick).To(vm => vm.BtnMinus.OnBtn);
 			// Bindings take effect only after Build; any Bind added after this line is not
 			// applied.
 			bsShopBatchBuy.Build();
