@@ -62,8 +62,8 @@ namespace QFramework.Example
             // throws here.
             if (StringExtention.IsNotNullAndEmpty(item.next_price_space))
             {
-                var nextPriceId =  item.next_price_space.Split('-');        
-                TxtTips.Value = $"{item.need_num}个{item.level}级合成1个{item.level + 1}级（可售{DataMng.Instance.Coin2Str(long.Parse(nextPriceId[1]))}钻石）\n失败将损失{item.loss_num}个{item.level}级(成功率{item.show_probability}%)";
+                var nextPriceRange =  item.next_price_space.Split('-');        
+                TxtTips.Value = $"{item.need_num}个{item.level}级合成1个{item.level + 1}级（可售{DataMng.Instance.Coin2Str(long.Parse(nextPriceRange[1]))}钻石）\n失败将损失{item.loss_num}个{item.level}级(成功率{item.show_probability}%)";
             }
 
             // Button visibility and its handler are tied to the same flag. The handler is assigned
