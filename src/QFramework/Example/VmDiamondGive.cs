@@ -23,12 +23,12 @@ namespace QFramework.Example
         public VmString TxtCoinNum = new VmString();
         public VmString TxtTip = new VmString();
         
-        string tempId = "";
+        string queriedId = "";
         /// <summary>
         /// Digits only, one or more; used by the end-edit check, while the OK handler builds its
         /// own copy.
         /// </summary>
-        Regex r = new Regex("^\\d+$");
+        Regex idRegex = new Regex("^\\d+$");
         //构造函数里添加逻辑
         public VmDiamondGive()
         {
@@ -42,7 +42,7 @@ namespace QFramework.Example
             //按钮的点击事件添加
             BtnOK.DelOnBtn = () =>
             {
-                Regex r = new Regex("^\\d+$");
+                Regex idRegex = new Regex("^\\d+$");
                 //检查是否为空
                 if (StringExtention.IsNullOrEmpty(TxtInputId.Value))
                 {
@@ -51,7 +51,7 @@ namespace QFramework.Example
                     return;
                 }
                 //检查是否为数字
-                if (!r.Match(TxtInputId.Value).Success)
+                if (!idRegex.Match(TxtInputId.Value).Success)
                 {                
                     UiCenter.Instance.ShowToast("ID格式错误，请重新输入");
                     BtnOK.Interactable.Value = true;
@@ -61,7 +61,7 @@ namespace QFramework.Example
 
                 // Takes digits with an optional ".0" or ".00", so "5.00" passes this check but is
                 // rejected by the dot check below.
-                Regex r2 = new Regex("^[\\d]+(\\.0|\\.00)?$");
+                Regex numRegex = new Regex("^[\\d]+(\\.0|\\.00)?$");
                 //检查是否为空
                 if (StringExtention.IsNullOrEmpty(TxtInputNum.Value))
                 {
@@ -70,7 +70,7 @@ namespace QFramework.Example
                     return;
                 }
                 //检查是否为数字
-                if (!r2.Match(TxtInputNum.Value).Success)
+                if (!numRegex.Match(TxtInputNum.Value).Success)
                 {                
                     UiCenter.Instance.ShowToast("数量格式错误，请重新输入");
                     BtnOK.Interactable.Value = true;
@@ -96,14 +96,14 @@ namespace QFramework.Example
                 }
                 // Editing the ID again with the same value shows the earlier lookup without asking
                 // the server again, once that lookup found a user.
-                if (value == tempId && !StringExtention.IsNullOrEmpty(UserName.Value))
+                if (value == queriedId && !StringExtention.IsNullOrEmpty(UserName.Value))
                 {
                     IsShowInfo.Value = true;
                     return;
                 }
 
                 //检查是否为数字
-                if (!r.Match(TxtInputId.Value).Success)
+                if (!idRegex.Match(TxtInputId.Value).Success)
                 {                
                     UiCenter.Instance.ShowToast("ID格式错误，请重新输入");
                     BtnOK.Interactable.Value = true;
@@ -117,7 +117,7 @@ namespace QFramework.Example
                 IsShowInfo.Value = false;
                 // The ID is remembered before the reply arrives; a repeat of it is treated as
                 // already looked up once the reply has found the user.
-                tempId = value;
+                queriedId = value;
                 Debug.Log("Input ID: " + value);
                 WebCenter.Instance.ReqFriVisitQuery(value, 2);
             });
