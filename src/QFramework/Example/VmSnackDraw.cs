@@ -32,9 +32,9 @@ namespace QFramework.Example
 			};
 		}
 
-		public void UpdateVm(InfoStapleDraw snackDraw)
+		public void UpdateVm(InfoStapleDraw stapleDraw)
 		{
-			mList.SetListItem<ItemSnackDraw, VmItemSnackDraw>(snackDraw.data.list);
+			mList.SetListItem<ItemSnackDraw, VmItemSnackDraw>(stapleDraw.data.list);
 		}
 
 		public void UpdateVm(SnackDraw snackDraw)
@@ -83,8 +83,7 @@ namespace QFramework.Example
 		{
 			if (DataMng.Instance.MySnackDraw.NeedUpdate)
 			{
-				var snackDraw = await WebUtil.ReqPost<SnackDraw>("shop/foods_lottery_v2", "");
-				DataMng.Instance.MySnackDraw = snackDraw;
+				DataMng.Instance.MySnackDraw = await WebUtil.ReqPost<SnackDraw>("shop/foods_lottery_v2", "");
 
 				if (DataMng.Instance.MySnackDraw.code == 1)
 				{
@@ -103,8 +102,7 @@ namespace QFramework.Example
 		{
 			if (DataMng.Instance.mInfoDrawStaple.NeedUpdate)
 			{
-				var snackDraw = await WebUtil.ReqPost<InfoStapleDraw>("staple/staple_lottery_v2", "");
-				DataMng.Instance.mInfoDrawStaple = snackDraw;
+				DataMng.Instance.mInfoDrawStaple = await WebUtil.ReqPost<InfoStapleDraw>("staple/staple_lottery_v2", "");
 
 				if (DataMng.Instance.mInfoDrawStaple.code == 1)
 				{
