@@ -95,9 +95,9 @@ namespace QFramework.Example
         {
             mDetailList.SetListItem<ItemSellLog, VmItemSellDetail>(sellDetail.data.list);
         }
-        public void UpdateSleeVm(Sell sellDetail)
+        public void UpdateSleeVm(Sell sell)
         {
-            mOderList.SetListItem<ItemSell, VmItemSell>(sellDetail.data.list);
+            mOderList.SetListItem<ItemSell, VmItemSell>(sell.data.list);
         }
 
         /// <summary>
@@ -106,8 +106,7 @@ namespace QFramework.Example
         /// </summary>
         public async void UpdateVm()
         {
-            var result = await WebUtil.ReqPost<Sell>("shop/sell_list", "");
-            DataMng.mSell = result;
+            DataMng.mSell = await WebUtil.ReqPost<Sell>("shop/sell_list", "");
             mOderList.SetListItem<ItemSell, VmItemSell>(DataMng.mSell.data.list);
         }
 
