@@ -336,7 +336,7 @@ namespace QFramework.Example
 					ShowChannelDetail.Value = true;
 					ShowChannelOpened.Value = true;
 					TxtTodayChannelEarning.Value = string.Format("{0}元", friendShip.data.channel.today_money);
-					TxtAllChannelEarning.Value = string.Format("{0}元", friendShip.data.channel.all_distribution_log);;
+					TxtAllChannelEarning.Value = string.Format("{0}元", friendShip.data.channel.all_distribution_log);
 				}
 			}
 			
