@@ -583,19 +583,19 @@ private bool HasTipsOnAddSpeed = false; //在倍速状态下说一次倍速过�
 		/// </summary>
 		public void ShowProsperity()
 		{
-            int num = 0;
+            int opened = 0;
             for (int i = 0; i < DataMng.ins.mUserInfo.boothList.Count; i++)
             {
                 if (DataMng.ins.mUserInfo.boothList[i].status == true)
                 {
-                    num++;
+                    opened++;
                 }
             }
 
-            GoShowOnGreenHand.Value = num < 6;
-            GoShowNormal.Value = num >= 6; 
+            GoShowOnGreenHand.Value = opened < 6;
+            GoShowNormal.Value = opened >= 6; 
 
-            TxtCountRent.Value = string.Format("开启所有摊位<color=#FF0000FF>{0}/6</color>", num);
+            TxtCountRent.Value = string.Format("开启所有摊位<color=#FF0000FF>{0}/6</color>", opened);
 			if (GoShowNormal.Value)
             {
 	            if (DataMng.mUserData.StepCurNovice == 1)
