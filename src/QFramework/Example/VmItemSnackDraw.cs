@@ -30,8 +30,7 @@ namespace QFramework.Example
                     var item = mItem as ItemSnackDraw;
 
 
-                    VmSnackDrawGet vmSnackDrawGet = VmCenter.GetVm<VmSnackDrawGet>();
-                    vmSnackDrawGet.ShowSelConform(item);
+                    VmCenter.GetVm<VmSnackDrawGet>().ShowSelConform(item);
                     BtnSel.SetEnable(true);
                 }
             };
